@@ -73,7 +73,8 @@ namespace RalroLix.Backend.Service.ServiceModel
     {
         Development,
         Testing,
-        Production
+        Production,
+        Staging
     }
     public enum FetchMode
     {
@@ -160,7 +161,63 @@ namespace RalroLix.Backend.Service.ServiceModel
         SessionEndedByDoctor,
         SessionEndedByUser,
         SessionExtendedByUserFollowUpRequest,
-        SessionEndedBySystem
+        SessionEndedBySystem,
+
+        // Short names the apps use; each is the server state it stands for.
+        SessionCreated = SessionRequested,
+        Accepted = SessionAccepted,
+        Rejected = SessionRejected,
+        Completed = SessionTimerEnded,
+        SessionExpired = SessionTimerEnded,
+        AppUserResponseRequested = SessionExtendedForTokenByDoctorRequest,
+        ExtendedForFree = SessionExtendedForFreeByDoctorRequest,
+        ExtendedByUser = SessionExtendedForTokenByUserRequest,
+        EndedByDoctor = SessionEndedByDoctor,
+        EndedByUser = SessionEndedByUser,
+        ClosedByUser = SessionEndedByUser,
+        Canceled = SessionEndedByUser,
+        DoctorResponseRequested = SessionExtendedByUserFollowUpRequest,
+        Ended = SessionEndedBySystem,
+        Closed = SessionEndedBySystem
+    }
+
+    /// <summary>
+    /// Gives the state name the server stores and sends; a short name gives the name of the state
+    /// it stands for.
+    /// </summary>
+    public static class ConsultationStateExtensions
+    {
+        public static string ToFriendlyString(this ConsultationState me)
+        {
+            switch (me)
+            {
+                case ConsultationState.SessionRequested:
+                    return "SessionRequested";
+                case ConsultationState.SessionAccepted:
+                    return "SessionAccepted";
+                case ConsultationState.SessionRejected:
+                    return "SessionRejected";
+                case ConsultationState.SessionTimerEnded:
+                    return "SessionTimerEnded";
+                case ConsultationState.SessionExtendedForTokenByDoctorRequest:
+                    return "SessionExtendedForTokenByDoctorRequest";
+                case ConsultationState.SessionExtendedForFreeByDoctorRequest:
+                    return "SessionExtendedForFreeByDoctorRequest";
+                case ConsultationState.SessionExtendedForTokenByUserRequest:
+                    return "SessionExtendedForTokenByUserRequest";
+                case ConsultationState.SessionEndedByDoctor:
+                    return "SessionEndedByDoctor";
+                case ConsultationState.SessionEndedByUser:
+                    return "SessionEndedByUser";
+                case ConsultationState.SessionExtendedByUserFollowUpRequest:
+                    return "SessionExtendedByUserFollowUpRequest";
+                case ConsultationState.SessionEndedBySystem:
+                    return "SessionEndedBySystem";
+
+                default:
+                    return "";
+            }
+        }
     }
 
 }
