@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using ServiceStack.Text;
 
 namespace RalroLix.Backend.Service.ServiceModel.Types
 {
@@ -125,7 +126,11 @@ namespace RalroLix.Backend.Service.ServiceModel.Types
         public List<IProfileSectionDto> Sections { get; set; }
     }
 
-    public class ProfileSectionDto : IProfileSectionDto
+    /// <summary>
+    /// Sections and their items travel as interfaces, so JSON names their classes in __type;
+    /// IRuntimeSerializable lets the serializer create them.
+    /// </summary>
+    public class ProfileSectionDto : IProfileSectionDto, IRuntimeSerializable
     {
         public DoctorProfileSectionTypesDTO Type { get; set; }
         public string ViewTitle { get; set; }
@@ -135,20 +140,20 @@ namespace RalroLix.Backend.Service.ServiceModel.Types
         public List<ISectionItemDto> Items { get; set; }
     }
 
-    public class DefaultSectionItemDto : IDefaultSectionItemDto
+    public class DefaultSectionItemDto : IDefaultSectionItemDto, IRuntimeSerializable
     {
         public int Id { get; set; }
         public string Title { get; set; }
     }
 
-    public class MediaIntroSectionItemDto : IMediaIntroSectionItemDto
+    public class MediaIntroSectionItemDto : IMediaIntroSectionItemDto, IRuntimeSerializable
     {
         public int Id { get; set; }
         public string MediaItemS3Key { get; set; }
         public string MediaItemThumbS3Key { get; set; }
     }
 
-    public class PracticeDetailSectionItemDto : IPracticeDetailSectionItemDto
+    public class PracticeDetailSectionItemDto : IPracticeDetailSectionItemDto, IRuntimeSerializable
     {
         public int Id { get; set; }
         public string Longitude { get; set; }
@@ -160,7 +165,7 @@ namespace RalroLix.Backend.Service.ServiceModel.Types
     /// <summary>
     /// A recommendation written by another doctor (DocId), named by FirstName and LastName.
     /// </summary>
-    public class TestimonialSectionItemDto : ITestimonialSectionItemDto
+    public class TestimonialSectionItemDto : ITestimonialSectionItemDto, IRuntimeSerializable
     {
         public int Id { get; set; }
         public string RecommendationText { get; set; }
