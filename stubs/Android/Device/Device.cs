@@ -22,8 +22,8 @@ namespace DroidDevice
 		public static readonly List<Dialog> Dialogs = new List<Dialog>();
 		/// <summary>Toasts shown and intents sent outside the app since the host last took them.</summary>
 		public static readonly List<string> Events = new List<string>();
-		/// <summary>Toasts still on screen: text and the virtual time they go.</summary>
-		public static readonly List<(string Text, long Until)> Toasts = new List<(string, long)>();
+		/// <summary>Toasts shown since the host last printed the screen.</summary>
+		public static readonly List<string> Toasts = new List<string>();
 		public static Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics();
 
 		/// <summary>Starts the app as Android does: its [Application] class, then the activity marked MainLauncher.</summary>

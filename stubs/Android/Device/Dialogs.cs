@@ -55,13 +55,13 @@ namespace Android.Widget
 			var text = Text ?? (View as TextView)?.Text ?? View?.Descendants().OfType<TextView>().FirstOrDefault()?.Text;
 			Device.Event("toast: " + text);
 			lock (Device.Toasts)
-				Device.Toasts.Add((text, UiLoop.Now + (Duration == ToastLength.Long ? 3500 : 2000)));
+				Device.Toasts.Add(text);
 		}
 
 		public virtual void Cancel()
 		{
 			lock (Device.Toasts)
-				Device.Toasts.RemoveAll(t => t.Text == Text);
+				Device.Toasts.Remove(Text);
 		}
 	}
 }

@@ -116,11 +116,12 @@ namespace DroidDevice
 
 		/// <summary>
 		/// Waits until posted work is done, no request is in flight and no async void method is pending (for at most
-		/// a short grace); posts due within horizonMs of virtual time are run by moving the clock on.
+		/// a short grace); delayed posts are run by moving the virtual clock on, by at most horizonMs in all (with passAll: to
+		/// horizonMs after the start).
 		/// </summary>
 		public static void RunUntilIdle(long horizonMs = 1000, long minRealMs = 0, bool passAll = false)
 		{
-			long limit = Now + horizonMs, lastSeq = -1, quietSince = -1;
+			long start = Now, advanced = 0, lastSeq = -1, quietSince = -1;
 			var sw = Stopwatch.StartNew();
 			while (sw.ElapsedMilliseconds < 60000)
 			{
@@ -142,12 +143,14 @@ namespace DroidDevice
 					Thread.Sleep(2);
 					continue;
 				}
-				if (next > limit)
+				long step = Math.Max(0, next - Now);
+				if (next == long.MaxValue || (passAll ? next > start + horizonMs : advanced + step > horizonMs))
 					break;
-				Advance(next - Now);
+				advanced += step;
+				Advance(step);
 			}
 			if (passAll)
-				Advance(limit - Now);
+				Advance(start + horizonMs - Now);
 		}
 
 		/// <summary>Lets ms of time pass: delayed posts come due on the virtual clock; real time passes too, up to 2 s.</summary>

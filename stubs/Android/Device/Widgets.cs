@@ -426,6 +426,8 @@ namespace Android.Widget
 		List<View> rows;
 		View emptyView;
 		internal readonly List<View> Headers = new List<View>(), Footers = new List<View>();
+		public IReadOnlyList<View> HeaderViews => Headers;
+		public IReadOnlyList<View> FooterViews => Footers;
 
 		internal abstract IAdapter RawAdapter { get; }
 		public IOnItemClickListener OnItemClickListener { get; set; }
