@@ -360,9 +360,15 @@ namespace Android.Views
 	public enum SoftInput { StateUnspecified = 0, StateUnchanged = 1, StateHidden = 2, StateAlwaysHidden = 3, StateVisible = 4, StateAlwaysVisible = 5, AdjustUnspecified = 0, AdjustResize = 16, AdjustPan = 32, AdjustNothing = 48 }
 	public enum WindowFeatures { NoTitle = 1, ActionBar = 8, ActionBarOverlay = 9, ContentTransitions = 12, ActivityTransitions = 13 }
 
+	public partial class WindowManagerLayoutParams : ViewGroup.LayoutParams
+	{
+		public WindowManagerLayoutParams() : base(MatchParent, MatchParent) { }
+	}
+
 	public abstract partial class Window
 	{
 		public WindowManagerFlags Flags { get; private set; }
+		public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams();
 		public SoftInput SoftInputMode { get; private set; }
 
 		public abstract View DecorView { get; }

@@ -40,12 +40,14 @@ namespace Android.Content
 		{
 			LayoutInflaterService => LayoutInflater.From(this),
 			InputMethodService => new Android.Views.InputMethods.InputMethodManager(),
+			WindowService => new Android.Views.WindowManager(),
 			_ => null,
 		};
 
 		public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => SharedPreferences.Open(name);
 
 		public string GetString(int resId) => Resources.GetString(resId);
+		public Android.Graphics.Drawables.Drawable GetDrawable(int id) => Resources.GetDrawable(id);
 
 		public virtual void StartActivity(Intent intent) => Device.StartActivity(this as Activity, intent, -1);
 

@@ -95,6 +95,8 @@ namespace Android.Views
 		public virtual int MinimumHeight { get; set; }
 		public virtual int MinimumWidth { get; set; }
 
+		/// <summary>The part of the window not covered: the whole screen (no keyboard shows).</summary>
+		public void GetWindowVisibleDisplayFrame(Android.Graphics.Rect outRect) { outRect.Left = 0; outRect.Top = 0; outRect.Right = Device.DisplayMetrics.WidthPixels; outRect.Bottom = Device.DisplayMetrics.HeightPixels; }
 		public void SetPadding(int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; }
 		public void SetMinimumHeight(int minHeight) => MinimumHeight = minHeight;
 		public void SetMinimumWidth(int minWidth) => MinimumWidth = minWidth;
@@ -175,6 +177,8 @@ namespace Android.Views
 		public bool RemoveCallbacks(Action action) { UiLoop.Remove(action); return true; }
 
 		public ViewPropertyAnimator Animate() => new ViewPropertyAnimator(this);
+		/// <summary>Runs the animation now (its listener hears start, then end after its duration).</summary>
+		public void StartAnimation(Android.Views.Animations.Animation animation) => animation.Run();
 
 		public partial interface IOnClickListener { void OnClick(View v); }
 		public partial interface IOnLongClickListener { bool OnLongClick(View v); }
@@ -310,6 +314,8 @@ namespace Android.Views
 			public int TopMargin { get; set; }
 			public int RightMargin { get; set; }
 			public int BottomMargin { get; set; }
+			public int MarginStart { get; set; }
+			public int MarginEnd { get; set; }
 			public void SetMargins(int left, int top, int right, int bottom) { LeftMargin = left; TopMargin = top; RightMargin = right; BottomMargin = bottom; }
 		}
 	}

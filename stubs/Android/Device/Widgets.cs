@@ -62,6 +62,13 @@ namespace Android.Widget
 		public virtual void SetHintTextColor(Android.Graphics.Color color) { }
 		public virtual GravityFlags Gravity { get; set; }
 		public virtual void SetSingleLine(bool singleLine) { }
+		public virtual void SetMinLines(int minLines) { }
+		public Android.Text.TextUtils.TruncateAt Ellipsize { get; set; }
+		public float LineSpacingExtra { get; private set; }
+		public float LineSpacingMultiplier { get; private set; } = 1;
+		public void SetLineSpacing(float add, float mult) { LineSpacingExtra = add; LineSpacingMultiplier = mult; }
+		public bool LinksClickable { get; set; }
+		public Android.Views.InputMethods.ImeAction ImeOptions { get; set; }
 		public virtual void SetMaxLines(int maxLines) { }
 		public virtual void SetLines(int lines) { }
 
@@ -170,6 +177,7 @@ namespace Android.Widget
 		public virtual void SetImageResource(int resId) => Drawable = Resources.GetDrawable(resId);
 		public virtual void SetImageDrawable(Android.Graphics.Drawables.Drawable drawable) => Drawable = drawable;
 		public virtual void SetImageBitmap(Android.Graphics.Bitmap bm) => Drawable = bm == null ? null : Device.Placeholder(0);
+		public virtual void SetImageURI(Android.Net.Uri uri) => Drawable = uri == null ? null : Device.Placeholder(0);
 		public virtual void SetColorFilter(Android.Graphics.Color color) { }
 	}
 
@@ -212,6 +220,7 @@ namespace Android.Widget
 			public LayoutParams(int width, int height) : base(width, height) { }
 			public LayoutParams(ViewGroup.LayoutParams source) : base(source) { }
 			readonly Dictionary<LayoutRules, int> rules = new Dictionary<LayoutRules, int>();
+			public bool AlignWithParent { get; set; }
 			public void AddRule(LayoutRules verb) => rules[verb] = -1;
 			public void AddRule(LayoutRules verb, int subject) => rules[verb] = subject;
 		}
@@ -271,6 +280,7 @@ namespace Android.Widget
 		public virtual int Progress { get; set; }
 		public virtual int Max { get; set; } = 100;
 		public Android.Graphics.Drawables.Drawable ProgressDrawable { get; set; }
+		public Android.Graphics.Drawables.Drawable IndeterminateDrawable { get; set; } = Device.Placeholder(0);
 	}
 
 	public abstract partial class AbsSeekBar
@@ -284,6 +294,7 @@ namespace Android.Widget
 		public SeekBar(Context context) : base(context) { }
 		public SeekBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public event EventHandler<ProgressChangedEventArgs> ProgressChanged;
+		public Android.Graphics.Drawables.Drawable Thumb { get; set; } = Device.Placeholder(0);
 
 		public override int Progress
 		{
@@ -318,8 +329,8 @@ namespace Android.Widget
 		public DatePicker(Context context) : base(context) { }
 		public DatePicker(Context context, IAttributeSet attrs) : base(context, attrs) { }
 		public DateTime DateTime { get; set; } = DateTime.Today;
-		public void SetMinDate(long minDate) { }
-		public void SetMaxDate(long maxDate) { }
+		public long MinDate { get; set; }
+		public long MaxDate { get; set; }
 	}
 
 	/// <summary>A group whose radio buttons check one at a time.</summary>
