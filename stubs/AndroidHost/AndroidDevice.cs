@@ -221,7 +221,7 @@ namespace AndroidHost
 			Print(o, a.ContentFrame, 0);
 			foreach (var d in Device.Dialogs)
 			{
-				o.AppendLine($"dialog {d.GetType().Name}" + (d.Title != null ? $" \"{d.Title}\"" : ""));
+				o.AppendLine($"dialog {d.GetType().Name} \"{d.Describe()}\"");
 				Print(o, d.Decor, 1);
 				var choices = d.Choices;
 				for (int i = 0; i < choices.Count; i++)

@@ -26,7 +26,7 @@ namespace DroidDevice
 		public static readonly List<string> Toasts = new List<string>();
 		public static Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics();
 
-		/// <summary>Starts the app as Android does: its [Application] class, then the activity marked MainLauncher.</summary>
+		/// <summary>Starts the app as Android does: its [Application] class, then the activity marked MainLauncher (a second boot closes the first app's activities).</summary>
 		public static void Boot(Assembly app, string dataDir = null)
 		{
 			App = app;
@@ -37,6 +37,11 @@ namespace DroidDevice
 			PackageName = appType?.Namespace?.ToLowerInvariant() ?? app.GetName().Name.ToLowerInvariant();
 			UiLoop.Send(() =>
 			{
+				foreach (var old in Activities.AsEnumerable().Reverse().ToList())
+					Remove(old);
+				Dialogs.Clear();
+				Toasts.Clear();
+				Events.Clear();
 				Application = appType == null ? new Application() : (Application)Activator.CreateInstance(appType, IntPtr.Zero, default(Android.Runtime.JniHandleOwnership));
 				Application.Attach(Application);
 				Application.OnCreate();

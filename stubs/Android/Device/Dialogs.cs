@@ -139,7 +139,7 @@ namespace Android.App
 			IsShowing = true;
 			lock (Device.Dialogs)
 				Device.Dialogs.Add(this);
-			Device.Event("dialog: " + (Title ?? GetType().Name));
+			Device.Event("dialog: " + Describe());
 			OnStart();
 			ShowEvent?.Invoke(this, EventArgs.Empty);
 		}
@@ -162,6 +162,9 @@ namespace Android.App
 			CancelEvent?.Invoke(this, EventArgs.Empty);
 			Dismiss();
 		}
+
+		/// <summary>The title, else the first text the dialog shows.</summary>
+		public string Describe() => Title ?? Decor.Descendants().OfType<TextView>().Select(t => t.Text).FirstOrDefault(t => t.Length > 0) ?? GetType().Name;
 
 		/// <summary>What the host may press in this dialog, numbered from 0: list items, then buttons.</summary>
 		public virtual IReadOnlyList<(string Text, Action Press)> Choices => Array.Empty<(string, Action)>();

@@ -72,7 +72,7 @@ namespace Android.Text
 
 	public partial class TextChangedEventArgs : EventArgs
 	{
-		public TextChangedEventArgs(Java.Lang.ICharSequence text, int start, int beforeCount, int afterCount) { Text = text?.ToString() ?? ""; Start = start; BeforeCount = beforeCount; AfterCount = afterCount; }
+		public TextChangedEventArgs(string text, int start, int beforeCount, int afterCount) { Text = text ?? ""; Start = start; BeforeCount = beforeCount; AfterCount = afterCount; }
 		public System.Collections.Generic.IEnumerable<char> Text { get; }
 		public int Start { get; }
 		public int BeforeCount { get; }

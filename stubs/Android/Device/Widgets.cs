@@ -22,31 +22,32 @@ namespace Android.Widget
 		public TextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
 		protected TextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-		Java.Lang.ICharSequence text = new Java.Lang.String("");
+		string text = "";
+		Java.Lang.ICharSequence formatted;
 		readonly List<ITextWatcher> watchers = new List<ITextWatcher>();
 
-		public virtual string Text { get => text.ToString(); set => TextFormatted = new Java.Lang.String(value ?? ""); }
+		public virtual string Text { get => text; set => Change(value ?? "", null); }
+		public virtual Java.Lang.ICharSequence TextFormatted { get => formatted ?? new Java.Lang.String(text); set => Change(value?.ToString() ?? "", value); }
 
-		/// <summary>Setting the text tells the text watchers, as typing does.</summary>
-		public virtual Java.Lang.ICharSequence TextFormatted
+		/// <summary>A new text tells the text watchers and TextChanged handlers, as typing does.</summary>
+		void Change(string after, Java.Lang.ICharSequence afterFormatted)
 		{
-			get => text;
-			set
-			{
-				var before = text;
-				var after = value ?? new Java.Lang.String("");
-				foreach (var w in watchers.ToList())
-					w.BeforeTextChanged(before, 0, before.ToString().Length, after.ToString().Length);
-				BeforeTextChanged?.Invoke(this, new TextChangedEventArgs(before, 0, before.ToString().Length, after.ToString().Length));
-				text = after;
-				foreach (var w in watchers.ToList())
-					w.OnTextChanged(after, 0, before.ToString().Length, after.ToString().Length);
-				TextChanged?.Invoke(this, new TextChangedEventArgs(after, 0, before.ToString().Length, after.ToString().Length));
-				var editable = new Editable(after.ToString());
-				foreach (var w in watchers.ToList())
-					w.AfterTextChanged(editable);
-				AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(editable));
-			}
+			var before = text;
+			Java.Lang.ICharSequence Seq(string s) => new Java.Lang.String(s);
+			foreach (var w in watchers.ToList())
+				w.BeforeTextChanged(Seq(before), 0, before.Length, after.Length);
+			BeforeTextChanged?.Invoke(this, new TextChangedEventArgs(before, 0, before.Length, after.Length));
+			text = after;
+			formatted = afterFormatted;
+			foreach (var w in watchers.ToList())
+				w.OnTextChanged(Seq(after), 0, before.Length, after.Length);
+			TextChanged?.Invoke(this, new TextChangedEventArgs(after, 0, before.Length, after.Length));
+			if (watchers.Count == 0 && AfterTextChanged == null)
+				return;
+			var editable = new Editable(after);
+			foreach (var w in watchers.ToList())
+				w.AfterTextChanged(editable);
+			AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(editable));
 		}
 
 		public void SetText(string text, BufferType type) => Text = text;
