@@ -17,7 +17,7 @@ namespace RalroLix.Droid.Core
 	public static class BLL
 	{
 		public static JsonServiceClient ServiceClient { get; set; }
-        public static string HostUri = "https://api.service.example";
+        public static string HostUri = ServiceAddresses.Resolve("https://api.service.example", "");
 
         /// <summary>
         /// This runs once per process, on whichever thread first touches BLL. Everything here,
@@ -202,6 +202,7 @@ namespace RalroLix.Droid.Core
         {
             GetUserProfileRequest request = new GetUserProfileRequest
             {
+                UserId = userId,
                 TokensBalanceOnly = TokensBalanceOnly
             };
 
@@ -513,6 +514,7 @@ namespace RalroLix.Droid.Core
                 ItemValue = value,
                 ItemAdditionalValue = additionalValue,
                 Section = section,
+                DocId = docId,
                 OriginatorUserId = originatorUserId
             };
 
@@ -533,6 +535,7 @@ namespace RalroLix.Droid.Core
             DeleteProfileSectionItem request = new DeleteProfileSectionItem()
             {
                 Section = section,
+                DocId = docId,
                 ItemId = itemId
             };
 
@@ -664,7 +667,7 @@ namespace RalroLix.Droid.Core
 		/// <param name="UserId">User identifier.</param>
         public static async Task<GetUserNotificationResponse> GetUserNotifications(int UserId)
         {
-            GetUserNotificationRequest request = new GetUserNotificationRequest();
+            GetUserNotificationRequest request = new GetUserNotificationRequest { ReceiverId = UserId };
             SignRequest(request.ToGetUrl(), request.ToStringDictionary());
 
             return await ServiceClient.GetAsync(
@@ -685,6 +688,7 @@ namespace RalroLix.Droid.Core
 
             UpdateUserNotificationStatusRequest request = new UpdateUserNotificationStatusRequest
             {
+                ReceiverId = receiverId,
                 Read = _read
             };
 
@@ -729,7 +733,7 @@ namespace RalroLix.Droid.Core
 		/// <param name="docId">Doctor identifier.</param>
         public static async Task<DoctorProfileResponse> LoadDoctorProfile(int docId)
         {
-            DoctorProfile request = new DoctorProfile();
+            DoctorProfile request = new DoctorProfile { Id = docId };
 
             SignRequest(request.ToGetUrl(), request.ToStringDictionary());
 
@@ -790,6 +794,7 @@ namespace RalroLix.Droid.Core
 
             CapabilityToken request = new CapabilityToken
             {
+                UserName = userName, UserId = userId
             };
 
             SignRequest(request.ToGetUrl(), request.ToStringDictionary());
@@ -900,9 +905,9 @@ namespace RalroLix.Droid.Core
             // falls back to stored preferences.
             if (userId == 0) userId = AppPreferencesHelper.GetInt("UserId");
 
-            WorkerPendingReservation request = new WorkerPendingReservation();
+            WorkerPendingReservation request = new WorkerPendingReservation { UserName = userName, UserId = userId };
 
-            SignRequest(request.ToPostUrl(), request.ToStringDictionary());
+            SignRequest(request.ToGetUrl(), request.ToStringDictionary());
 
             return await ServiceClient.GetAsync(request);
         }
@@ -937,6 +942,7 @@ namespace RalroLix.Droid.Core
 
             WorkerActivityUpdate request = new WorkerActivityUpdate
             {
+                UserName = userName, UserId = userId,
                 ActivityStatus = activityStatus,
                 RejectPendingReservationsIfAny = rejectPendingReservationsIfAny
             };
@@ -969,7 +975,7 @@ namespace RalroLix.Droid.Core
             // The same defaulting from stored preferences applies.
             if (userId == 0) userId = AppPreferencesHelper.GetInt("UserId");
 
-            WorkerActivityStatus request = new WorkerActivityStatus();
+            WorkerActivityStatus request = new WorkerActivityStatus { UserName = userName, UserId = userId };
 
             SignRequest(request.ToGetUrl(), request.ToStringDictionary());
 

@@ -54,7 +54,7 @@ namespace RalroLix.Droid.Core
 			}
 			catch (Exception ex)
 			{
-				Logger.LogException(ex, userInfo: null);
+				Logger.LogException(ex, attributes: null);
 			}
 			return dialog;
 		}
@@ -134,7 +134,7 @@ namespace RalroLix.Droid.Core
 			}
 			catch (Exception ex)
 			{
-				Logger.LogException(ex, userInfo: null);
+				Logger.LogException(ex, attributes: null);
 			}
 			return dialog;
 		}
@@ -191,7 +191,7 @@ namespace RalroLix.Droid.Core
 			}
 			catch (Exception ex)
 			{
-				Logger.LogException(ex, userInfo: null);
+				Logger.LogException(ex, attributes: null);
 			}
 			return dialog;
 		}
@@ -241,7 +241,7 @@ namespace RalroLix.Droid.Core
 			}
 			catch (Exception ex)
 			{
-				Logger.LogException(ex, userInfo: null);
+				Logger.LogException(ex, attributes: null);
 			}
 			return dialog;
 		}

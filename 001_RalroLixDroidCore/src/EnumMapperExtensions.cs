@@ -12,9 +12,9 @@ namespace RalroLix.Droid.Core
 		{
 			switch (viewModel)
 			{
-				case DoctorProfileSectionTypes.Unknown:
+				case DoctorProfileSectionTypes.AboutMe:
 					{
-						return DoctorProfileSectionTypesDTO.Unknown;
+						return DoctorProfileSectionTypesDTO.AboutMe;
 					}
 				case DoctorProfileSectionTypes.Specialties:
 					{
@@ -65,26 +65,26 @@ namespace RalroLix.Droid.Core
 						return DoctorProfileSectionTypesDTO.MediaIntro;
 					}
 			}
-			// The -1 cast yields a DTO value that may match no named member.
+			// The -1 cast yields DoctorProfileSectionTypesDTO.Default.
 			return (DoctorProfileSectionTypesDTO)(-1);
 		}
 		/// <summary>
-		/// Every value other than Edit, including undefined ones, maps to Add.
+		/// Every value other than Edit, including undefined ones, maps to New.
 		/// </summary>
 		public static EditModeDto ToDto(this EditMode viewModel)
 		{
 			switch (viewModel)
 			{
-				case EditMode.Add:
+				case EditMode.New:
 					{
-						return EditModeDto.Add;
+						return EditModeDto.New;
 					}
 				case EditMode.Edit:
 					{
 						return EditModeDto.Edit;
 					}
 			}
-			return EditModeDto.Add;
+			return EditModeDto.New;
 		}
 	}
 }

@@ -8,7 +8,7 @@ using Com.Testfairy;
 using Microsoft.AppCenter.Crashes;
 using ServiceStack;
 using RalroLix.Droid.Core;
-using Globalization = RalroLix.Droid.Core.Localisation.Globalization;
+using Globalization = RalroLix.Droid.Core.Globalization;
 
 namespace RalroLix.Droid.Core
 {

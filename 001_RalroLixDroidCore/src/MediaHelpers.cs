@@ -113,7 +113,7 @@ namespace RalroLix.Droid.Core
             }
             catch (System.Exception ex)
             {
-                DialogHelper.ShowAlert(context, Globalization.LocalizedString("Error"), Logger.HandleExceptionAndGetErrorMsg(ex, default(string), "Could not find a video player that could play the selected media."));
+                DialogHelper.ShowAlert(context, Globalization.LocalizedString("Error"), Logger.HandleExceptionAndGetErrorMsg(ex, null, "Could not find a video player that could play the selected media."));
             }
         }
         

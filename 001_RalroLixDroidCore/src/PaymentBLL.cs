@@ -55,7 +55,7 @@ namespace RalroLix.Droid.Core
             ServiceClient.Timeout = TimeSpan.FromSeconds(PaymentBLL.DefaultTimeOutSeconds);
         }
 
-        public static string HostUri = "https://payment-dev.example/api";
+        public static string HostUri = ServiceAddresses.Resolve("https://payment-dev.example/api", "payment");
         public static string HostDomain = "payment-dev.example";
        
         public static string RegisterCreditCardUrl = "https://payment-dev.example/CreditCard/Register";

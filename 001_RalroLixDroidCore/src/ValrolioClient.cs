@@ -23,8 +23,8 @@ namespace RalroLix.Droid.Core
     public static class ValrolioClient
     {
 
-        public static string ValrolioServicesHostUri = "https://services.valroliopartners.com";
-        public static string ValrolioApplicationHostUri = "https://app.valroliopartners.com";
+        public static string ValrolioServicesHostUri = ServiceAddresses.Resolve("https://services.valroliopartners.com", "chatbot");
+        public static string ValrolioApplicationHostUri = ServiceAddresses.Resolve("https://app.valroliopartners.com", "chatbot");
         public static bool logValrolioRequests = false;
 
         /// <summary>

@@ -5,7 +5,7 @@ namespace RalroLix.Mobile.Foundation
 {
     public static class DateTimeHelper
     {
-        public static string GetAge(DateTime bday)
+        public static string GetAge(this DateTime bday)
         {
             //https://stackoverflow.com/questions/7987977/whats-the-best-practice-when-calculating-age
             DateTime now = DateTime.Today;

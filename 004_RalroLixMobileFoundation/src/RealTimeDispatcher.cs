@@ -4,6 +4,7 @@ using RalroLix.Backend.Service.ServiceModel.Types;
 using RalroLix.Mobile.Foundation;
 using Newtonsoft.Json;
 using PubNubMessaging.Core;
+using ChatMessageDto = RalroLix.Droid.Core.ChatMessageDto;
 
 namespace RalroLix.Mobile.Foundation
 {

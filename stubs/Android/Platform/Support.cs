@@ -1,4 +1,4 @@
-// Stand-in of support-library pieces that are not the device's screens: FloatingActionButton, JobIntentService (work runs on a worker thread) and the RecyclerView helper namespace.
+// Stand-in of support-library pieces that are not the device's screens: FloatingActionButton and JobIntentService (work runs on a worker thread).
 using System;
 using System.Linq;
 using System.Threading.Tasks;
@@ -34,8 +34,4 @@ namespace Android.Support.V4.App
 
 		protected abstract void OnHandleWork(Intent intent);
 	}
-}
-
-namespace Android.Support.V7.Widget.Helper
-{
 }
