@@ -96,7 +96,7 @@ namespace DroidDevice
 				queue.RemoveAll(i => ownerOrKey != null && (i.Owner == ownerOrKey || i.Key == ownerOrKey));
 		}
 
-		/// <summary>Runs the action on the UI thread and waits for it; its exception is rethrown to the caller.</summary>
+		/// <summary>Runs the action on the UI thread and waits for it (at most 60 s); its exception is rethrown to the caller.</summary>
 		public static void Send(Action action)
 		{
 			if (IsUiThread)
@@ -108,7 +108,8 @@ namespace DroidDevice
 			using (var done = new ManualResetEventSlim())
 			{
 				Post(() => { try { action(); } catch (Exception ex) { error = ex; } finally { done.Set(); } });
-				done.Wait();
+				if (!done.Wait(TimeSpan.FromSeconds(60)))
+					throw new TimeoutException("The UI thread has not answered for 60 s (application not responding).");
 			}
 			if (error != null)
 				throw error;

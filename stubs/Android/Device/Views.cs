@@ -127,6 +127,7 @@ namespace Android.Views
 		protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }
 		protected virtual void OnDraw(Android.Graphics.Canvas canvas) { }
 		public virtual void Draw(Android.Graphics.Canvas canvas) => OnDraw(canvas);
+		public virtual bool OnTouchEvent(MotionEvent e) => false;
 		protected virtual void OnAttachedToWindow() { }
 		protected virtual void OnDetachedFromWindow() { }
 		protected virtual void OnFinishInflate() { }
