@@ -180,7 +180,8 @@ namespace Android.Content.Res
 		public virtual float GetDimension(int id) => float.TryParse(new string((ResourceTable.Value(id) as string ?? "0").TakeWhile(c => char.IsDigit(c) || c == '.').ToArray()), out var v) ? v * DisplayMetrics.Density : 0;
 		public virtual Android.Graphics.Drawables.Drawable GetDrawable(int id) => Device.Placeholder(id);
 		public virtual Android.Graphics.Drawables.Drawable GetDrawable(int id, Theme theme) => GetDrawable(id);
-		public virtual int GetIdentifier(string name, string defType, string defPackage) => defPackage == "android" ? 0 : ResourceTable.IdOf(defType, name);
+		/// <summary>The id of a name; a value that the values XML has and the Resource class lacks gets a new id.</summary>
+		public virtual int GetIdentifier(string name, string defType, string defPackage) => defPackage == "android" ? 0 : ResourceTable.IdOf(defType, name, ResourceTable.Value(defType, name) != null);
 		public virtual string GetResourceEntryName(int id) => ResourceTable.NameOf(id) ?? throw new NotFoundException($"#0x{id:x}");
 
 		static string JavaFormat(string f)
