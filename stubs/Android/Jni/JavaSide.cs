@@ -20,7 +20,7 @@ namespace Java.Interop
 	{
 		readonly Dictionary<Type, object> state = new Dictionary<Type, object> ();
 		internal readonly Dictionary<string, object> Fields = new Dictionary<string, object> ();
-		internal IJavaObject peer;
+		internal readonly List<IJavaObject> peers = new List<IJavaObject> ();
 		internal Type peerType;
 
 		internal JavaInstance (IntPtr handle, string jniClass) { Handle = handle; JniClass = jniClass; }
@@ -29,8 +29,19 @@ namespace Java.Interop
 		public string JniClass { get; }
 		/// <summary>The contents of a java.lang.String, an array or a class reference (its JNI name).</summary>
 		public object Value { get; set; }
-		/// <summary>The managed peer, or null while none is bound.</summary>
-		public IJavaObject Peer => peer;
+		/// <summary>The first managed peer, or null while none is bound (JavaCast may add peers of other types).</summary>
+		public IJavaObject Peer {
+			get {
+				lock (peers)
+					return peers.Count > 0 ? peers [0] : null;
+			}
+		}
+
+		internal IJavaObject PeerOf (Type wanted)
+		{
+			lock (peers)
+				return peers.FirstOrDefault (wanted.IsInstanceOfType);
+		}
 
 		public T State<T> () where T : class, new ()
 		{
@@ -108,7 +119,7 @@ namespace Java.Interop
 			var m = Lookup (self.JniClass, member, null);
 			if (m != null)
 				return m (self, args);
-			var peer = self.peer;
+			var peer = self.Peer;
 			return peer != null && IsCallableWrapper (peer.GetType ()) ? CallManaged (peer, name, signature, target, args) : null;
 		}
 
@@ -200,11 +211,10 @@ namespace Java.Interop
 		internal static IntPtr Bind (IJavaObject peer, IntPtr handle)
 		{
 			var o = handle == IntPtr.Zero ? NewObject (JniName (peer.GetType ())) : Find (handle) ?? Adopt (handle, JniName (peer.GetType ()));
-			lock (gate) {
-				if (o.peer == null) {
-					o.peer = peer;
-					o.peerType = peer.GetType ();
-				}
+			lock (o.peers) {
+				if (!o.peers.Contains (peer))
+					o.peers.Add (peer);
+				o.peerType ??= peer.GetType ();
 			}
 			return o.Handle;
 		}
@@ -219,10 +229,9 @@ namespace Java.Interop
 		internal static void Unbind (IJavaObject peer, IntPtr handle)
 		{
 			var o = Find (handle);
-			lock (gate) {
-				if (o != null && ReferenceEquals (o.peer, peer))
-					o.peer = null;
-			}
+			if (o != null)
+				lock (o.peers)
+					o.peers.Remove (peer);
 		}
 
 		internal static object GetPeer (IntPtr handle, Type wanted)
@@ -230,8 +239,8 @@ namespace Java.Interop
 			if (handle == IntPtr.Zero)
 				return null;
 			var o = Find (handle) ?? throw new ArgumentException ("unknown JNI handle 0x" + handle.ToString ("x"));
-			var peer = o.peer;
-			if (peer != null && wanted.IsInstanceOfType (peer))
+			var peer = o.PeerOf (wanted);
+			if (peer != null)
 				return peer;
 			var type = o.peerType != null && wanted.IsAssignableFrom (o.peerType) ? o.peerType : TypeOf (o.JniClass);
 			if (type == null || !wanted.IsAssignableFrom (type))
@@ -310,7 +319,7 @@ namespace Java.Interop
 					if (r == null || r.Name != name || r.Signature != signature || string.IsNullOrEmpty (r.Connector))
 						continue;
 					var parts = r.Connector.Split (new[] { ':' }, 2);
-					var owner = parts.Length > 1 ? Type.GetType (parts [1], true) : m.DeclaringType;
+					var owner = parts.Length > 1 ? Type.GetType (parts [1].Replace ('/', '+'), true) : m.DeclaringType;
 					var getter = owner.GetMethod (parts [0], BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
 					var d = (Delegate) getter.Invoke (null, null);
 					var ps = d.Method.GetParameters ();

@@ -6,7 +6,7 @@ namespace TwilioClient.Android
 {
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.twilio.client']/interface[@name='DeviceListener']"
 	[Register ("com/twilio/client/DeviceListener", "", "TwilioClient.Android.IDeviceListenerInvoker")]
-	internal interface IDeviceListener : IJavaObject {
+	public interface IDeviceListener : IJavaObject {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.twilio.client']/interface[@name='DeviceListener']/method[@name='onPresenceChanged' and count(parameter)=2 and parameter[1][@type='com.twilio.client.Device'] and parameter[2][@type='com.twilio.client.PresenceEvent']]"
 		[Register ("onPresenceChanged", "(Lcom/twilio/client/Device;Lcom/twilio/client/PresenceEvent;)V", "GetOnPresenceChanged_Lcom_twilio_client_Device_Lcom_twilio_client_PresenceEvent_Handler:TwilioClient.Android.IDeviceListenerInvoker, TwilioClient.Android")]
