@@ -1,0 +1,20 @@
+using System;
+
+delegate void _JniMarshal_PPF_V (IntPtr jnienv, IntPtr klass, float p0);
+delegate IntPtr _JniMarshal_PPI_L (IntPtr jnienv, IntPtr klass, int p0);
+delegate void _JniMarshal_PPI_V (IntPtr jnienv, IntPtr klass, int p0);
+delegate void _JniMarshal_PPLI_V (IntPtr jnienv, IntPtr klass, IntPtr p0, int p1);
+delegate bool _JniMarshal_PPLLL_Z (IntPtr jnienv, IntPtr klass, IntPtr p0, IntPtr p1, IntPtr p2);
+delegate void _JniMarshal_PPLZBL_V (IntPtr jnienv, IntPtr klass, IntPtr p0, bool p1, sbyte p2, IntPtr p3);
+delegate void _JniMarshal_PPL_V (IntPtr jnienv, IntPtr klass, IntPtr p0);
+delegate bool _JniMarshal_PPL_Z (IntPtr jnienv, IntPtr klass, IntPtr p0);
+delegate void _JniMarshal_PPZBL_V (IntPtr jnienv, IntPtr klass, bool p0, sbyte p1, IntPtr p2);
+delegate void _JniMarshal_PPZIIII_V (IntPtr jnienv, IntPtr klass, bool p0, int p1, int p2, int p3, int p4);
+delegate void _JniMarshal_PPZI_V (IntPtr jnienv, IntPtr klass, bool p0, int p1);
+delegate void _JniMarshal_PPZ_V (IntPtr jnienv, IntPtr klass, bool p0);
+delegate float _JniMarshal_PP_F (IntPtr jnienv, IntPtr klass);
+delegate int _JniMarshal_PP_I (IntPtr jnienv, IntPtr klass);
+delegate long _JniMarshal_PP_J (IntPtr jnienv, IntPtr klass);
+delegate IntPtr _JniMarshal_PP_L (IntPtr jnienv, IntPtr klass);
+delegate void _JniMarshal_PP_V (IntPtr jnienv, IntPtr klass);
+delegate bool _JniMarshal_PP_Z (IntPtr jnienv, IntPtr klass);
