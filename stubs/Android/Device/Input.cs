@@ -2,6 +2,11 @@
 using System;
 using Android.Runtime;
 
+namespace Android.Util
+{
+	public enum ComplexUnitType { Px = 0, Dip = 1, Sp = 2, Pt = 3, In = 4, Mm = 5 }
+}
+
 namespace Android.Views
 {
 	public enum Keycode { Back = 4, Enter = 66, Del = 67 }
@@ -45,6 +50,7 @@ namespace Android.Views.InputMethods
 	public sealed partial class InputMethodManager : Java.Lang.Object
 	{
 		public bool HideSoftInputFromWindow(Android.OS.IBinder windowToken, HideSoftInputFlags flags) => true;
+		public bool HideSoftInputFromWindow(Android.OS.IBinder windowToken, HideSoftInputFlags flags, Android.OS.ResultReceiver resultReceiver) => true;
 		public bool ShowSoftInput(View view, ShowFlags flags) => true;
 		public void ToggleSoftInput(ShowFlags showFlags, HideSoftInputFlags hideFlags) { }
 		public bool IsActive => false;
@@ -60,14 +66,27 @@ namespace Android.Text
 		void AfterTextChanged(IEditable s);
 	}
 
-	public partial interface IEditable : Java.Lang.ICharSequence { }
+	public partial interface IEditable : Java.Lang.ICharSequence { int Length(); }
 
 	/// <summary>The text of a field as its watchers get it after a change.</summary>
 	sealed class Editable : Java.Lang.Object, IEditable
 	{
 		readonly string text;
 		public Editable(string text) { this.text = text; }
+		public int Length() => text.Length;
 		public override string ToString() => text;
+	}
+
+	[Flags]
+	public enum InputTypes { Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3, ClassDatetime = 4, TextVariationEmailAddress = 32, TextVariationPassword = 128, TextFlagCapSentences = 16384, TextFlagMultiLine = 131072, NumberVariationPassword = 16 }
+
+	public partial interface IInputFilter : IJavaObject { }
+
+	/// <summary>Keeps a field's text to at most Max characters.</summary>
+	public partial class InputFilterLengthFilter : Java.Lang.Object, IInputFilter
+	{
+		public InputFilterLengthFilter(int max) { Max = max; }
+		public int Max { get; }
 	}
 
 	public partial class TextChangedEventArgs : EventArgs

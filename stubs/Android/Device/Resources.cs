@@ -206,8 +206,6 @@ namespace Android.Content.Res
 		public Java.Util.Locale Locale { get; set; }
 		public void SetLocale(Java.Util.Locale locale) => Locale = locale;
 		public Android.Views.LayoutDirection LayoutDirection => Locale?.Language == "ar" ? Android.Views.LayoutDirection.Rtl : Android.Views.LayoutDirection.Ltr;
-		public Orientation Orientation => Orientation.Portrait;
 	}
 
-	public enum Orientation { Undefined = 0, Portrait = 1, Landscape = 2 }
 }

@@ -107,6 +107,8 @@ namespace Android.Views
 		public virtual void RequestLayout() { }
 		public virtual void ForceLayout() { }
 		public bool RequestFocus() => true;
+		/// <summary>No view holds the focus on the host (there is no keyboard).</summary>
+		public View FindFocus() => null;
 		public void ClearFocus() { }
 		public void BringToFront() { }
 		public void Measure(int widthMeasureSpec, int heightMeasureSpec) => OnMeasure(widthMeasureSpec, heightMeasureSpec);
@@ -305,6 +307,7 @@ namespace Android.Views
 			public LayoutParams(LayoutParams source) : this(source.Width, source.Height) { }
 			public int Width { get; set; }
 			public int Height { get; set; }
+			public Android.Views.Animations.LayoutAnimationController.AnimationParameters LayoutAnimationParameters { get; set; }
 		}
 
 		public partial class MarginLayoutParams
@@ -316,6 +319,7 @@ namespace Android.Views
 			public int RightMargin { get; set; }
 			public int BottomMargin { get; set; }
 			public int MarginStart { get; set; }
+			public int LayoutDirection { get; set; }
 			public int MarginEnd { get; set; }
 			public void SetMargins(int left, int top, int right, int bottom) { LeftMargin = left; TopMargin = top; RightMargin = right; BottomMargin = bottom; }
 		}
@@ -470,5 +474,13 @@ namespace Android.Views
 	public partial class InflateException : Android.Util.AndroidRuntimeException
 	{
 		public InflateException(string message) : base(message) { }
+	}
+}
+
+namespace Android.Views.Animations
+{
+	public partial class LayoutAnimationController : Java.Lang.Object
+	{
+		public partial class AnimationParameters : Java.Lang.Object { }
 	}
 }

@@ -32,6 +32,9 @@ namespace Android.Widget
 		/// <summary>A new text tells the text watchers and TextChanged handlers, as typing does.</summary>
 		void Change(string after, Java.Lang.ICharSequence afterFormatted)
 		{
+			foreach (var max in Filters.OfType<InputFilterLengthFilter>())
+				if (after.Length > max.Max)
+					(after, afterFormatted) = (after.Substring(0, max.Max), null);
 			var before = text;
 			Java.Lang.ICharSequence Seq(string s) => new Java.Lang.String(s);
 			foreach (var w in watchers.ToList())
@@ -59,6 +62,10 @@ namespace Android.Widget
 		public Android.Graphics.Typeface Typeface { get; set; }
 		public virtual void SetTypeface(Android.Graphics.Typeface tf, [GeneratedEnum] Android.Graphics.TypefaceStyle style) => Typeface = tf;
 		public virtual float TextSize { get; set; } = 14;
+		public virtual void SetTextSize(ComplexUnitType unit, float size) => TextSize = size;
+		public virtual InputTypes InputType { get; set; }
+		public virtual void SetFilters(IInputFilter[] filters) => Filters = filters;
+		public IInputFilter[] Filters { get; private set; } = new IInputFilter[0];
 		public virtual void SetTextColor(Android.Graphics.Color color) { }
 		public virtual void SetHintTextColor(Android.Graphics.Color color) { }
 		public virtual GravityFlags Gravity { get; set; }
@@ -224,6 +231,7 @@ namespace Android.Widget
 			public bool AlignWithParent { get; set; }
 			public void AddRule(LayoutRules verb) => rules[verb] = -1;
 			public void AddRule(LayoutRules verb, int subject) => rules[verb] = subject;
+			public int[] GetRules() => Enumerable.Range(0, 22).Select(i => rules.TryGetValue((LayoutRules)i, out var v) ? v : 0).ToArray();
 		}
 	}
 
@@ -618,5 +626,8 @@ namespace Android.Webkit
 	{
 		public WebView(Context context) : base(context) { }
 		public WebView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+		public void OnPause() { }
+		public void OnResume() { }
+		public void Destroy() { }
 	}
 }
