@@ -145,7 +145,7 @@ namespace AndroidHost
 		{
 			for (var v = view; v != null; v = v.Parent as View)
 			{
-				if (!v.Enabled)
+				if (!v.Enabled && (v == view || v.HasOnClickListeners))
 					throw new InvalidOperationException($"{Name(v)} is disabled");
 				if (v.Parent is AdapterView list && !(v is AdapterView) && list.Rows.Contains(v))
 				{
@@ -158,6 +158,7 @@ namespace AndroidHost
 					return;
 				}
 			}
+			throw new InvalidOperationException($"nothing answers a tap on {Name(view)}");
 		}
 
 		/// <summary>Pull to refresh: the Java side of the bound pull-to-refresh view (a public static Pull(View) on a [JavaSide] class).</summary>
