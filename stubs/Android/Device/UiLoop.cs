@@ -116,8 +116,8 @@ namespace DroidDevice
 		}
 
 		/// <summary>
-		/// Waits until posted work is done, no request is in flight and no async void method is pending (for at most
-		/// a short grace); delayed posts are run by moving the virtual clock on, by at most horizonMs in all (with passAll: to
+		/// Waits until posted work is done, no request is in flight and no async void method or pool thread is busy (for at
+		/// most a short grace); delayed posts are run by moving the virtual clock on, by at most horizonMs in all (with passAll: to
 		/// horizonMs after the start).
 		/// </summary>
 		public static void RunUntilIdle(long horizonMs = 1000, long minRealMs = 0, bool passAll = false)
@@ -139,7 +139,7 @@ namespace DroidDevice
 				else if (quietSince < 0)
 					quietSince = sw.ElapsedMilliseconds;
 				long quiet = quietSince < 0 ? 0 : sw.ElapsedMilliseconds - quietSince;
-				if (busy || quiet < 40 || (Volatile.Read(ref asyncOps) > 0 && quiet < 1500) || sw.ElapsedMilliseconds < minRealMs)
+				if (busy || quiet < 40 || ((Volatile.Read(ref asyncOps) > 0 || BusyWorkers() > 0) && quiet < 1500) || sw.ElapsedMilliseconds < minRealMs)
 				{
 					Thread.Sleep(2);
 					continue;
@@ -152,6 +152,14 @@ namespace DroidDevice
 			}
 			if (passAll)
 				Advance(start + horizonMs - Now);
+		}
+
+		/// <summary>Pool threads at work (reading a response, say), not counting the caller's own.</summary>
+		static int BusyWorkers()
+		{
+			ThreadPool.GetMaxThreads(out var max, out _);
+			ThreadPool.GetAvailableThreads(out var available, out _);
+			return max - available - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0);
 		}
 
 		/// <summary>Lets ms of time pass: delayed posts come due on the virtual clock; real time passes too, up to 2 s.</summary>
