@@ -71,6 +71,7 @@ namespace Android.Views
 		public virtual float ScaleY { get; set; } = 1;
 		public virtual float Rotation { get; set; }
 		public virtual float Elevation { get; set; }
+		public virtual Android.Animation.StateListAnimator StateListAnimator { get; set; }
 		public virtual float GetX() => Left + TranslationX;
 		public virtual float GetY() => Top + TranslationY;
 		public virtual void SetX(float x) => TranslationX = x - Left;
