@@ -23,7 +23,7 @@ namespace DroidDevice
 		public static void Load(Assembly app)
 		{
 			var resource = app.GetTypes().FirstOrDefault(t => t.Name == "Resource" && t.GetNestedType("Id") != null);
-			foreach (var kind in resource?.GetNestedTypes() ?? Type.EmptyTypes)
+			foreach (var kind in (resource?.GetNestedTypes() ?? Type.EmptyTypes).Where(k => k.Name != "Styleable"))
 				foreach (var f in kind.GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.FieldType == typeof(int)))
 					Add(kind.Name == "Dimension" ? "dimen" : kind.Name.ToLowerInvariant(), f.Name, (int)f.GetValue(null));
 			foreach (var f in typeof(Android.Resource.Id).GetFields())
