@@ -174,8 +174,10 @@ namespace Android.App
 						OnPostCreate(null);
 						break;
 					case Stage.Created:
-						if (target == Stage.Destroyed || target == Stage.Stopped)
+						if (target == Stage.Destroyed)
 							Destroy();
+						else if (target == Stage.Stopped || IsFinishing)
+							return;
 						else
 						{
 							stage = Stage.Started;

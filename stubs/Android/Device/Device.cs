@@ -38,7 +38,7 @@ namespace DroidDevice
 			UiLoop.Send(() =>
 			{
 				foreach (var old in Activities.AsEnumerable().Reverse().ToList())
-					Remove(old);
+					Remove(old, false);
 				Dialogs.Clear();
 				Toasts.Clear();
 				Events.Clear();
@@ -97,9 +97,9 @@ namespace DroidDevice
 			if (existing != null && (mode == Android.Content.PM.LaunchMode.SingleTask || mode == Android.Content.PM.LaunchMode.SingleInstance || flags.HasFlag(ActivityFlags.ClearTop) || (singleTop && existing == Top)))
 			{
 				foreach (var above in Activities.Skip(Activities.IndexOf(existing) + 1).Reverse().ToList())
-					Remove(above);
+					Remove(above, false);
 				if (flags.HasFlag(ActivityFlags.ClearTop) && !singleTop && mode == Android.Content.PM.LaunchMode.Standard)
-					Remove(existing);
+					Remove(existing, false);
 				else
 				{
 					existing.Lifecycle(Stage.Paused);
@@ -115,14 +115,15 @@ namespace DroidDevice
 			Activities.Add(activity);
 			activity.Lifecycle(Stage.Resumed);
 			foreach (var old in clearTask ? Activities.Where(a => a != activity).Reverse().ToList() : new List<Activity>())
-				Remove(old);
-			previous?.Lifecycle(Stage.Stopped);
+				Remove(old, false);
+			if (!activity.IsFinishing)
+				previous?.Lifecycle(Stage.Stopped);
 		}
 
-		internal static void Finish(Activity activity) => UiLoop.Post(() => Remove(activity));
+		internal static void Finish(Activity activity) => UiLoop.Post(() => Remove(activity, true));
 
-		/// <summary>Takes the activity off the stack; the one below comes back and gets its result.</summary>
-		static void Remove(Activity activity)
+		/// <summary>Takes the activity off the stack; the one below gets its result and, if asked, comes back.</summary>
+		static void Remove(Activity activity, bool resumeNext)
 		{
 			if (!Activities.Contains(activity))
 				return;
@@ -137,7 +138,7 @@ namespace DroidDevice
 				caller.Lifecycle(Stage.Started);
 				caller.ActivityResult(activity.RequestCode, activity.ResultCode, activity.ResultData);
 			}
-			if (wasTop)
+			if (wasTop && resumeNext)
 				Top?.Lifecycle(Stage.Resumed);
 			activity.Lifecycle(Stage.Destroyed);
 		}
