@@ -64,6 +64,7 @@ namespace Java.Interop
 		static readonly Dictionary<string, Type> types = new Dictionary<string, Type> ();
 		static readonly Dictionary<Type, bool> boundChains = new Dictionary<Type, bool> ();
 		static readonly HashSet<Assembly> scanned = new HashSet<Assembly> ();
+		static readonly System.Collections.Concurrent.ConcurrentDictionary<Type, string> jniNames = new System.Collections.Concurrent.ConcurrentDictionary<Type, string> ();
 		static readonly object loadGate = new object ();
 		static long last = 0x10000;
 		static bool loading, loaded;
@@ -74,6 +75,19 @@ namespace Java.Interop
 			lock (gate)
 				methods [jniClass + " " + member] = body;
 		}
+
+		/// <summary>Registers a Java enum: each constant is one Java object (its toString() is its name), read as a static field.</summary>
+		public static void RegisterEnum (string jniClass, params string[] names)
+		{
+			foreach (var name in names) {
+				var constant = NewObject (jniClass);
+				constant.Value = name;
+				Register (jniClass, name + ".L" + jniClass + ";", (self, args) => constant.Handle);
+			}
+		}
+
+		/// <summary>The handle of a constant registered with RegisterEnum.</summary>
+		public static IntPtr EnumConstant (string jniClass, string name) => (IntPtr) Invoke (jniClass, name + ".L" + jniClass + ";", null, Array.Empty<object> ());
 
 		/// <summary>A new Java object of the class, with no managed peer yet.</summary>
 		public static JavaInstance NewObject (string jniClass)
@@ -121,15 +135,6 @@ namespace Java.Interop
 				return m (self, args);
 			var peer = self.Peer;
 			return peer != null && IsCallableWrapper (peer.GetType ()) ? CallManaged (peer, name, signature, target, args) : null;
-		}
-
-		/// <summary>Runs fn on the app's UI thread later (as a Java library posts its callbacks to the main looper), or at once without one.</summary>
-		public static void Post (SynchronizationContext uiThread, Action fn)
-		{
-			if (uiThread != null)
-				uiThread.Post (_ => fn (), null);
-			else
-				fn ();
 		}
 
 		public static IntPtr HandleOf (object value) => value is IJavaObject j ? j.Handle : value is string s ? NewString (s) : IntPtr.Zero;
@@ -253,7 +258,9 @@ namespace Java.Interop
 		}
 
 		/// <summary>The Java class of a managed type: its Register name, else the name of its callable wrapper.</summary>
-		public static string JniName (Type type)
+		public static string JniName (Type type) => jniNames.GetOrAdd (type, NameOf);
+
+		static string NameOf (Type type)
 		{
 			var r = type.GetCustomAttribute<RegisterAttribute> (false);
 			if (r != null && !type.IsInterface)
