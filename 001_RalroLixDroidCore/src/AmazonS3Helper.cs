@@ -20,7 +20,7 @@ namespace RalroLix.Droid.Core
 
 		static AmazonS3Client Client => client ?? (client = new AmazonS3Client(new BasicAWSCredentials(AccessKey, SecretKey), new AmazonS3Config
 		{
-			ServiceURL = ServiceUrl,
+			ServiceURL = ServiceUrl.TrimEnd('/'),
 			ForcePathStyle = true,
 			RequestChecksumCalculation = RequestChecksumCalculation.WHEN_REQUIRED,
 			ResponseChecksumValidation = ResponseChecksumValidation.WHEN_REQUIRED

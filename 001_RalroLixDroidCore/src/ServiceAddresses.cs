@@ -6,8 +6,8 @@ namespace RalroLix.Droid.Core
 	public static class ServiceAddresses
 	{
 		/// <summary>
-		/// With RALROLIX_SERVICES_URL set (e.g. http://127.0.0.1:5080) returns "{setting}/{part}/", or "{setting}/"
-		/// for an empty part; otherwise the code's own address unchanged.
+		/// With RALROLIX_SERVICES_URL set (e.g. http://127.0.0.1:5080) returns "{setting}/{part}/", or "{setting}" with
+		/// no slash for an empty part (BLL signs HostUri + "/route"); otherwise the code's own address unchanged.
 		/// </summary>
 		public static string Resolve(string codeAddress, string part)
 		{
@@ -15,7 +15,7 @@ namespace RalroLix.Droid.Core
 			if (string.IsNullOrEmpty(root))
 				return codeAddress;
 			root = root.TrimEnd('/');
-			return string.IsNullOrEmpty(part) ? root + "/" : root + "/" + part + "/";
+			return string.IsNullOrEmpty(part) ? root : root + "/" + part + "/";
 		}
 	}
 }
