@@ -74,9 +74,8 @@ namespace RalroLix.Droid.Core
         public int DeleteItem<T>(int id) where T : IBusinessEntity, new()
         {
             lock (locker) {
-                // Only the primary key is needed to delete, so a fresh instance holding just the
-                // Id is enough.
-                return Delete<T>(new T() { Id = id });
+                // sqlite-net deletes by the primary key value.
+                return Delete<T>(id);
             }
         }
     }

@@ -1,0 +1,30 @@
+using System;
+using System.IO;
+using AndroidHost;
+using Microsoft.AspNetCore.Builder;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RalroLix.Tests
+{
+	/// <summary>One local backend per test run, the service-address setting pointed at it before BLL reads it,
+	/// and a fresh device (own data folder) for each boot.</summary>
+	public static class App
+	{
+		public static readonly WebApplication Backend;
+		public static readonly string Home = Directory.CreateTempSubdirectory("ralrolix-tests").FullName;
+
+		static App()
+		{
+			Environment.SetEnvironmentVariable("HOME", Home);
+			Backend = global::Backend.Server.Start("http://127.0.0.1:0");
+			Environment.SetEnvironmentVariable("RALROLIX_SERVICES_URL", global::Backend.Server.Address(Backend));
+		}
+
+		public static global::Backend.State State => global::Backend.Server.StateOf(Backend);
+
+		public static AndroidDevice Boot() =>
+			AndroidDevice.Boot(System.Reflection.Assembly.Load("RalroLix.DoctorApp.Droid"), Directory.CreateDirectory(Path.Combine(Home, Guid.NewGuid().ToString("N"))).FullName);
+	}
+}
