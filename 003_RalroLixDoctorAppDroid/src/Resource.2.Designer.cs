@@ -5,7 +5,7 @@ namespace RalroLix.DoctorApp.Droid {
     
     public partial class Resource {
         
-        public class Id {
+        public partial class Id {
             
             // aapt resource value: 0x7f0e0059
             public const int ALT = 2131624025;

@@ -229,3 +229,12 @@ namespace Android.Runtime
 		}
 	}
 }
+
+namespace Android.Runtime
+{
+	/// <summary>Library resource ids are the app's own numbers here (one Resource table), so there is nothing to update.</summary>
+	public static class ResourceIdManager
+	{
+		public static void UpdateIdValues() { }
+	}
+}
