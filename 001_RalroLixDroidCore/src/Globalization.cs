@@ -4,7 +4,7 @@ using Java.Util;
 
 namespace RalroLix.Droid.Core
 {
-	public static class Globalization
+	public static partial class Globalization
 	{
 		public const string LanguagePreferenceKey = "AppLanguage";
 
@@ -20,6 +20,14 @@ namespace RalroLix.Droid.Core
 			var context = MainApplicationBase.GlobalContext;
 			var id = context.Resources.GetIdentifier(key, "string", context.PackageName);
 			return id == 0 ? key : context.Resources.GetString(id);
+		}
+
+		/// <summary>
+		/// The server's gender ("Male", "Female") in the active language, through the GenderItemMale/GenderItemFemale strings.
+		/// </summary>
+		public static string GetLocalizedGender(string gender)
+		{
+			return LocalizedString("GenderItem" + gender);
 		}
 
 		public static string LocalizedString(int resId)
