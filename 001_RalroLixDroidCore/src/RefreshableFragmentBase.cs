@@ -33,6 +33,10 @@ namespace RalroLix.Droid.Core
 			return true;
 		}
 
-		public abstract void OnRefreshBegin(PtrFrameLayout frame);
+		/// <summary>A fragment with nothing to reload ends the pull at once.</summary>
+		public virtual void OnRefreshBegin(PtrFrameLayout frame)
+		{
+			frame.RefreshComplete();
+		}
 	}
 }

@@ -1,7 +1,6 @@
 using Android.OS;
 using Android.Views;
 using Android.Webkit;
-using Android.Support.V4.Widget;
 using Android.App;
 using IN.Dormetra.Cube.Views.Ptr;
 
