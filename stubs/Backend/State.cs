@@ -71,7 +71,7 @@ namespace Backend
 		public bool Verified;
 	}
 
-	public class State
+	public partial class State
 	{
 		public List<Account> Accounts { get; set; } = new List<Account>();
 		public List<MedicalCategory> MedicalCategories { get; set; } = new List<MedicalCategory>();
