@@ -863,7 +863,7 @@ namespace RalroLix.Droid.Core
                                     modifiedDAInput.Add("__type", itemType);
                                     foreach (var DAInput_Param in inputParams)
                                     {
-                                        modifiedDAInput.Add(DAInput_Param.Key, DAInput_Param.Value);
+                                        modifiedDAInput.Add(DAInput_Param.Key, ((Dictionary<string, string>)inputParams)[DAInput_Param.Key]);
                                     }
                                     #endregion
 

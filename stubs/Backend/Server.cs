@@ -136,6 +136,16 @@ namespace Backend
 				await Realtime.Handle(state.Realtime, http, path.Substring("/realtime/".Length));
 				return;
 			}
+			if (path.StartsWith("/sns/") || path == "/sns")
+			{
+				await Sns.Handle(state, http);
+				return;
+			}
+			if (Chatbot.Serves(path))
+			{
+				await Chatbot.Handle(state, http, path);
+				return;
+			}
 			path = http.Features.Get<IHttpRequestFeature>().RawTarget.Split('?')[0];
 			if (path.StartsWith("/payment/"))
 				path = path.Substring("/payment".Length);

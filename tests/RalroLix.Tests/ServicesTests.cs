@@ -1,0 +1,186 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Amazon.SimpleNotificationService.Model;
+using RalroLix.Backend.Service.ServiceModel;
+using RalroLix.Backend.Service.ServiceModel.PaymentGateway;
+using RalroLix.Backend.Service.ServiceModel.Types.Valrolio;
+using RalroLix.Droid.Core;
+using ServiceStack;
+using Xunit;
+
+namespace RalroLix.Tests
+{
+	public class ServicesTests
+	{
+		static ServicesTests() => _ = App.Home;
+
+		const string PlatformApp = "arn:aws:sns:eu-west-1:000000000000:app/GCM/YOUR_PLATFORM_APPLICATION";
+
+		[Fact]
+		public async Task SnsRegistrationKeepsOneEndpointPerTokenSubscribedToEachChannel()
+		{
+			await AmazonSNSHelper.RegisterTokenWithSNS("token-a", PushTokenType.DeviceToken, PlatformApp, null, new[] { "Doctors_All", "Doctors_Android" });
+			var endpoint = AppPreferencesHelper.Get("SNSEndPointArn");
+			await AmazonSNSHelper.RegisterTokenWithSNS("token-a", PushTokenType.DeviceToken, PlatformApp, null, new[] { "Doctors_All" });
+
+			Assert.Equal(endpoint, AppPreferencesHelper.Get("SNSEndPointArn"));
+			Assert.Equal(new[] { "Doctors_All", "Doctors_Android" }, App.State.Sns.Subscriptions.Where(s => s.Endpoint == endpoint).Select(s => s.TopicArn.Split(':').Last()));
+			await Assert.ThrowsAsync<NotFoundException>(() => AmazonSNSHelper.RegisterTokenWithSNS("token-b", PushTokenType.DeviceToken, PlatformApp + "X", null, null));
+		}
+
+		[Fact]
+		public async Task BillingAnswersUnpaidUntilAPaymentIsRecorded()
+		{
+			const int user = 9001;
+			var info = await PaymentBLL.GetProductInfo(new ProductInfoRequest { BuyerUserAuthId = user, ProductId = 1 });
+			var methods = await PaymentBLL.GetUserPaymentMethods(new CreditCardListingRequest { UserId = user });
+			Assert.Equal(80f, info.ProductInfo.ProductFinalPrice);
+			Assert.Null(info.UserPaymentMethods.CreditCard);
+			Assert.False(methods.SubscriptionPlan.isSubscriptionActive);
+			Assert.Empty((await PaymentBLL.GetUserTransactionHistory(new TransactionHistoryRequest { UserId = user })).Result);
+
+			App.State.RecordSuccessfulPayment(user, 4);
+			var plan = (await PaymentBLL.GetUserPaymentMethods(new CreditCardListingRequest { UserId = user })).SubscriptionPlan;
+			Assert.True(plan.isSubscriptionActive);
+			Assert.Equal("Monthly plan", (await PaymentBLL.GetUserTransactionHistory(new TransactionHistoryRequest { UserId = user })).Result.Single().Description);
+
+			var cancel = new SubscriptionCancellationRequest { UserAuthId = user, SubscriptionId = plan.SubscriptionId };
+			Assert.True((await PaymentBLL.CancelSubscription(cancel)).SubscriptionCancelled);
+			Assert.False((await PaymentBLL.CancelSubscription(cancel)).SubscriptionCancelled);
+			Assert.False((await PaymentBLL.GetUserPaymentMethods(new CreditCardListingRequest { UserId = user })).SubscriptionPlan.isSubscriptionActive);
+		}
+
+		[Fact]
+		public async Task PromoCodesAreCheckedForExpiryUseAndProduct()
+		{
+			async Task<PromoCodeValidationResult> Apply(string code, int product) =>
+				(await PaymentBLL.ApplyPromoCode(new ApplyPromoCodeRequest { PromoCode = code, BuyerUserAuthId = 9002, ProductId = product })).Result;
+
+			var valid = await Apply("welcome10", 1);
+			Assert.True(valid.isValidPromoCode);
+			Assert.Equal(10f, valid.PromotionDiscountPercentage);
+			Assert.False((await Apply("FOLLOWUP50", 1)).isValidPromoCode);
+			Assert.True((await Apply("FOLLOWUP50", 3)).isValidPromoCode);
+			Assert.Equal("The promo code has expired", (await Apply("WINTER15", 1)).ErrorMsg);
+			Assert.False((await Apply("NOPE", 1)).isValidPromoCode);
+		}
+
+		[Fact]
+		public async Task OnlyTheOwnerDeletesACard()
+		{
+			var card = App.State.RegisterCreditCard(9003, "Sami Haddad", "4111111111111111", "12", "2030", "VISA");
+			Assert.Equal("1111", (await PaymentBLL.GetUserPaymentMethods(new CreditCardListingRequest { UserId = 9003 })).Result.CreditCard.CardLast4Digits);
+
+			Assert.False((await PaymentBLL.DeleteUserCreditCard(new DeleteCreditCardRequest { CardId = card.Id, UserId = 9004 })).Result);
+			Assert.True((await PaymentBLL.DeleteUserCreditCard(new DeleteCreditCardRequest { CardId = card.Id, UserId = 9003 })).Result);
+			Assert.Null((await PaymentBLL.GetUserPaymentMethods(new CreditCardListingRequest { UserId = 9003 })).Result.CreditCard);
+		}
+
+		[Fact]
+		public async Task SmsBillingSendsAPinOnlyToASupportedOperator()
+		{
+			var refused = await PaymentBLL.InitializeDirectBilling(new DirectSMSPaymentInitRequest { UserAuthId = 9005, ProductId = "CONSULT-1", MSISDN = "+962790000009", OperatorCode = "99999" });
+			Assert.True(refused.SmsPaymentError);
+
+			var direct = await PaymentBLL.InitializeDirectBilling(new DirectSMSPaymentInitRequest { UserAuthId = 9005, ProductId = "CONSULT-1", MSISDN = "+962790000009", OperatorCode = "41601" });
+			var pin = App.State.SmsPayments[direct.TransactionId].Pin;
+			Assert.False((await PaymentBLL.ReSendSMSPinCode(new ResendVerificationPinRequest { TransactionId = direct.TransactionId })).SmsPaymentError);
+			Assert.True((await PaymentBLL.ReSendSMSPinCode(new ResendVerificationPinRequest { TransactionId = "unknown" })).SmsPaymentError);
+
+			var contract = await PaymentBLL.InitializeSubscriptionContract(new SMSPaymentSubscriptionInitRequest { UserAuthId = 9005, ProductId = "PLAN-4", MSISDN = "+966500000009", OperatorCode = "42001" });
+			Assert.False(contract.SmsPaymentError);
+			Assert.NotNull(contract.SubscriptionContractId);
+			Assert.Empty((await PaymentBLL.GetUserTransactionHistory(new TransactionHistoryRequest { UserId = 9005 })).Result);
+		}
+
+		[Fact]
+		public async Task WireTransferNeedsTheSender()
+		{
+			Assert.True((await PaymentBLL.SendWireTransferInfo(new WireTransferSenderInfoSaveRequest { UserAuthId = 9006, ProductId = 1, SenderFullName = "Lina Mansour", SenderBankName = "Example Bank" })).Result);
+			var error = await Assert.ThrowsAsync<WebServiceException>(() => PaymentBLL.SendWireTransferInfo(new WireTransferSenderInfoSaveRequest { UserAuthId = 9006, ProductId = 1 }));
+			Assert.Equal(400, error.StatusCode);
+		}
+
+		static async Task<string> ChatbotLogin(string keySecret)
+		{
+			var session = (await ValrolioClient.LoginValrolioUserAsync(new LoginValrolioUserRequest { Jwt = keySecret })).Result.Session;
+			CurrentUser.ValrolioSessionAccessToken = session.Access_token;
+			CurrentUser.ValrolioSessionRefreshToken = session.Refresh_token;
+			return session.Access_token;
+		}
+
+		static string Text(Messages message) => ((BTextMessageValue)message.Value).Text;
+
+		[Fact]
+		public async Task ChatbotConversationSaysUndoesRatesReportsAndDeletes()
+		{
+			var token = await ChatbotLogin("ks-patient-1");
+			var started = await ValrolioClient.InitiateNewTriageBotAsync(new InitiateNewTriageBotRequest { Access_token = token });
+			var id = started.Result.Conversation.Id;
+			Assert.Equal("Hello, what brings you here today?", Text(started.Result.Messages.Single()));
+
+			var said = await ValrolioClient.Say(new SendMessagetoBotSessionRequest { Access_token = token, Conversation_ID = id, Etag = started.ETag, Message = new BSayInpuMessageReply { Type = "text", Value = new { text = "A headache" } } });
+			Assert.Equal(new[] { "A headache", "How long have you felt this way?" }, said.Result.Messages.Select(Text));
+			Assert.Equal(new[] { "today", "days", "weeks" }, ((BChoicesInputParams)said.Result.Messages[1].Input.Params).Choices.Select(c => c.Id));
+			var stale = await Assert.ThrowsAsync<ValrolioGenericException>(() => ValrolioClient.Say(new SendMessagetoBotSessionRequest { Access_token = token, Conversation_ID = id, Etag = started.ETag, Message = new BSayInpuMessageReply { Type = "text", Value = new { text = "again" } } }));
+			Assert.Equal(412, stale.StatusCode);
+
+			var undone = await ValrolioClient.UndoLastChatbotMessage(new RevertLastMessageRequest { Access_token = token, ConversationId = id, Etag = said.ETag });
+			Assert.Equal(said.Result.Messages.Select(m => m.Id), undone.deleted_message_ids);
+			await Assert.ThrowsAsync<ValrolioConversationNotUndoableException>(() => ValrolioClient.UndoLastChatbotMessage(new RevertLastMessageRequest { Access_token = token, ConversationId = id, Etag = undone.ETag }));
+
+			var first = started.Result.Messages[0].Id;
+			var rated = await ValrolioClient.RateBotMessage(new RateBotMessageRequest { Access_token = token, ConversationId = id, MessageId = first, Etag = undone.ETag, Value = 4, Comment = "clear" });
+			Assert.NotEqual(undone.ETag, rated.Etag);
+			await ValrolioClient.ReportBotMessage(new ReportBotMessageRequest { Access_token = token, ConversationId = id, MessageId = first, Issue = "wrong", Comment = "not safe" });
+			Assert.Single(App.State.ChatbotConversations.Single(c => c.Id == id).Messages.Single().Reports);
+
+			await ValrolioClient.DeleteBotSession(new DeletBotSessionRequest { Access_token = token, ConversationId = id });
+			var gone = await Assert.ThrowsAsync<ValrolioGenericException>(() => ValrolioClient.GetAllExistingConversationMessages(token, id));
+			Assert.Equal(404, gone.StatusCode);
+		}
+
+		[Fact]
+		public async Task ChatbotListsPageByPageAndRefreshesAnExpiredToken()
+		{
+			var token = await ChatbotLogin("ks-patient-1");
+			for (var i = 0; i < 51; i++)
+				await ValrolioClient.InitiateNewTriageBotAsync(new InitiateNewTriageBotRequest { Access_token = token });
+			Assert.True((await ValrolioClient.GetConversationsList(new GetConversationsListRequest { Access_token = token, Limit = 50 })).More);
+
+			App.State.ExpireChatbotAccessTokens();
+			var all = await ValrolioClient.GetAllConversationsList(token, "asc");
+			Assert.Equal(App.State.ChatbotConversations.Where(c => c.Uuid == "6f1c2a5e-patient-1").Select(c => c.Id), all.Conversations.Select(c => c.Id));
+			Assert.NotEqual(token, CurrentUser.ValrolioSessionAccessToken);
+
+			var messages = await ValrolioClient.GetAllExistingConversationMessages(CurrentUser.ValrolioSessionAccessToken, all.Conversations[0].Id);
+			Assert.Equal("Hello, what brings you here today?", Text(messages.Messages.Single()));
+			CurrentUser.ValrolioSessionRefreshToken = "";
+			App.State.ExpireChatbotAccessTokens();
+			await Assert.ThrowsAsync<ValrolioUnauthorizedException>(() => ValrolioClient.GetAllConversationsList(CurrentUser.ValrolioSessionAccessToken, null));
+		}
+
+		[Fact]
+		public async Task HealthCheckFlowsCategoriesAndConditions()
+		{
+			var token = await ChatbotLogin("ks-patient-2");
+			var flow = (await ValrolioClient.GetHealthCheckIntialFlows(new HealthcheckInitialFlowsRequest { Access_token = token })).Result.Single();
+			Assert.Equal("not_started", (await ValrolioClient.GetUserFlowStatus(new HealthcheckFlowStatusRequest { Access_token = token })).Status);
+
+			var check = await ValrolioClient.InitiateNewTriageBotAsync(new InitiateNewTriageBotRequest { Access_token = token, Healthcheck_FlowId = flow.Id });
+			Assert.IsType<BDateInputParams>(check.Result.Messages.Single().Input.Params);
+			await Assert.ThrowsAsync<ValrolioGenericException>(() => ValrolioClient.Say(new SendMessagetoBotSessionRequest { Access_token = token, Conversation_ID = check.Result.Conversation.Id, Etag = check.ETag, Message = new BSayInpuMessageReply { Type = "date", Value = new { date = "soon" } } }));
+			await ValrolioClient.Say(new SendMessagetoBotSessionRequest { Access_token = token, Conversation_ID = check.Result.Conversation.Id, Etag = check.ETag, Message = new BSayInpuMessageReply { Type = "date", Value = new { date = "1980-05-01" } } });
+			var status = await ValrolioClient.GetUserFlowStatus(new HealthcheckFlowStatusRequest { Access_token = token });
+			Assert.Equal(("in_progress", check.Result.Conversation.Id), (status.Status, status.Most_Recent_Instance_Id));
+
+			var categories = await ValrolioClient.GetHealthCategories(new HealthCategoriesRequest { Access_token = token, Types = "body_system" });
+			Assert.Equal(new[] { "cat-heart", "cat-lungs" }, categories.HealthCategories.Keys);
+			Assert.NotNull((await ValrolioClient.GetHealthCategory(new HealthCategoriesRequest { Access_token = token, Category_Id = "cat-smoking" })).HealthCategory);
+			await Assert.ThrowsAsync<ValrolioGenericException>(() => ValrolioClient.GetHealthCategory(new HealthCategoriesRequest { Access_token = token, Category_Id = "cat-none" }));
+			Assert.StartsWith("Blood pressure", (await ValrolioClient.GetMedicalCondition(new MedicalConditionRequest { Access_token = token, Condition_Id = "cond-hypertension" })).Description);
+		}
+	}
+}
