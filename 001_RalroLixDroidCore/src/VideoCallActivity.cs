@@ -93,7 +93,7 @@ namespace RalroLix.Droid.Core
                 RunOnUiThread(() =>
                 {
                     RemoteImageHelper.Display(this, _callerProfilePic, imgUserProfile, Resource.Drawable.profileempty,
-                        null, true, imageRounded: false);
+                        null, true, fullscreen: false);
                 });
             }
         }

@@ -637,12 +637,12 @@ namespace RalroLix.Droid.Core
             {
                 if (this.HasPendingCall && !this.HasActiveCall)
                 {
-                    if (!this.PendingIncomingConnection.Parameters.ContainsKey("Peer2Peer"))
+                    if (!(this.PendingIncomingConnection.Parameters.TryGetValue("Type", out var callType) && callType == "Peer2Peer"))
                     {
                         isTaskRouterTask = true;
                     }
-
-                    isTaskRouterTask = false;
+                    else
+                        isTaskRouterTask = false;
 
                     MainApplicationBase.App.OnIncomingVoiceCallReceived(new TwilioCallEventArgs()
                     {
@@ -652,7 +652,7 @@ namespace RalroLix.Droid.Core
                         }
                     });
 
-                    Delegate?.CallStartedWithParams(this.PendingIncomingConnection.Parameters, true, isFromTaskRouter: isTaskRouterTask);
+                    Delegate?.CallStartedWithParams(this.PendingIncomingConnection.Parameters, true, fromTaskRouter: isTaskRouterTask);
                 }
             }
             catch (System.Exception e)

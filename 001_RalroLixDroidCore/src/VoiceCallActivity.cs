@@ -16,6 +16,7 @@ using TwilioClient.Android.Exceptions;
 using Android.Media;
 using System.Collections.Generic;
 using ServiceStack.Text;
+using ServiceStack;
 
 namespace RalroLix.Droid.Core
 {
@@ -376,7 +377,7 @@ namespace RalroLix.Droid.Core
                 if (e.PropertyName == "CallDuration")
                 {
                     var cd = VoIPManager.SharedPhone.CallDuration;
-                    if (VoIPManager.SharedPhone.CallDuration.Seconds / 3600 <= 0)
+                    if ((int)VoIPManager.SharedPhone.CallDuration.TotalSeconds / 3600 <= 0)
                     {
                         RunOnUiThread(() =>
                         {

@@ -41,6 +41,7 @@ namespace Android.Content
 			LayoutInflaterService => LayoutInflater.From(this),
 			InputMethodService => new Android.Views.InputMethods.InputMethodManager(),
 			WindowService => new Android.Views.WindowManager(),
+			AudioService => Android.Media.AudioManager.Device,
 			_ => null,
 		};
 
