@@ -64,6 +64,10 @@ namespace RalroLix.Droid.Core
 					{
 						return DoctorProfileSectionTypesDTO.MediaIntro;
 					}
+				case DoctorProfileSectionTypes.Availability:
+					{
+						return DoctorProfileSectionTypesDTO.Availability;
+					}
 			}
 			// The -1 cast yields DoctorProfileSectionTypesDTO.Default.
 			return (DoctorProfileSectionTypesDTO)(-1);

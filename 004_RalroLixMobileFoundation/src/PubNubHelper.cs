@@ -41,6 +41,7 @@ namespace RalroLix.Mobile.Foundation
                     if (data is List<object>)
                     {
                         var msg = JsonConvert.SerializeObject((((List<object>)data)[0]));
+                        Callback?.Invoke();
                         tcs.TrySetResult(true);
                     }
                     // TrySetResult is ignored once a result is set, so an earlier true stays true.
@@ -62,8 +63,8 @@ namespace RalroLix.Mobile.Foundation
 
                 PubnubClient = PubnubClient ?? PubnubFactory.CreatePubNubInstance();
 
-                // Both the success and the error path run userCallback, and the result tells them
-                // apart.
+                // userCallback runs on success and errorCallback on failure; the result tells them
+                // apart too.
                 PubnubClient.Publish(channel, msg, false, (result) =>
                 {
                     if (userCallback != null)
@@ -74,9 +75,9 @@ namespace RalroLix.Mobile.Foundation
                     tcs.TrySetResult(true);
                 }, (error) =>
                 {
-                    if (userCallback != null)
+                    if (errorCallback != null)
                     {
-                        userCallback();
+                        errorCallback();
                     }
 
                     tcs.TrySetResult(false);
@@ -110,11 +111,9 @@ namespace RalroLix.Mobile.Foundation
                 },
                 (error) =>
                 {
-                    // Errors go to the same userCallback, so it receives PubnubClientError objects
-                    // as well as messages.
-                    if (userCallback != null)
+                    if (errorCallback != null)
                     {
-                        userCallback(error);
+                        errorCallback(error);
                     }
                     tcs.TrySetResult(false);
                 });

@@ -92,10 +92,10 @@ namespace RalroLix.Mobile.Foundation
                     // The message body is taken from the first element of the list.
                     var message = JsonConvert.SerializeObject(((System.Collections.Generic.List<object>)msg)[0]);
 
-                    // The event type is tried first. Chat parsing runs only when this yields null.
+                    // The event type is tried first. Chat parsing runs only when it yields no event data.
                     var rt = JsonConvert.DeserializeObject<RealTimeEventDto>(message);
 
-                    if (rt != null)
+                    if (rt?.Data != null)
                     {
                         OnRealTimeMessageReceived(new GenericRealTimeMessageReceivedEventArgs { Message = rt });
                         return;

@@ -87,8 +87,9 @@ namespace RalroLix.Mobile.Foundation.Twilio
         {
             // The expected form is "...IDSEPARATOR{userId}CONSULTID{consultId}CALLSID...", and the
             // user id lies between the first two markers.
-            var indexOfId = twilioFrom.IndexOf(IDSEPARATOR) + IDSEPARATOR.Length;
-            var indexAfterConsultId = twilioFrom.IndexOf(CONSULTID, indexOfId);
+            var indexOfMarker = twilioFrom.IndexOf(IDSEPARATOR);
+            var indexOfId = indexOfMarker + IDSEPARATOR.Length;
+            var indexAfterConsultId = indexOfMarker < 0 ? -1 : twilioFrom.IndexOf(CONSULTID, indexOfId);
             if (indexOfId > 0 && indexAfterConsultId > 0)
             {
                 return twilioFrom.Substring(indexOfId, indexAfterConsultId - indexOfId);
@@ -99,8 +100,9 @@ namespace RalroLix.Mobile.Foundation.Twilio
         public static string GetConsultIdFromTwilioCallStatus(string twilioFrom)
         {
             // The consult id is the text between CONSULTID and the following CALLSID.
-            var indexOfId = twilioFrom.IndexOf(CONSULTID) + CONSULTID.Length;
-            var indexAfterConsultId = twilioFrom.IndexOf(CALLSID, indexOfId);
+            var indexOfMarker = twilioFrom.IndexOf(CONSULTID);
+            var indexOfId = indexOfMarker + CONSULTID.Length;
+            var indexAfterConsultId = indexOfMarker < 0 ? -1 : twilioFrom.IndexOf(CALLSID, indexOfId);
             if (indexOfId > 0 && indexAfterConsultId > 0)
             {
                 return twilioFrom.Substring(indexOfId, indexAfterConsultId - indexOfId);
