@@ -22,6 +22,7 @@ namespace RalroLix.DoctorApp.Droid
 		public partial class Layout
 		{
 			public const int list_item_clinic_home = 2131910012;
+			public const int container = 2131910020;
 		}
 
 		public partial class Drawable
