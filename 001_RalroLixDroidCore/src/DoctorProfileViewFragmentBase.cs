@@ -24,10 +24,8 @@ using Android.Support.Design.Widget;
 using static RalroLix.Droid.Core.MapHelper;
 using Android.Gms.Maps.Model;
 using ServiceStack;
-using System.Diagnostics;
 using ImageViews.Rounded;
 using RalroLix.Droid.Core;
-using static RalroLix.StatusCodes;
 using System.Timers;
 
 namespace RalroLix.Droid.Core
@@ -160,7 +158,7 @@ namespace RalroLix.Droid.Core
 						ViewModel = remoteVM.ToViewModel();
 
 						// For other people, don't show empty lists
-						if (this.DisplayMode == ProfileDisplayMode.PatientViewMode || this.DisplayMode == ProfileDisplayMode.ColleageViewMode)
+						if (this.DisplayMode == ProfileDisplayMode.CustomerViewMode || this.DisplayMode == ProfileDisplayMode.ColleageViewMode)
 						{
 							// Must run before Callback binds the adapter, so patients and
 							// colleagues never see the empty-state text of a section with no
@@ -225,7 +223,7 @@ namespace RalroLix.Droid.Core
 				if (q != null)
 				{
 					CurrentUser.ContactCenterAgentStatus = (int)q.ActivityStatus;
-					if (q.ActivityStatus == ActivityStatus.ONLINE || q.ActivityStatus == ActivityStatus.ACTIVE)
+					if (q.ActivityStatus == ActivityStatus.Idle || q.ActivityStatus == ActivityStatus.Busy)
 					{
 						CurrentUser.isContactCenterAgentOnline = true;
 					}
@@ -323,7 +321,7 @@ namespace RalroLix.Droid.Core
 				//Build Elemnts UI
 				statusCCLinearLayout.Visibility = ViewStates.Visible;
 
-				// Only two states are drawn: online (ONLINE or ACTIVE) shows green, and anything
+				// Only two states are drawn: online (Idle or Busy) shows green, and anything
 				// else, including no status yet, shows red.
 				Color availabilityCCColor = new Color();
 				var availabilityTitle = "";

@@ -127,7 +127,7 @@ namespace RalroLix.Droid.Core
 		/// <param name="memberName"></param>
 		/// <param name="sourceFilePath"></param>
 		/// <param name="sourceLineNumber"></param>
-		public static string HandleExceptionAndGetErrorMsg(System.Exception ex, Dictionary<string, string> attributes = null, string clientMsg = null,
+		public static string HandleExceptionAndGetErrorMsg(this System.Exception ex, Dictionary<string, string> attributes = null, string clientMsg = null,
 			[CallerMemberName] string memberName = "",
 			[CallerFilePath] string sourceFilePath = "",
 			[CallerLineNumber] int sourceLineNumber = 0)
