@@ -42,6 +42,16 @@ namespace RalroLix.Droid.Core
 		}
 
 		/// <summary>
+		/// A call rang the device's phone: brings the call screen to the front.
+		/// </summary>
+		public virtual void OnIncomingVoiceCallReceived(TwilioCallEventArgs e)
+		{
+			var intent = new Intent(this, typeof(VoiceCallActivity));
+			intent.AddFlags(ActivityFlags.NewTask | ActivityFlags.ReorderToFront);
+			StartActivity(intent);
+		}
+
+		/// <summary>
 		/// Forgets the signed-in user and opens the sign-in screen as a new task, showing msg.
 		/// </summary>
 		public void ForceManualLogin(string msg)

@@ -19,6 +19,8 @@ namespace AndroidHost
 	{
 		AndroidDevice() { }
 
+		static AndroidDevice() => AndroidLibraries.JavaSides.TwilioJavaSide.IncomingConnection += (call, fillIn) => call.Send(Device.Application, 0, fillIn);
+
 		/// <summary>What boot printed: errors, toasts and dialogs that came up while the app started.</summary>
 		public string Output { get; private set; }
 		public Activity TopActivity => Device.Top;
@@ -34,7 +36,7 @@ namespace AndroidHost
 			return device;
 		}
 
-		/// <summary>Runs one command line (screen, tap ID, type ID TEXT, item ID N, menu ID, tab N, dialog N, pull ID, back, start ACTIVITY [K=V ...], wait MS), then waits until the app is idle and returns what appeared.</summary>
+		/// <summary>Runs one command line (screen, tap ID, type ID TEXT, item ID N, menu ID, tab N, dialog N, pull ID, back, start ACTIVITY [K=V ...], ring [K=V ...] (an incoming voice call with these parameters), wait MS), then waits until the app is idle and returns what appeared.</summary>
 		public string Run(string command)
 		{
 			var output = new StringBuilder();
@@ -124,6 +126,10 @@ namespace AndroidHost
 					break;
 				case "back":
 					Device.Back();
+					break;
+				case "ring":
+					if (!AndroidLibraries.JavaSides.TwilioJavaSide.Ring(w.Skip(1).Select(p => p.Split('=', 2)).ToDictionary(p => p[0], p => p.Length > 1 ? p[1] : "")))
+						throw new InvalidOperationException("nothing rings: the app's phone is not listening");
 					break;
 				case "start":
 					var type = Device.ActivityTypes.FirstOrDefault(t => string.Equals(t.Name, w[1], StringComparison.OrdinalIgnoreCase) || string.Equals(t.FullName, w[1], StringComparison.OrdinalIgnoreCase))
