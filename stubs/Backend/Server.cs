@@ -29,6 +29,8 @@ namespace Backend
 
 		public int Status { get; }
 		public string Code { get; }
+		/// <summary>Answered with the status alone, as ServiceStack's [Authenticate] filter answers a call without a session.</summary>
+		public bool Bare { get; init; }
 	}
 
 	public class ErrorResponse
@@ -94,7 +96,7 @@ namespace Backend
 			}
 		}
 
-		public Account User => Session?.Account ?? throw new HttpError(401, "Unauthorized", "Not Authenticated");
+		public Account User => Session?.Account ?? throw new HttpError(401, "Unauthorized", "Not Authenticated") { Bare = true };
 	}
 
 	class Router
@@ -160,6 +162,8 @@ namespace Backend
 				if (error == null)
 					Console.WriteLine("[backend] " + http.Request.Method + " " + path + " failed: " + e);
 				http.Response.StatusCode = error?.Status ?? 500;
+				if (error?.Bare == true)
+					return;
 				result = new ErrorResponse { ResponseStatus = new ResponseStatus { ErrorCode = error?.Code ?? e.GetType().Name, Message = (error ?? e.InnerException ?? e).Message } };
 			}
 			http.Response.ContentType = "application/json; charset=utf-8";
