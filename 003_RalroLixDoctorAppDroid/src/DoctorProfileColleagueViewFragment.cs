@@ -20,7 +20,7 @@ namespace RalroLix.DoctorApp.Droid
         Android.Views.View ColleagueViewActionBar; // i.e. View Mode actionbar
         Button btnRecommend;
 
-        public override ProfileDisplayMode DisplayMode => ProfileDisplayMode.Colleague;
+        public override ProfileDisplayMode DisplayMode => ProfileDisplayMode.ColleageViewMode;
 
         public DoctorProfileColleagueViewFragment() 
         {}
@@ -78,7 +78,7 @@ namespace RalroLix.DoctorApp.Droid
 			var UserId = AppPreferencesHelper.GetInt("UserId");
 			// Insert mode, with the current user as originator and the viewed doctor as target,
 			// opens an empty recommendation form.
-			var _Model = new DoctorProfileEditItemViewModel { OriginatorUserId = UserId, DocId = DocId, SectionType = DoctorProfileSectionTypes.Recommendation, Mode = EditMode.Insert };
+			var _Model = new DoctorProfileEditItemViewModel { OriginatorUserId = UserId, DocId = DocId, SectionType = DoctorProfileSectionTypes.Recommendations, Mode = EditMode.New };
 			intent.PutExtra("ViewModel", JsonSerializer.SerializeToString<DoctorProfileEditItemViewModel>(_Model));
 			intent.PutExtra("EntityValueSingleLine", false);
 			intent.PutExtra("EntityTitleLabel", Globalization.LocalizedString("WriteYourRecommendation"));

@@ -22,7 +22,7 @@ namespace RalroLix.DoctorApp.Droid
         Button btnEditProfile;
         Button btnChangeStatus;
 
-        public override ProfileDisplayMode DisplayMode => ProfileDisplayMode.Personal;
+        public override ProfileDisplayMode DisplayMode => ProfileDisplayMode.PersonalViewMode;
 
         public DoctorProfilePersonalViewFragment(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
         {}
