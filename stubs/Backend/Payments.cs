@@ -94,6 +94,13 @@ namespace Backend
 			return new ProductInfoResponse { UserAuthId = request.BuyerUserAuthId, ProductInfo = product, UserPaymentMethods = request.FetchBasicProductInfoOnly ? null : PaymentMethods(call, request.BuyerUserAuthId, product) };
 		}
 
+		/// <summary>No charge is ever taken here, so every purchase is declined and the buyer stays unpaid.</summary>
+		public object Handle(ProductPurchaseRequest request, Call call)
+		{
+			Product(call, request.ProductId);
+			return new ProductPurchaseResponse { SmsPaymentError = request.UseSMSPayment, ResponseStatus = new ResponseStatus { ErrorCode = "PaymentDeclined", Message = "The payment was declined" } };
+		}
+
 		public object Handle(ApplyPromoCodeRequest request, Call call)
 		{
 			Product(call, request.ProductId);

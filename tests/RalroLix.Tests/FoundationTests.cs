@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using DroidDevice;
 using Newtonsoft.Json;
 using RalroLix.Backend.Service.ServiceModel.Types;
 using RalroLix.Droid.Core;
@@ -109,6 +110,17 @@ namespace RalroLix.Tests
 			Assert.Equal("Read", DeliveryStatusType.Read.ToFriendlyString());
 			Assert.Equal("Error", DeliveryStatusType.Failed.ToFriendlyString());
 			Assert.Equal("Error", DeliveryStatusType.UploadFailed.ToFriendlyString());
+		}
+
+		[Fact]
+		public void BitmapsAreStoredAsPicturesAndVideosOpenInAPlayer()
+		{
+			var device = App.Boot();
+			var path = MediaHelpers.GetImagePathFromBitmap(Device.Application, Android.Graphics.Bitmap.CreateBitmap(4, 4, Android.Graphics.Bitmap.Config.Argb8888));
+			Assert.True(System.IO.File.Exists(path));
+
+			UiLoop.Send(() => MediaHelpers.PlayVideo(Device.Application, "file:///sdcard/intro.mp4"));
+			Assert.Contains("intent: android.intent.action.VIEW file:///sdcard/intro.mp4", device.Screen());
 		}
 
 		[Fact]

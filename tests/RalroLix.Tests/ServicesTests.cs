@@ -39,6 +39,7 @@ namespace RalroLix.Tests
 			Assert.Equal(80f, info.ProductInfo.ProductFinalPrice);
 			Assert.Null(info.UserPaymentMethods.CreditCard);
 			Assert.False(methods.SubscriptionPlan.isSubscriptionActive);
+			Assert.False((await PaymentBLL.PurshaseProduct(new ProductPurchaseRequest { BuyerUserAuthId = user, ProductId = 4, UseCreditCard = true, TotalCalculatedPrice = 25 })).Result);
 			Assert.Empty((await PaymentBLL.GetUserTransactionHistory(new TransactionHistoryRequest { UserId = user })).Result);
 
 			App.State.RecordSuccessfulPayment(user, 4);
