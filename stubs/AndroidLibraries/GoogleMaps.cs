@@ -86,7 +86,7 @@ namespace Android.Gms.Maps
 		}
 	}
 
-	/// <summary>The map is made after OnCreate and handed to GetMapAsync's callback on the UI thread; a tap goes to the map's click listener.</summary>
+	/// <summary>The map is made by OnCreate and handed to GetMapAsync's callback on the UI thread (at once when asked there); a tap goes to the map's click listener.</summary>
 	public partial class MapView : FrameLayout
 	{
 		GoogleMap map;
@@ -108,7 +108,10 @@ namespace Android.Gms.Maps
 		{
 			if (map == null)
 				throw new Java.Lang.RuntimeException("MapView.OnCreate was not called");
-			Post(() => callback.OnMapReady(map));
+			if (Android.OS.Looper.MyLooper() == Android.OS.Looper.MainLooper)
+				callback.OnMapReady(map);
+			else
+				Post(() => callback.OnMapReady(map));
 		}
 
 		public void OnResume() => IsResumed = true;
