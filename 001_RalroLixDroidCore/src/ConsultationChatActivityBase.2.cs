@@ -12,7 +12,6 @@ using Android.Util;
 using Android.Views;
 using Android.Views.Animations;
 using Android.Widget;
-using RalroLix.Android.Core.UI;
 using ZenvoRio;
 using System;
 using System.Collections.Generic;
@@ -25,12 +24,10 @@ using RalroLix.Backend.Service.ServiceModel.Types;
 using Java.Util;
 using Android.Graphics.Drawables;
 using System.Collections.Concurrent;
-using RalroLix.Android.Core.Modules.Chat;
 using ServiceStack;
 using RalroLix.Mobile.Foundation;
 using System.Threading;
 using Amazon.S3;
-using RalroLix.Android.Core.Modules.ChatHistoryViewer;
 using RalroLix.Mobile.Foundation.Interfaces;
 using PubNubMessaging.Core;
 using Newtonsoft.Json;
@@ -381,7 +378,7 @@ namespace RalroLix.Droid.Core
                 if (isTimerHidden && timerInitialViewState == ViewStates.Visible)
                 {
 
-                    ShowTimer();
+                    ShowTimer(null);
                 }
 
 
@@ -507,12 +504,12 @@ namespace RalroLix.Droid.Core
                 if (msg.MediaHasBeenfetched)
                 {
                     DisplayChatMessage(msg.Id, msg.Type, msg.MessageText, msg.SenderId, msg.SenderDisplayName, msg.Date,
-                                 msg.LocalMediaItemFileUrl, !msg.MediaHasBeenfetched, isOutgoing: false, isNew: false, status: msg.Status, mediaDurationInSeconds: msg.MediaDurationInSeconds);
+                                 msg.LocalMediaItemFileUrl, !msg.MediaHasBeenfetched, refreshUI: false, advanceTimer: false, status: msg.Status, mediaDurationInSeconds: msg.MediaDurationInSeconds);
                 }
                 else
                 {
                     DisplayChatMessage(msg.Id, msg.Type, msg.MessageText, msg.SenderId, msg.SenderDisplayName, msg.Date,
-                                 msg.RemoteMediaItemS3Url, !msg.MediaHasBeenfetched, isOutgoing: false, isNew: false, status: msg.Status, mediaDurationInSeconds: msg.MediaDurationInSeconds);
+                                 msg.RemoteMediaItemS3Url, !msg.MediaHasBeenfetched, refreshUI: false, advanceTimer: false, status: msg.Status, mediaDurationInSeconds: msg.MediaDurationInSeconds);
                 }
             }
            
@@ -625,7 +622,7 @@ namespace RalroLix.Droid.Core
 
             switch(currentMessage.Status)
             {
-                case DeliveryStatusType.DownloadFailed:
+                case ZenvoRio.DeliveryStatusType.DownloadFailed:
                     DialogHelper.ShowConfirmDialog(this, Globalization.LocalizedString("MessageDownloadFailedTitle"), Globalization.LocalizedString("RedownloadMessage"), 
                         () => {
                             RunOnUiThread(() =>
@@ -648,7 +645,7 @@ namespace RalroLix.Droid.Core
                             });
                         });
                     break;
-                case DeliveryStatusType.UploadFailed:
+                case ZenvoRio.DeliveryStatusType.UploadFailed:
                     DialogHelper.ShowConfirmDialog(this, Globalization.LocalizedString("MessageUploadFailedTitle"), Globalization.LocalizedString("ReuploadMessage"), 
                         () =>
                         {
@@ -669,7 +666,7 @@ namespace RalroLix.Droid.Core
                             });
                         });
                     break;
-                case DeliveryStatusType.Failed:
+                case ZenvoRio.DeliveryStatusType.Failed:
                     DialogHelper.ShowConfirmDialog(this, Globalization.LocalizedString("MessagePublishFailedTitle"), Globalization.LocalizedString("ResendMessage"), 
                         async () =>
                     {
@@ -759,7 +756,7 @@ namespace RalroLix.Droid.Core
             }
             catch (Exception ex)
             {
-                DialogHelper.ShowAlert(this, Globalization.LocalizedString("Error"), Logger.HandleExceptionAndGetErrorMsg(ex, "Could not find a video player that could play the selected m."));
+                DialogHelper.ShowAlert(this, Globalization.LocalizedString("Error"), Logger.HandleExceptionAndGetErrorMsg(ex, clientMsg: "Could not find a video player that could play the selected m."));
             }
         }
 
@@ -802,8 +799,8 @@ namespace RalroLix.Droid.Core
 
                 var chatBubble = await DisplayChatMessage(newMessageId, MessageType.Text, messageText, this.SenderId, this.SenderDisplayName, creationDate,
                     null, 
-                    isNew: false, isOutgoing: true, 
-                    showBusyIndicator: true, 
+                    isRemoteMedia: false, refreshUI: true, 
+                    advanceTimer: true, 
                     status: DeliveryStatusType.Pending, 
                     mediaDurationInSeconds: 0);
 

@@ -137,7 +137,7 @@ namespace RalroLix.Droid.Core
                 ParametersDict.Add("Consult Id", ViewModel.ConsultationId);
                 // A consult is reported as a follow-up only when its length equals the follow-up
                 // length. Any other length counts as a regular consultation.
-                ParametersDict.Add("Consult Type", consult_time == FOLLOWUP_CONSULT_TIME ? ProductTypes.Followup.ToString() : ProductTypes.Consultation.ToString());
+                ParametersDict.Add("Consult Type", consult_time == FOLLOWUP_CONSULT_TIME ? ProductTypes.FollowUpConsultation.ToString() : ProductTypes.FullConsultation.ToString());
                 ParametersDict.Add("Doctor Name", string.Format("{0} {1}", ViewModel.DoctorFirstName, ViewModel.DoctorLastName));
                 ParametersDict.Add("Doctor Specialty", ViewModel.SpecialtyTitle);
 
@@ -322,7 +322,7 @@ namespace RalroLix.Droid.Core
                 var ParametersDict = new Dictionary<string, object>();
                 ParametersDict.Add("Type", mediaType);
                 ParametersDict.Add("Consult Id", ViewModel.ConsultationId);
-                ParametersDict.Add("Consult Type", consult_time == FOLLOWUP_CONSULT_TIME ? ProductTypes.Followup.ToString() : ProductTypes.Consultation.ToString());
+                ParametersDict.Add("Consult Type", consult_time == FOLLOWUP_CONSULT_TIME ? ProductTypes.FollowUpConsultation.ToString() : ProductTypes.FullConsultation.ToString());
                 ParametersDict.Add("Doctor Name", string.Format("{0} {1}", ViewModel.DoctorFirstName, ViewModel.DoctorLastName));
                 ParametersDict.Add("Doctor Specialty", ViewModel.SpecialtyTitle);
 

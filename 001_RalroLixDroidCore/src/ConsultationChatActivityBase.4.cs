@@ -484,16 +484,16 @@ namespace RalroLix.Droid.Core
 				try
 				{
 					var lenght = MediaUtil.getAmrDuration(fileName);
-					// The value from getAmrDuration is divided by 10000 with integer division; for
-					// example, 45000 gives 4. If measuring throws, duration stays 0 and the note
-					// is rejected as too short.
-					duration = lenght / 10000;
+					// The value from getAmrDuration (milliseconds) is divided by 1000 with integer
+					// division; for example, 4500 gives 4. If measuring throws, duration stays 0 and
+					// the note is rejected as too short.
+					duration = lenght / 1000;
 				}
 				catch(Exception ex)
 				{
 					Logger.LogException(ex);
 				}
-				if (duration < Constants.MIN_CHAT_VOICE_SECONDS)
+				if (duration < ZenvoRio.Constants.MIN_CHAT_VOICE_SECONDS)
 				{
 					RunOnUiThread(() =>
 					{
@@ -644,7 +644,7 @@ namespace RalroLix.Droid.Core
 
 				BLL.UpdateConsultationState(ViewModel.ConsultationId,
 						ConsultationState.Rejected.ToFriendlyString(),
-						sessionTimer.Progress / 10, false, ReceiverId, etRejectionReason.Text)
+						sessionTimer.Progress / 10, false, ReceiverId, rejectionReason: etRejectionReason.Text)
 					.Error(ex => Logger.LogException(ex));
 				BLL.Notify(ReceiverId, $"{SenderDisplayName} قام برفض استشارتك الطبية.", "Chat", ViewModel.ConsultationId.ToString())
 					.Error(ex => Logger.LogException(ex));

@@ -140,7 +140,7 @@ namespace RalroLix.Droid.Core
 
             // The doctor's message is saved as incoming from the receiver, so it shows on the
             // doctor's side of the chat.
-            var messageId = SaveChatMessage(0, MessageType.Text, DestinationType.Incoming, ReceiverId, ReceiverDisplayName, msg, DateTime.UtcNow, null);
+            var messageId = SaveChatMessage(0, MessageType.Text, DestinationType.Incoming, ReceiverId, ReceiverDisplayName, msg, DateTime.UtcNow, null, null);
             await DisplayChatMessage(messageId, MessageType.Text, msg, ReceiverId, ReceiverDisplayName, DateTime.UtcNow, null, false, true, false, DeliveryStatusType.Pending);
         }
 
@@ -176,7 +176,7 @@ namespace RalroLix.Droid.Core
         public async Task DisplayMessageWithDelay(string msg, int delay = 500)
         {
             var message = new ChatSystemMessageBubble(msg);
-            var messageId = SaveChatMessage(0, MessageType.SystemText, DestinationType.System, "System", "System", msg, DateTime.UtcNow, null);
+            var messageId = SaveChatMessage(0, MessageType.SystemText, DestinationType.System, "System", "System", msg, DateTime.UtcNow, null, null);
             await DisplayChatMessage(messageId, MessageType.SystemText, msg, "System", "System", DateTime.UtcNow, null, false, true, false, DeliveryStatusType.Pending);
         }
 

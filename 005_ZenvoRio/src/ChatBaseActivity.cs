@@ -533,7 +533,7 @@ namespace ZenvoRio
             // toolbar as the sender. When no delegate is set, the answer is dropped.
             textInputView.OnChatbotInputSend += (InputToolBarMode ToolbarMode, List<IChatbotInputType> InputViewModel) =>
             {
-                this.ChatbotInputToolBarDelegate?.ChatbotInputItemSelected(this.BottomToolbar, InputViewModel);
+                this.ChatbotInputToolBarDelegate?.ChatbotInputItemSelected(this.BottomToolbar, InputViewModel, textInputView);
             };
 
             this.BottomToolbar.AddView(textInputView);
@@ -564,7 +564,7 @@ namespace ZenvoRio
             textInputView.Id = containerViewTag;
             textInputView.OnChatbotInputSend += (InputToolBarMode ToolbarMode, List<IChatbotInputType> InputViewModel) =>
             {
-                this.ChatbotInputToolBarDelegate?.ChatbotInputItemSelected(this.BottomToolbar, InputViewModel);
+                this.ChatbotInputToolBarDelegate?.ChatbotInputItemSelected(this.BottomToolbar, InputViewModel, textInputView);
             };
 
             this.BottomToolbar.AddView(textInputView);
@@ -592,7 +592,7 @@ namespace ZenvoRio
             datePickerView.Id = containerViewTag;
             datePickerView.OnChatbotInputSend += (InputToolBarMode ToolbarMode, List<IChatbotInputType> InputViewModel) =>
             {
-                this.ChatbotInputToolBarDelegate?.ChatbotInputItemSelected(this.BottomToolbar, InputViewModel);
+                this.ChatbotInputToolBarDelegate?.ChatbotInputItemSelected(this.BottomToolbar, InputViewModel, datePickerView);
             };
 
             this.BottomToolbar.AddView(datePickerView);
@@ -617,7 +617,7 @@ namespace ZenvoRio
             multiOptionView.Id = containerViewTag;
             multiOptionView.OnChatbotInputSend += (InputToolBarMode ToolbarMode, List<IChatbotInputType> InputViewModel) =>
             {
-                this.ChatbotInputToolBarDelegate?.ChatbotInputItemSelected(this.BottomToolbar, InputViewModel);
+                this.ChatbotInputToolBarDelegate?.ChatbotInputItemSelected(this.BottomToolbar, InputViewModel, multiOptionView);
             };
 
             this.BottomToolbar.AddView(multiOptionView);
@@ -642,7 +642,7 @@ namespace ZenvoRio
             singleOptionView.Id = containerViewTag;
             singleOptionView.OnChatbotInputSend += (InputToolBarMode ToolbarMode, List<IChatbotInputType> InputViewModel) =>
             {
-                this.ChatbotInputToolBarDelegate?.ChatbotInputItemSelected(this.BottomToolbar, InputViewModel);
+                this.ChatbotInputToolBarDelegate?.ChatbotInputItemSelected(this.BottomToolbar, InputViewModel, singleOptionView);
             };
 
             this.BottomToolbar.AddView(singleOptionView);

@@ -154,7 +154,7 @@ namespace ZenvoRio
                 }
                 else
                 {
-                    RemoteImageHelper.Display(this.context, chatMsgMsg.AvatarImageAWSKey, holder.imgViewAvatar, Resource.Drawable.profileempty, null, true);
+                    RalroLix.Droid.Core.RemoteImageHelper.Display(this.context, chatMsgMsg.AvatarImageAWSKey, holder.imgViewAvatar, Resource.Drawable.profileempty, null, true);
                 }
 
                 //************* Initialization for media singular or replied to a message 
@@ -314,7 +314,7 @@ namespace ZenvoRio
                     holder.TimeStampTextView.SetTextColor(Color.White);
                     // Status picks the tick icon. The action flags checked next can then override
                     // the same button's image and visibility.
-                    if (chatMsgMsg.Status == DeliveryStatusType.Sending)
+                    if (chatMsgMsg.Status == DeliveryStatusType.Pending)
                     {
                         var d = this.activity.Resources.GetDrawable(Resource.Drawable.ic_dots);
                         Color lightColor = Color.White;

@@ -47,6 +47,8 @@ namespace AndroidHost
 			{
 				if (words[0] == "wait")
 					UiLoop.Wait(long.Parse(words[1]));
+				else if (words[0] == "hold")
+					Hold(words[1], long.Parse(words[2]));
 				else if (words[0] != "screen")
 					UiLoop.Send(() => Execute(words, command));
 			}
@@ -124,6 +126,9 @@ namespace AndroidHost
 				case "pull":
 					Pull(Find(w[1]));
 					break;
+				case "pick":
+					Gallery.Pick(w.Length > 1 ? line.Substring(line.IndexOf(w[1], line.IndexOf("pick", StringComparison.Ordinal) + 4, StringComparison.Ordinal)) : null);
+					break;
 				case "back":
 					Device.Back();
 					break;
@@ -165,6 +170,15 @@ namespace AndroidHost
 				}
 			}
 			throw new InvalidOperationException($"nothing answers a tap on {Name(view)}");
+		}
+
+		/// <summary>Press and hold: the finger touches the view, stays for ms, and lifts.</summary>
+		static void Hold(string name, long ms)
+		{
+			View view = null;
+			UiLoop.Send(() => (view = Find(name)).DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 0, 0, 0)));
+			UiLoop.Wait(ms);
+			UiLoop.Send(() => view.DispatchTouchEvent(MotionEvent.Obtain(0, ms, MotionEventActions.Up, 0, 0, 0)));
 		}
 
 		/// <summary>Pull to refresh: the Java side of the bound pull-to-refresh view (a public static Pull(View) on a [JavaSide] class).</summary>

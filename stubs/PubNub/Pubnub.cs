@@ -61,6 +61,7 @@ namespace PubNubMessaging.Core
 	{
 		readonly string publishKey, subscribeKey, secretKey, cipherKey;
 		readonly bool ssl;
+		readonly Dictionary<string, CancellationTokenSource> subscriptions = new Dictionary<string, CancellationTokenSource>();
 		HttpClient http;
 
 		public Pubnub(string publishKey, string subscribeKey, string secretKey, string cipherKey, bool sslOn)
@@ -137,17 +138,24 @@ namespace PubNubMessaging.Core
 		/// </summary>
 		public void Subscribe(string channel, Action<object> userCallback, Action<object> connectCallback, Action<PubnubClientError> errorCallback)
 		{
+			var subscription = new CancellationTokenSource();
+			lock (subscriptions)
+				subscriptions[channel] = subscription;
 			Task.Run(async () =>
 			{
 				var timeToken = "0";
 				var failures = 0;
-				while (true)
+				while (!subscription.IsCancellationRequested)
 				{
 					var url = $"{Origin}subscribe/{Uri.EscapeDataString(channel)}?tt={timeToken}&uuid={Uri.EscapeDataString(SessionUUID)}";
 					JArray reply;
 					try
 					{
-						reply = await Request(HttpMethod.Get, url, null, TimeSpan.FromSeconds(310));
+						reply = await Request(HttpMethod.Get, url, null, TimeSpan.FromSeconds(310), subscription.Token);
+					}
+					catch (Exception) when (subscription.IsCancellationRequested)
+					{
+						return;
 					}
 					catch (Exception e)
 					{
@@ -161,6 +169,8 @@ namespace PubNubMessaging.Core
 							timeToken = "0";
 						continue;
 					}
+					if (subscription.IsCancellationRequested)
+						return;
 					if (failures > 0)
 						errorCallback?.Invoke(Error(110, PubnubErrorSeverity.Info, channel, url, null));
 					failures = 0;
@@ -173,6 +183,17 @@ namespace PubNubMessaging.Core
 					timeToken = next;
 				}
 			});
+		}
+
+		/// <summary>Ends the subscription to the channel: no message reaches its callbacks any more.</summary>
+		public void Unsubscribe(string channel, Action<object> userCallback, Action<object> connectCallback, Action<object> disconnectCallback, Action<PubnubClientError> errorCallback)
+		{
+			CancellationTokenSource subscription;
+			lock (subscriptions)
+				if (subscriptions.TryGetValue(channel, out subscription))
+					subscriptions.Remove(channel);
+			subscription?.Cancel();
+			disconnectCallback?.Invoke(new List<object> { 1, "Unsubscribed from " + channel, channel });
 		}
 
 		void Send(HttpMethod method, string url, string body, string channel, TimeSpan timeout, Action<PubnubClientError> errorCallback, Action<JArray> onReply)
@@ -193,11 +214,12 @@ namespace PubNubMessaging.Core
 			});
 		}
 
-		async Task<JArray> Request(HttpMethod method, string url, string body, TimeSpan timeout)
+		async Task<JArray> Request(HttpMethod method, string url, string body, TimeSpan timeout, CancellationToken stop = default)
 		{
-			using (var cancel = new CancellationTokenSource(timeout))
+			using (var cancel = CancellationTokenSource.CreateLinkedTokenSource(stop))
 			using (var request = new HttpRequestMessage(method, url))
 			{
+				cancel.CancelAfter(timeout);
 				if (body != null)
 					request.Content = new StringContent(body, Encoding.UTF8, "application/json");
 				using (var response = await Http.SendAsync(request, cancel.Token))

@@ -275,7 +275,7 @@ namespace ZenvoRio.Chatbot
                 {
                     // Sends only this option's model. The foreach variable is captured per
                     // iteration, so each button reports its own option.
-                    var ToolBarMode = (int)InputToolBarMode.ChatbotSingleOptionType;
+                    var ToolBarMode = (int)InputToolBarMode.SingleOptionInput;
                     List<IChatbotInputType> InputViewModel = new List<IChatbotInputType>();
                     InputViewModel.Add(SingleOptionViewModel);
                     InvokeChatbotInputSendEvent((InputToolBarMode)ToolBarMode, InputViewModel);
@@ -375,9 +375,9 @@ namespace ZenvoRio.Chatbot
                     if (FreeEditText.Length() != 0)
                     {
                         FreeTextViewModel.Text = FreeEditText.Text;
-                        // This path reports ChatbotFreeTextType, while the send button reports
-                        // Default for the same model.
-                        var ToolBarMode = (int)InputToolBarMode.ChatbotFreeTextType;
+                        // This path reports TextOnlyInput, while the send button reports
+                        // DefaultInput for the same model.
+                        var ToolBarMode = (int)InputToolBarMode.TextOnlyInput;
                         List<IChatbotInputType> InputViewModel = new List<IChatbotInputType>();
                         InputViewModel.Add(FreeTextViewModel);
                         InvokeChatbotInputSendEvent((InputToolBarMode)ToolBarMode, InputViewModel);
@@ -401,7 +401,7 @@ namespace ZenvoRio.Chatbot
             {
                 HideKeyboard();
                 FreeTextViewModel.Text = FreeEditText.Text;
-                var ToolBarMode = (int)InputToolBarMode.Default;
+                var ToolBarMode = (int)InputToolBarMode.DefaultInput;
                 List<IChatbotInputType> InputViewModel = new List<IChatbotInputType>();
                 InputViewModel.Add(FreeTextViewModel);
                 InvokeChatbotInputSendEvent((InputToolBarMode)ToolBarMode, InputViewModel);
@@ -488,7 +488,7 @@ namespace ZenvoRio.Chatbot
             btnDone.Click += (sender, e) =>
             {
                 DatePickerInputViewModel.Set_Date = datePickerCtrl.DateTime;
-                var ToolBarMode = (int)InputToolBarMode.ChatbotDatePickerType;
+                var ToolBarMode = (int)InputToolBarMode.DatePickerInput;
                 List<IChatbotInputType> InputViewModel = new List<IChatbotInputType>();
                 InputViewModel.Add(DatePickerInputViewModel);
                 InvokeChatbotInputSendEvent((InputToolBarMode)ToolBarMode, InputViewModel);

@@ -80,6 +80,8 @@ namespace DroidDevice
 		{
 			if (intent.Component == null)
 			{
+				if (Gallery.Open(from as Activity, intent, requestCode))
+					return;
 				if (intent.Data?.Scheme == "market")
 					throw new ActivityNotFoundException("No Activity found to handle " + intent);
 				Event("intent: " + intent);

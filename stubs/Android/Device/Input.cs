@@ -50,7 +50,7 @@ namespace Android.Views.InputMethods
 	public sealed partial class InputMethodManager : Java.Lang.Object
 	{
 		public bool HideSoftInputFromWindow(Android.OS.IBinder windowToken, HideSoftInputFlags flags) => true;
-		public bool HideSoftInputFromWindow(Android.OS.IBinder windowToken, HideSoftInputFlags flags, Android.OS.ResultReceiver resultReceiver) => true;
+		public bool HideSoftInputFromWindow(Android.OS.IBinder windowToken, HideSoftInputFlags flags, Android.OS.ResultReceiver resultReceiver) => false;
 		public bool ShowSoftInput(View view, ShowFlags flags) => true;
 		public void ToggleSoftInput(ShowFlags showFlags, HideSoftInputFlags hideFlags) { }
 		public bool IsActive => false;
