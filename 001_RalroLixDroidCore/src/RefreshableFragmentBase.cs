@@ -7,7 +7,7 @@ namespace RalroLix.Droid.Core
 {
 	/// <summary>
 	/// A fragment whose content sits in a pull-to-refresh frame; the subclass inflates rootView, finds mPtrFrame in it,
-	/// calls ConfigurePtrRefresh and loads its data in OnRefreshBegin.
+	/// calls ConfigurePtrRefresh and loads its data in OnRefreshBegin (first when its view is there).
 	/// </summary>
 	public abstract class RefreshableFragmentBase : Android.Support.V4.App.Fragment, IPtrHandler
 	{
@@ -20,6 +20,13 @@ namespace RalroLix.Droid.Core
 
 		protected RefreshableFragmentBase(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
 		{
+		}
+
+		/// <summary>The first load starts as soon as the fragment's view is there.</summary>
+		public override void OnActivityCreated(Android.OS.Bundle savedInstanceState)
+		{
+			base.OnActivityCreated(savedInstanceState);
+			mPtrFrame?.AutoRefresh();
 		}
 
 		protected virtual void ConfigurePtrRefresh()
