@@ -138,6 +138,11 @@ namespace Backend
 				await Realtime.Handle(state.Realtime, http, path.Substring("/realtime/".Length));
 				return;
 			}
+			if (path.StartsWith("/s3/"))
+			{
+				await S3.Handle(state, http, http.Features.Get<IHttpRequestFeature>().RawTarget);
+				return;
+			}
 			if (path.StartsWith("/sns/") || path == "/sns")
 			{
 				await Sns.Handle(state, http);

@@ -1,4 +1,4 @@
-// The device's parts that the chat needs: touch events delivered to a view, results of a ResultReceiver, a RelativeLayout's children given its own layout params (as ViewGroup.addView does), decoding a picture file, and the support library's NestedScrollView (a scrolling frame).
+// The device's parts that the chat needs: touch events delivered to a view, results of a ResultReceiver, a RelativeLayout's children given its own layout params (as ViewGroup.addView does), decoding a picture file, the support library's NestedScrollView (a scrolling frame), and a spinner telling its selection.
 using System.IO;
 using Android.Views;
 
@@ -56,5 +56,36 @@ namespace Android.Support.V4.Widget
 	{
 		public NestedScrollView(Android.Content.Context context) : base(context) { }
 		public NestedScrollView(Android.Content.Context context, Android.Util.IAttributeSet attrs) : base(context, attrs) { }
+	}
+}
+
+namespace Android.Widget
+{
+	public abstract partial class AdapterView
+	{
+		public event System.EventHandler<ItemSelectedEventArgs> ItemSelected;
+
+		protected void OnItemSelected(int position) => ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, null, position, position));
+
+		public partial class ItemSelectedEventArgs : System.EventArgs
+		{
+			public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
+			public AdapterView Parent { get; }
+			public View View { get; }
+			public int Position { get; }
+			public long Id { get; }
+		}
+	}
+
+	public partial class Spinner
+	{
+		/// <summary>A changed selection is reported to ItemSelected.</summary>
+		public override void SetSelection(int position)
+		{
+			var changed = position != SelectedItemPosition;
+			base.SetSelection(position);
+			if (changed && position >= 0)
+				OnItemSelected(position);
+		}
 	}
 }
