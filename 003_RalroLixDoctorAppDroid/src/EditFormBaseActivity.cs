@@ -34,10 +34,6 @@ namespace RalroLix.DoctorApp.Droid
 			{
 				SetContentView(Resource.Layout.edit_map_form);
 				etValue = FindViewById<EditText>(Resource.Id.etMapPOIValue);
-				var mapView = FindViewById<MapView>(Resource.Id.mapView);
-				MapsInitializer.Initialize(this);
-				mapView.OnCreate(bundle);
-				mapView.GetMapAsync(this);
 			}
 			else
 			{
@@ -53,6 +49,13 @@ namespace RalroLix.DoctorApp.Droid
 				}
 			}
 			etValue.Text = Intent.GetStringExtra("EntityValue");
+			var mapView = FindViewById<MapView>(Resource.Id.mapView);
+			if (mapView != null)
+			{
+				MapsInitializer.Initialize(this);
+				mapView.OnCreate(bundle);
+				mapView.GetMapAsync(this);
+			}
 
 			var btnRemove = FindViewById<Button>(Resource.Id.btnEntityRemove);
 			btnRemove.Visibility = model.Mode == EditMode.Edit ? ViewStates.Visible : ViewStates.Gone;

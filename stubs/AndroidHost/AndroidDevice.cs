@@ -36,7 +36,7 @@ namespace AndroidHost
 			return device;
 		}
 
-		/// <summary>Runs one command line (screen, tap ID, type ID TEXT, item ID N, menu ID, tab N, dialog N, pull ID, back, start ACTIVITY [K=V ...], ring [K=V ...] (an incoming voice call with these parameters), wait MS), then waits until the app is idle and returns what appeared.</summary>
+		/// <summary>Runs one command line (screen, tap ID (or tap "TEXT": the view showing that text), type ID TEXT, item ID N, menu ID, tab N, dialog N, pull ID, back, start ACTIVITY [K=V ...], ring [K=V ...] (an incoming voice call with these parameters), wait MS), then waits until the app is idle and returns what appeared.</summary>
 		public string Run(string command)
 		{
 			var output = new StringBuilder();
@@ -91,7 +91,7 @@ namespace AndroidHost
 			switch (w[0])
 			{
 				case "tap":
-					Tap(Find(w[1]));
+					Tap(w[1].StartsWith("\"") ? FindText(line.Substring(line.IndexOf('"')).Trim().Trim('"')) : Find(w[1]));
 					break;
 				case "type":
 					var field = Find(w[1]) as TextView ?? throw new InvalidOperationException($"{w[1]} is not a text field");
@@ -219,6 +219,13 @@ namespace AndroidHost
 			var id = name.StartsWith("android:") ? ResourceTable.IdOf("android:id", name.Substring(8)) : ResourceTable.IdOf("id", name);
 			var modal = Device.Dialogs.LastOrDefault();
 			return Shown(modal != null ? new View[] { modal.Decor } : Roots()).FirstOrDefault(v => v.Id == id && id != 0) ?? throw new InvalidOperationException($"no view {name} on screen");
+		}
+
+		/// <summary>A view without an id, by the text it shows: the first shown text view with exactly that text.</summary>
+		static View FindText(string text)
+		{
+			var modal = Device.Dialogs.LastOrDefault();
+			return Shown(modal != null ? new View[] { modal.Decor } : Roots()).FirstOrDefault(v => v is TextView t && t.Text == text) ?? throw new InvalidOperationException($"no view shows \"{text}\"");
 		}
 
 		static string Name(View v) => v.Id == View.NoId ? "-" : ResourceTable.NameOf(v.Id) ?? v.Id.ToString();

@@ -87,6 +87,7 @@ namespace Android.Gms.Maps
 	}
 
 	/// <summary>The map is made by OnCreate and handed to GetMapAsync's callback on the UI thread (at once when asked there); a tap goes to the map's click listener.</summary>
+	[Register("com/google/android/gms/maps/MapView", DoNotGenerateAcw = true)]
 	public partial class MapView : FrameLayout
 	{
 		GoogleMap map;
