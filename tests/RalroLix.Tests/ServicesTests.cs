@@ -7,6 +7,7 @@ using RalroLix.Backend.Service.ServiceModel;
 using RalroLix.Backend.Service.ServiceModel.PaymentGateway;
 using RalroLix.Backend.Service.ServiceModel.Types.Valrolio;
 using RalroLix.Droid.Core;
+using DroidDevice;
 using ServiceStack;
 using Xunit;
 
@@ -19,15 +20,43 @@ namespace RalroLix.Tests
 		const string PlatformApp = "arn:aws:sns:eu-west-1:000000000000:app/GCM/YOUR_PLATFORM_APPLICATION";
 
 		[Fact]
+		public void PushRegistrationRunsAtTheStartAndRequestsAfterSignInCarryIt()
+		{
+			var device = App.Boot();
+			Func<global::Backend.Sns.Endpoint> endpoint = () => App.State.Sns.Endpoints.FirstOrDefault(e => e.Token == AppPreferencesHelper.Get("DeviceToken"));
+			for (var i = 0; i < 100 && (endpoint() == null || AppPreferencesHelper.Get("SNSEndPointArn") != endpoint().Arn); i++)
+				System.Threading.Thread.Sleep(50);
+			Assert.Equal(2, App.State.Sns.Subscriptions.Count(s => s.Endpoint == endpoint().Arn));
+
+			foreach (var command in new[] { "tap skip", "type etUserName doctor2", "type etPassword Passw0rd!", "tap btnLogin" })
+				device.Run(command);
+			Assert.StartsWith("activity HomeTabBarActivity", device.Screen());
+			var account = App.State.Accounts.Single(a => a.UserName == "doctor2");
+			Assert.Equal((endpoint().Token, endpoint().Arn), (account.DeviceToken, account.SNSEndPointArn));
+		}
+
+		[Fact]
 		public async Task SnsRegistrationKeepsOneEndpointPerTokenSubscribedToEachChannel()
 		{
 			await AmazonSNSHelper.RegisterTokenWithSNS("token-a", PushTokenType.DeviceToken, PlatformApp, null, new[] { "Doctors_All", "Doctors_Android" });
-			var endpoint = AppPreferencesHelper.Get("SNSEndPointArn");
 			await AmazonSNSHelper.RegisterTokenWithSNS("token-a", PushTokenType.DeviceToken, PlatformApp, null, new[] { "Doctors_All" });
 
-			Assert.Equal(endpoint, AppPreferencesHelper.Get("SNSEndPointArn"));
+			var endpoint = App.State.Sns.Endpoints.Single(e => e.Token == "token-a").Arn;
 			Assert.Equal(new[] { "Doctors_All", "Doctors_Android" }, App.State.Sns.Subscriptions.Where(s => s.Endpoint == endpoint).Select(s => s.TopicArn.Split(':').Last()));
 			await Assert.ThrowsAsync<NotFoundException>(() => AmazonSNSHelper.RegisterTokenWithSNS("token-b", PushTokenType.DeviceToken, PlatformApp + "X", null, null));
+		}
+
+		[Fact]
+		public void AddCreditCardOpensTheCardRegistrationPageForTheUser()
+		{
+			var device = App.Boot();
+			AppPreferencesHelper.Put("UserId", "42");
+			UiLoop.Send(() => PaymentsHelper.ShowAddCreditCardModal(Device.Application));
+			device.Run("wait 10");
+
+			var page = Assert.IsType<WebViewActivity>(device.TopActivity);
+			Assert.Equal(PaymentBLL.RegisterCreditCardUrl, page.Intent.GetStringExtra("Url"));
+			Assert.Equal("userId=42", page.Intent.GetStringExtra("PostHeaders"));
 		}
 
 		[Fact]
