@@ -48,12 +48,6 @@ namespace RalroLix.Droid.Core
 			return rootView;
 		}
 
-		public override void OnActivityCreated(Bundle savedInstanceState)
-		{
-			base.OnActivityCreated(savedInstanceState);
-			mPtrFrame.AutoRefresh();
-		}
-
 		public override void OnRefreshBegin(PtrFrameLayout frame)
 		{
 			BLL.GetUserNotifications(AppPreferencesHelper.GetInt("UserId")).Success(r =>
