@@ -216,7 +216,7 @@ namespace AndroidHost
 
 		static View Find(string name)
 		{
-			var id = name.StartsWith("android:") ? ResourceTable.IdOf("android:id", name.Substring(8)) : ResourceTable.IdOf("id", name);
+			var id = name.StartsWith("android:") ? ResourceTable.IdOf("android:id", name.Substring(8)) : int.TryParse(name, out var number) ? number : ResourceTable.IdOf("id", name);
 			var modal = Device.Dialogs.LastOrDefault();
 			return Shown(modal != null ? new View[] { modal.Decor } : Roots()).FirstOrDefault(v => v.Id == id && id != 0) ?? throw new InvalidOperationException($"no view {name} on screen");
 		}

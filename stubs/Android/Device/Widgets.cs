@@ -288,7 +288,7 @@ namespace Android.Widget
 
 		public virtual int Progress { get; set; }
 		public virtual int Max { get; set; } = 100;
-		public Android.Graphics.Drawables.Drawable ProgressDrawable { get; set; }
+		public Android.Graphics.Drawables.Drawable ProgressDrawable { get; set; } = Device.Placeholder(0);
 		public Android.Graphics.Drawables.Drawable IndeterminateDrawable { get; set; } = Device.Placeholder(0);
 	}
 
