@@ -10,9 +10,36 @@ using RalroLix.Droid.Core;
 using DroidDevice;
 using ServiceStack;
 using Xunit;
+using ZenvoRio.Chatbot;
 
 namespace RalroLix.Tests
 {
+	/// <summary>ZenvoRio's chat screen in chatbot mode, keeping what its input toolbar hands the delegate.</summary>
+	public class ChatbotInputActivity : ZenvoRio.ChatBaseActivity, IChatBotInputToolbarDelegate
+	{
+		public readonly List<List<IChatbotInputType>> Answers = new List<List<IChatbotInputType>>();
+
+		protected override void OnCreate(Android.OS.Bundle savedInstanceState)
+		{
+			ChatMode = ChatMode.Chatbot;
+			base.OnCreate(savedInstanceState);
+			ChatbotInputToolBarDelegate = this;
+		}
+
+		public T Input<T>() where T : Android.Views.View => Views(Views(BottomToolbar).OfType<ChatbotInputBaseView>().Single()).OfType<T>().Single();
+
+		static IEnumerable<Android.Views.View> Views(Android.Views.View view) =>
+			new[] { view }.Concat(view is Android.Views.ViewGroup group ? Enumerable.Range(0, group.ChildCount).SelectMany(i => Views(group.GetChildAt(i))) : Enumerable.Empty<Android.Views.View>());
+
+		public Task ChatbotInputControlViewRendered(Android.Widget.LinearLayout toolbar, float modalHeight, bool trimExcessHeight) => Task.CompletedTask;
+
+		public Task ChatbotInputItemSelected(Android.Widget.LinearLayout toolbar, List<IChatbotInputType> input, Android.Views.View sender)
+		{
+			Answers.Add(input);
+			return Task.CompletedTask;
+		}
+	}
+
 	public class ServicesTests
 	{
 		static ServicesTests() => _ = App.Home;
@@ -131,6 +158,40 @@ namespace RalroLix.Tests
 			Assert.True((await PaymentBLL.SendWireTransferInfo(new WireTransferSenderInfoSaveRequest { UserAuthId = 9006, ProductId = 1, SenderFullName = "Lina Mansour", SenderBankName = "Example Bank" })).Result);
 			var error = await Assert.ThrowsAsync<WebServiceException>(() => PaymentBLL.SendWireTransferInfo(new WireTransferSenderInfoSaveRequest { UserAuthId = 9006, ProductId = 1 }));
 			Assert.Equal(400, error.StatusCode);
+		}
+
+		[Fact]
+		public void ChatbotInputsHandTheDelegateWhatTheUserPicked()
+		{
+			var device = App.Boot();
+			UiLoop.Send(() => Device.Application.StartActivity(new Android.Content.Intent(Device.Application, typeof(ChatbotInputActivity)).AddFlags(Android.Content.ActivityFlags.NewTask)));
+			device.Run("wait 10");
+			var chat = Assert.IsType<ChatbotInputActivity>(device.TopActivity);
+			IEnumerable<string> Picked() => chat.Answers.Last().Select(a => a.Id);
+
+			UiLoop.Send(() => chat.SetSingleOptionInputToolbarMode(new List<ChatbotSingleOptionInputViewModel> { new ChatbotSingleOptionInputViewModel { Id = "yes", LabelText = "Yes" }, new ChatbotSingleOptionInputViewModel { Id = "no", LabelText = "No" } }));
+			device.Run("tap \"No\"");
+			Assert.Equal(new[] { "no" }, Picked());
+
+			UiLoop.Send(() => chat.SetMultiOptionInputToolbarMode(new[] { ("headache", true), ("fever", true), ("none", false) }.Select(o => new ChatbotMultiOptionInputViewModel { Id = o.Item1, LabelText = o.Item1, MultiSelectable = o.Item2 }).ToList()));
+			foreach (var command in new[] { "tap \"none\"", "tap \"headache\"", "tap \"fever\"", "tap \"Done\"" })
+				device.Run(command);
+			Assert.Equal(new[] { "headache", "fever" }, Picked());
+
+			UiLoop.Send(() => chat.SetDatePickerInputToolbarMode(new ChatbotDatePickerInputViewModel { Min_Date = new DateTime(1900, 1, 1), Max_Date = DateTime.Today }));
+			UiLoop.Send(() => chat.Input<Android.Widget.DatePicker>().DateTime = new DateTime(1980, 5, 1));
+			device.Run("tap btnDone");
+			Assert.Equal(new DateTime(1980, 5, 1), ((ChatbotDatePickerInputViewModel)chat.Answers.Last().Single()).Set_Date);
+
+			UiLoop.Send(() => chat.SetPhoneNumberInputToolbarMode());
+			UiLoop.Send(() => chat.Input<Android.Widget.EditText>().Text = "+962790000001");
+			UiLoop.Send(() => chat.Input<Android.Widget.ImageButton>().PerformClick());
+			Assert.Equal("+962790000001", ((ChatbotPhoneNumberInputViewModel)chat.Answers.Last().Single()).PhoneNumber);
+
+			UiLoop.Send(() => chat.SetFreeTextInputToolbarMode());
+			UiLoop.Send(() => chat.Input<Android.Widget.EditText>().Text = "A dry cough");
+			UiLoop.Send(() => chat.Input<Android.Widget.ImageButton>().PerformClick());
+			Assert.Equal("A dry cough", ((ChatbotFreeTextInputViewModel)chat.Answers.Last().Single()).Text);
 		}
 
 		static async Task<string> ChatbotLogin(string keySecret)
