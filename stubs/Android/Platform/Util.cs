@@ -7,7 +7,9 @@ namespace Android.Util
 	{
 		static int Write(string level, string tag, string msg)
 		{
-			Console.Error.WriteLine(level + "/" + tag + ": " + msg);
+			// The device's log (logcat) is a file in its data folder, not the screen.
+			lock (typeof(Log))
+				System.IO.File.AppendAllText(System.IO.Path.Combine(DroidDevice.Device.DataDir, "logcat.txt"), level + "/" + tag + ": " + msg + Environment.NewLine);
 			return 0;
 		}
 
