@@ -32,6 +32,7 @@ namespace RalroLix.DoctorApp.Droid
             tab1 = ConfigureTab(0, Globalization.LocalizedString(Resource.String.HJSettingsTabName), Resource.Drawable.settings, 0);
             tab2 = ConfigureTab(1, Globalization.LocalizedString(Resource.String.HJHomeListTabName), Resource.Drawable.home_icn, 0);
             tab3 = ConfigureTab(2, Globalization.LocalizedString(Resource.String.HJNotificationTabName), Resource.Drawable.notification_icn, 0);
+            ConfigureTab(3, Globalization.LocalizedString(Resource.String.FindDocTabTitle), Resource.Drawable.icon_tab_bar_find_a_doctor, 0);
         }
         protected override void SetupViewPager(Android.Support.V4.View.ViewPager viewPager)
         {
@@ -40,6 +41,7 @@ namespace RalroLix.DoctorApp.Droid
             pagerAdapter.AddFragment(new DoctorProfilePersonalViewFragment(), 1, new Java.Lang.String(Globalization.LocalizedString(Resource.String.HJSettingsTabName)));
             pagerAdapter.AddFragment(new ClinicHomeListFragment(), 2, new Java.Lang.String(Globalization.LocalizedString(Resource.String.HJHomeListTabName)));
             pagerAdapter.AddFragment(new NotificationListFragment(), 3, new Java.Lang.String(Globalization.LocalizedString(Resource.String.HJNotificationTabName)));
+            pagerAdapter.AddFragment(new DoctorBrowserFragment(), 4, new Java.Lang.String(Globalization.LocalizedString(Resource.String.FindDocTabTitle)));
 
             // On a repeat call the existing adapter is kept and only told to refresh; the newly
             // built adapter is then discarded.
