@@ -154,12 +154,17 @@ namespace DroidDevice
 				Advance(start + horizonMs - Now);
 		}
 
-		/// <summary>Pool threads at work (reading a response, say), not counting the caller's own.</summary>
+		static int fewestBusy = int.MaxValue;
+
+		/// <summary>Pool threads at work (reading a response, say), not counting the caller's own nor those that are always
+		/// busy in this process (a test runner's, say: the fewest ever seen busy).</summary>
 		static int BusyWorkers()
 		{
 			ThreadPool.GetMaxThreads(out var max, out _);
 			ThreadPool.GetAvailableThreads(out var available, out _);
-			return max - available - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0);
+			int busy = max - available - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0);
+			fewestBusy = Math.Min(fewestBusy, busy);
+			return busy - fewestBusy;
 		}
 
 		/// <summary>Lets ms of time pass: delayed posts come due on the virtual clock; real time passes too, up to 2 s.</summary>
