@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading;
 using System.Threading.Tasks;
+using AndroidHost;
 using Backend;
+using DroidDevice;
 using RalroLix.Backend.Service.ServiceModel;
 using RalroLix.Droid.Core;
 using ServiceStack;
@@ -15,12 +19,140 @@ namespace RalroLix.Tests
 	{
 		static CallTests() => _ = App.Home;
 
-		static async Task SignIn(string user)
+		/// <summary>From the start: signed in as doctor1, the chat of open consultation 1003 (with Karim Nasser).</summary>
+		static AndroidDevice InChat()
 		{
-			var signedIn = await BLL.Login("DoctorApp", user, "Passw0rd!");
-			AppPreferencesHelper.Put("UserId", signedIn.UserId);
-			AppPreferencesHelper.Put("UserName", signedIn.UserName);
+			var device = App.Boot();
+			foreach (var command in new[] { "tap skip", "type etUserName doctor1", "type etPassword Passw0rd!", "tap btnLogin", "tab 1", "tap segment_accepted" })
+				device.Run(command);
+			var rows = device.Screen().Split('\n');
+			var at = Array.FindIndex(rows, r => r.Contains("\"Consultation #1003\""));
+			device.Run("item list " + rows.Take(at).Last(r => r.TrimStart().StartsWith("row ")).Trim().Substring(4));
+			var chat = device.Screen();
+			Assert.True(chat.StartsWith("activity ConsultationChatActivity \"Consultation # 1003\""), chat);
+			return device;
 		}
+
+		/// <summary>The app's phone listens for calls once Twilio is set up; the home screen would start it (InitializeTwilioInstance, isFromHomeScreen) but nothing calls it yet.</summary>
+		static AndroidDevice Listening()
+		{
+			var device = App.Boot();
+			foreach (var command in new[] { "tap skip", "type etUserName doctor1", "type etPassword Passw0rd!", "tap btnLogin" })
+				device.Run(command);
+			UiLoop.Send(() => VoIPManager.InitializeTwilioInstance(device.TopActivity, true));
+			device.Run("wait 10");
+			return device;
+		}
+
+		[Fact]
+		public void TheDoctorCallsThePatientMutesSpeaksOutAndHangsUp()
+		{
+			var device = InChat();
+			device.Run("menu action_voip_call");
+			device.Run("wait 1500");
+			var call = device.Screen();
+			Assert.StartsWith("activity VoiceCallActivity", call);
+			Assert.Contains("tvUserName TextView \"Karim Nasser\"", call);
+			Assert.Matches("tvCallStatus TextView \"00:0\\d\"", call);
+			var connection = VoIPManager.SharedPhone.ActiveConnection;
+			Assert.Equal("Peer2Peer", connection.Parameters["Type"]);
+
+			device.Run("tap btnMicrophone");
+			device.Run("tap btnSpeaker");
+			Assert.True(connection.Muted);
+			Assert.True(((Android.Media.AudioManager)Device.Application.GetSystemService(Android.Content.Context.AudioService)).SpeakerphoneOn);
+
+			device.Run("tap btnReject");
+			device.Run("wait 1000");
+			Assert.StartsWith("activity ConsultationChatActivity", device.Screen());
+			Assert.Equal(TwilioClient.Android.ConnectionState.Disconnected, connection.State);
+			Assert.False(VoIPManager.SharedPhone.HasActiveCall);
+		}
+
+		[Fact]
+		public void APatientsCallRingsIsAcceptedAndHungUp()
+		{
+			var device = Listening();
+			device.Run("ring Type=Peer2Peer From=client:CONSULTID1003CALLSIDCA1003");
+			var ringing = device.Screen();
+			Assert.Contains("tvUserName TextView \"Karim Nasser\"", ringing);
+			Assert.Contains("tvCallStatus TextView \"Incoming call\"", ringing);
+
+			device.Run("tap btnAccept");
+			device.Run("wait 1500");
+			Assert.Matches("tvCallStatus TextView \"00:0\\d\"", device.Screen());
+			var connection = VoIPManager.SharedPhone.ActiveConnection;
+			Assert.Equal(TwilioClient.Android.ConnectionState.Connected, connection.State);
+
+			device.Run("tap btnReject");
+			device.Run("wait 1000");
+			Assert.StartsWith("activity HomeTabBarActivity", device.Screen());
+			Assert.Equal(TwilioClient.Android.ConnectionState.Disconnected, connection.State);
+		}
+
+		[Fact]
+		public void AContactCentreCallShowsTheWaitingCallerAndARejectAnswersTheReservation()
+		{
+			var device = Listening();
+			device.Run("ring From=client:patient1");
+			var ringing = device.Screen();
+			Assert.Contains("tvUserName TextView \"Omar Khalil\"", ringing);
+			Assert.Contains("tvInfo TextView \"Asks for a call back about his asthma\"", ringing);
+
+			device.Run("tap btnReject");
+			device.Run("wait 500");
+			Assert.Equal(ReservationStatus.Rejected, App.State.ContactCenterTasks.Single(t => t.ReservationSid == "WR5001").ReservationStatus);
+			Assert.StartsWith("activity HomeTabBarActivity", device.Screen());
+		}
+
+		[Fact]
+		public void AVideoCallWaitsForThePatientAndHangingUpLogsIt()
+		{
+			var device = InChat();
+			device.Run("menu action_video_call");
+			var call = device.Screen();
+			Assert.StartsWith("activity VideoCallActivity", call);
+			Assert.Contains("tvCallStatus TextView \"Waiting for the other side to join\"", call);
+			var session = ((VideoCallActivity)device.TopActivity).SessionId;
+
+			device.Run("tap btnReject");
+			device.Run("wait 1000");
+			Assert.StartsWith("activity ConsultationChatActivity", device.Screen());
+			Assert.Equal((int)VideoCallStatus.DisconnectedByCaller, App.State.CallLogs.Single(l => l.CallSid == session).CallStatus);
+		}
+
+		[Fact]
+		public void AVideoCallNobodyJoinsEndsAsNoAnswer()
+		{
+			var device = InChat();
+			device.Run("menu action_video_call");
+			var call = (VideoCallActivity)device.TopActivity;
+			// The code waits 60 s (of real time) for the patient; the test shortens the wait to 2 s.
+			typeof(VideoCallActivity).GetField("ConnectionTimeOutTimer", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(call, TimeSpan.FromSeconds(2));
+			Thread.Sleep(3500);
+			device.Run("wait 2500");
+			Assert.StartsWith("activity ConsultationChatActivity", device.Screen());
+			Assert.Equal((int)VideoCallStatus.NoAnswer, App.State.CallLogs.Single(l => l.CallSid == call.SessionId).CallStatus);
+		}
+
+		[Fact]
+		public void AnIncomingVideoCallOpensFromTheChatsIntent()
+		{
+			var device = Listening();
+			App.State.VideoCalls.Add(new VideoCall { SessionId = "1_from_patient", ConsultationId = 1003, CallerId = 103, CalleeId = 1 });
+			var session = Services.SessionDto(App.State, App.State.ConsultationSessions.Single(c => c.Id == 1003)).ToJson();
+			UiLoop.Send(() => device.TopActivity.StartActivity(new Android.Content.Intent(device.TopActivity, typeof(RalroLix.DoctorApp.Droid.ConsultationChatActivity))
+				.PutExtra("ViewModel", session).PutExtra("ShowIncomingVideoCall", true)));
+			device.Run("wait 10");
+
+			Assert.StartsWith("activity VideoCallActivity", device.Screen());
+			Assert.Equal("1_from_patient", ((VideoCallActivity)device.TopActivity).SessionId);
+			device.Run("tap btnReject");
+			device.Run("wait 1000");
+			Assert.StartsWith("activity ConsultationChatActivity", device.Screen());
+		}
+
+		static Task SignIn(string user) => BLL.Login("DoctorApp", user, "Passw0rd!");
 
 		[Fact]
 		public async Task VideoSessionsAreOnlyForAnOpenConsultationAndEndWithTheirLog()
@@ -48,7 +180,7 @@ namespace RalroLix.Tests
 		public async Task OnlyTheCallsPartiesLearnWhoIsCalling()
 		{
 			await SignIn("doctor2");
-			Assert.StartsWith("capability:doctor2:", (await BLL.GetTwilioCapabilityToken()).Token);
+			Assert.StartsWith("capability:doctor2:", (await BLL.GetTwilioCapabilityToken("doctor2", 2)).Token);
 			Assert.Equal(404, (await Assert.ThrowsAsync<WebServiceException>(() => BLL.GetVoIPCallInfo("CA1003"))).StatusCode);
 
 			await SignIn("doctor1");
@@ -62,12 +194,12 @@ namespace RalroLix.Tests
 			App.State.ContactCenterTasks.Add(new ContactCenterTask { TaskSid = "WT-R", ReservationSid = "WR-R", WorkerId = 11, Attributes = new Dictionary<string, string> { ["FullName"] = "Noor Saleh" } });
 			App.State.Accounts.Single(a => a.Id == 11).IsContactCenterAgent = true;
 			await SignIn("doctor11");
-			var pending = await BLL.GetWorkerPendingReservation();
+			var pending = await BLL.GetWorkerPendingReservation("doctor11", 11);
 			Assert.Equal(("WR-R", "Noor Saleh"), (pending.ReservationSid, pending.TaskAttributes["FullName"]));
 
 			await BLL.UpdateWorkerReservationStatus("WR-R", "WT-R", 11, ReservationStatus.Rejected);
 			Assert.Equal(409, (await Assert.ThrowsAsync<WebServiceException>(() => BLL.UpdateWorkerReservationStatus("WR-R", "WT-R", 11, ReservationStatus.Accepted))).StatusCode);
-			Assert.Equal(404, (await Assert.ThrowsAsync<WebServiceException>(() => BLL.GetWorkerPendingReservation())).StatusCode);
+			Assert.Equal(404, (await Assert.ThrowsAsync<WebServiceException>(() => BLL.GetWorkerPendingReservation("doctor11", 11))).StatusCode);
 			Assert.Equal("Rami Aziz", (await BLL.GetTaskAssignedWorkerInfo("WT-R")).FullName);
 		}
 	}
