@@ -84,6 +84,7 @@ namespace RalroLix.Tests
 			var page = Assert.IsType<WebViewActivity>(device.TopActivity);
 			Assert.Equal(PaymentBLL.RegisterCreditCardUrl, page.Intent.GetStringExtra("Url"));
 			Assert.Equal("userId=42", page.Intent.GetStringExtra("PostHeaders"));
+			AppPreferencesHelper.Remove("UserId");
 		}
 
 		[Fact]
