@@ -80,7 +80,8 @@ namespace RalroLix.Tests
 
 			device.Run("tap btnAccept");
 			device.Run("wait 1500");
-			Assert.Matches("tvCallStatus TextView \"00:0\\d\"", device.Screen());
+			var answered = device.Screen();
+			Assert.True(Regex.IsMatch(answered, "tvCallStatus TextView \"00:0\\d\""), answered);
 			var connection = VoIPManager.SharedPhone.ActiveConnection;
 			Assert.Equal(TwilioClient.Android.ConnectionState.Connected, connection.State);
 
@@ -96,7 +97,7 @@ namespace RalroLix.Tests
 			var device = Listening();
 			device.Run("ring From=client:patient1");
 			var ringing = device.Screen();
-			Assert.Contains("tvUserName TextView \"Omar Khalil\"", ringing);
+			Assert.True(ringing.Contains("tvUserName TextView \"Omar Khalil\""), ringing);
 			Assert.Contains("tvInfo TextView \"Asks for a call back about his asthma\"", ringing);
 
 			device.Run("tap btnReject");
