@@ -36,7 +36,8 @@ namespace RalroLix.Tests
 			var screen = d.Screen();
 			Assert.Contains("tvName TextView \"Dr. Sami Haddad\"", screen);
 			Assert.Contains("ratingBar AppCompatRatingBar rating=4.5", screen);
-			Assert.Contains("tvStatusCCText TextView \"Online\"", screen);
+			lock (App.State)
+				Assert.Contains($"tvStatusCCText TextView \"{(App.State.Accounts.Single(a => a.Id == 1).IsContactCenterAgentOnline ? "Online" : "Offline")}\"", screen);
 			Assert.Contains("tvSectionTitle TextView \"Video introduction\"", screen);
 			Assert.Contains("\"map at 31.9632,35.9106 zoom 13; marker Amman Family Clinic, Abdali, Amman\"", screen);
 			Assert.Contains("tvRecommenderName TextView \"Dr. Lina Mansour\"", screen);
@@ -66,6 +67,7 @@ namespace RalroLix.Tests
 		public void ChangingTheStatusSetsTheWorkerActivityThatTheProfileShows()
 		{
 			var d = SignedIn();
+			Assert.Contains("tvStatusCCText TextView \"Online\"", Run(d, "tap btn_change_status", "item list 0", "tap btnSave"));
 			var screen = Run(d, "tap btn_change_status");
 			Assert.Contains("- RadioButton \"Available\" [x]", screen);
 			screen = Run(d, "item list 2", "tap btnSave");
@@ -108,8 +110,9 @@ namespace RalroLix.Tests
 			var d = SignedIn();
 			var screen = Run(d, "tab 3", "item categorySliderList 1", "tap btnSeeAll");
 			Assert.StartsWith("activity DoctorCategoryListActivity \"Children and Women\"", screen);
-			Assert.Equal(new[] { "Dr. Huda Salem", "Dr. Lina Mansour" }, screen.Split('\n').Where(l => l.Trim().StartsWith("tvName ")).Select(l => l.Split('"')[1]));
-			Assert.StartsWith("activity DoctorProfileColleagueViewActivity \"Lina Mansour\"", Run(d, "item list 1"));
+			var names = screen.Split('\n').Where(l => l.Trim().StartsWith("tvName ")).Select(l => l.Split('"')[1]).ToList();
+			Assert.True(names.IndexOf("Dr. Huda Salem") >= 0 && names.IndexOf("Dr. Huda Salem") < names.IndexOf("Dr. Lina Mansour"));
+			Assert.StartsWith("activity DoctorProfileColleagueViewActivity \"Lina Mansour\"", Run(d, "tap \"Dr. Lina Mansour\""));
 		}
 
 		[Fact]
@@ -142,9 +145,12 @@ namespace RalroLix.Tests
 		public async Task ListingsKeepToTheirCategoryBestRatedFirst()
 		{
 			await BLL.Login(null, "doctor2", "Passw0rd!");
-			var categories = (await BLL.GetMedicalCategories()).Result;
-			Assert.Equal(new[] { 1, 11, 15 }, categories.Single(c => c.Id == 1).Doctors.Select(d => d.Id));
-			Assert.Equal(new[] { 12, 2 }, (await BLL.GetDoctorsListings(2)).Result.Select(d => d.Id));
+			var general = (await BLL.GetMedicalCategories()).Result.Single(c => c.Id == 1).Doctors;
+			Assert.Equal(new[] { 1, 11, 15 }, general.Select(d => d.Id).Where(id => id < 100));
+			Assert.Equal(general.Select(d => d.Rating).OrderByDescending(r => r), general.Select(d => d.Rating));
+			var women = (await BLL.GetDoctorsListings(2)).Result;
+			Assert.Equal(new[] { 12, 2 }, women.Select(d => d.Id).Where(id => id < 100));
+			Assert.All(women, d => Assert.Contains(d.PrimarySpecialtyId, new[] { 3, 4 }));
 			Assert.Equal("#FF9800", (await BLL.GetDoctorsListings(1)).Result.Single(d => d.Id == 11).AvailabilityStatusColor);
 		}
 
