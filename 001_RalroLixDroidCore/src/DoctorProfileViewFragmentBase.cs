@@ -43,6 +43,7 @@ namespace RalroLix.Droid.Core
 		protected View HeaderView;
 		protected ViewStub ActionBarStub;
         View practiceDetailItemView;
+        EventHandler imageClick;
 
         public int DocId
         {
@@ -99,9 +100,8 @@ namespace RalroLix.Droid.Core
 				BindData();
 
 				String docNameEvent = DocName;
-				// The "Dr." form replaces DocName only when DocName was already set; when DocName
-				// is null or empty the event keeps that empty value.
-				if (!docNameEvent.IsNullOrEmpty() && ViewModel != null)
+				// The "Dr." form stands in when DocName was not set.
+				if (docNameEvent.IsNullOrEmpty() && ViewModel != null)
 				{
 					docNameEvent = $"Dr. {ViewModel.FirstName} {ViewModel.LastName}";
 				}
@@ -274,15 +274,14 @@ namespace RalroLix.Droid.Core
 
 			//Setup Event Handling
 
-			EventHandler imageClick = (object sender, EventArgs e) =>
+			Picture.Click -= imageClick;
+			imageClick = (object sender, EventArgs e) =>
 			{
 				var photoBrowserIntent = new Intent(this.Context, typeof(PhotoBrowserActivity));
 				photoBrowserIntent.PutExtra("RemoteS3Path", ViewModel.ProfilePic);
 				StartActivity(photoBrowserIntent);
 			};
 
-			// Each call builds a new delegate instance, so this removal never matches an earlier
-			// handler; rebinding the header can add one more click handler each time.
 			Picture.Click -= imageClick;
 			Picture.Click += imageClick;
 
