@@ -237,16 +237,18 @@ namespace RalroLix.Tests
 			Assert.Contains("intent: android.intent.action.VIEW https://survey.example/", d.Run("menu action_satisfaction_survey"));
 		}
 
+		/// <summary>Synchronous on purpose: an async test leaves the next ones on a thread outside the pool, where every host command waits for the pool's quiet.</summary>
 		[Fact]
-		public async System.Threading.Tasks.Task SessionStatesKeepTheirHistoryAndUnknownOnesAreRefused()
+		public void SessionStatesKeepTheirHistoryAndUnknownOnesAreRefused()
 		{
-			var signedIn = await BLL.Login("DoctorApp", "doctor1", "Passw0rd!");
-			await Assert.ThrowsAsync<ServiceStack.WebServiceException>(() => BLL.UpdateConsultationState(1011, "Finished", 100));
-			await BLL.UpdateConsultationState(1011, "SessionEndedBySystem", 100);
-			var state = (await BLL.GetConsultationLastState(1011)).Result;
+			BLL.Login("DoctorApp", "doctor1", "Passw0rd!").GetAwaiter().GetResult();
+			Assert.ThrowsAsync<ServiceStack.WebServiceException>(() => BLL.UpdateConsultationState(1011, "Finished", 100)).GetAwaiter().GetResult();
+			BLL.UpdateConsultationState(1011, "SessionEndedBySystem", 100).GetAwaiter().GetResult();
+			var state = BLL.GetConsultationLastState(1011).GetAwaiter().GetResult().Result;
 			Assert.Equal("SessionEndedBySystem", state.LastState);
 			Assert.Equal("SessionEndedByUser", state.PreviousStates.Last().LastState);
-			await Assert.ThrowsAsync<ServiceStack.WebServiceException>(() => BLL.SubmitConsultationClassification(new RalroLix.Backend.Service.ServiceModel.SubmitConsultationClassification { Id = 1011, PrimaryClassificationId = 1, SecondaryClassificationId = 21 }));
+			var classification = new RalroLix.Backend.Service.ServiceModel.SubmitConsultationClassification { Id = 1011, PrimaryClassificationId = 1, SecondaryClassificationId = 21 };
+			Assert.ThrowsAsync<ServiceStack.WebServiceException>(() => BLL.SubmitConsultationClassification(classification)).GetAwaiter().GetResult();
 		}
 	}
 }
