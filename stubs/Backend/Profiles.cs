@@ -109,7 +109,9 @@ namespace Backend
 					AvailabilityStatusTitleUser = status.StatusTitleUser, AvailabilityStatusTitleUser_ar = status.StatusTitleUser_ar,
 					Sections = call.State.ProfileSections.Select(s => (IProfileSectionDto)new ProfileSectionDto
 					{
-						Type = s.Type, ViewTitle = s.ViewTitle, EditTitle = s.EditTitle, IsEditable = s.IsEditable, AddNewItemText = s.AddNewItemText,
+						Type = s.Type, ViewTitle = s.ViewTitle, ViewTitle_ar = s.ViewTitle_ar, EditTitle = s.EditTitle, EditTitle_ar = s.EditTitle_ar, ExamplesText = s.ExamplesText,
+						IsEditable = s.IsEditable, MultiValued = s.MultiValued, AddNewItemText = s.AddNewItemText, AddNewItemText_ar = s.AddNewItemText_ar,
+						EmptySectionText = s.EmptySectionText, EmptySectionText_ar = s.EmptySectionText_ar,
 						Items = call.State.ProfileItems.Where(i => i.DocId == doctor.Id && i.Section == s.Type).OrderBy(i => i.Id).Select(i => ItemDto(call.State, i)).ToList()
 					}).ToList()
 				}

@@ -41,8 +41,18 @@ namespace RalroLix.Tests
 			Assert.Contains("tvSectionTitle TextView \"Video introduction\"", screen);
 			Assert.Contains("\"map at 31.9632,35.9106 zoom 13; marker Amman Family Clinic, Abdali, Amman\"", screen);
 			Assert.Contains("tvRecommenderName TextView \"Dr. Lina Mansour\"", screen);
+			Assert.Contains("- TextView \"No languages listed\"", screen);
+			Assert.DoesNotContain("menu_reload", screen);
 			Assert.StartsWith("activity PhotoBrowserActivity", Run(d, "tap imgViewProfile"));
 			Assert.StartsWith("activity SettingsActivity", Run(d, "back", "menu action_settings"));
+			try
+			{
+				Assert.Contains("tvSectionTitle TextView \"اللغات\"", Run(d, "tap ArabicRow"));
+			}
+			finally
+			{
+				Globalization.ChangeLang(null, null, "en");
+			}
 		}
 
 		[Fact]
@@ -84,6 +94,7 @@ namespace RalroLix.Tests
 			var d = SignedIn();
 			var screen = Run(d, "tab 3");
 			Assert.Contains("page 3 of 4", screen);
+			Assert.Contains("menu: menu_reload \"Reload\", menu_info \"Help\"", screen);
 			Assert.Contains("tvHeaderTitle TextView \"General Health\"", screen);
 			screen = Run(d, "item categorySliderList 2");
 			Assert.Contains("page 2 of 3", screen);

@@ -134,9 +134,16 @@ namespace RalroLix.Backend.Service.ServiceModel.Types
     {
         public DoctorProfileSectionTypesDTO Type { get; set; }
         public string ViewTitle { get; set; }
+        public string ViewTitle_ar { get; set; }
         public string EditTitle { get; set; }
+        public string EditTitle_ar { get; set; }
+        public string ExamplesText { get; set; }
         public bool IsEditable { get; set; }
+        public bool MultiValued { get; set; }
         public string AddNewItemText { get; set; }
+        public string AddNewItemText_ar { get; set; }
+        public string EmptySectionText { get; set; }
+        public string EmptySectionText_ar { get; set; }
         public List<ISectionItemDto> Items { get; set; }
     }
 

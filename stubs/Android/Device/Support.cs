@@ -399,6 +399,7 @@ namespace Android.Support.V4.App
 	{
 		readonly FragmentManager manager;
 		FragmentTransaction transaction;
+		Fragment primary;
 
 		protected FragmentPagerAdapter(FragmentManager fm) { manager = fm; }
 		protected FragmentPagerAdapter(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
@@ -415,6 +416,8 @@ namespace Android.Support.V4.App
 				transaction.Attach(fragment);
 			else
 				transaction.Add(container.Id, fragment = GetItem(position), tag);
+			if (fragment != primary)
+				fragment.UserVisibleHint = false;
 			return fragment;
 		}
 
@@ -432,8 +435,12 @@ namespace Android.Support.V4.App
 
 		public override void SetPrimaryItem(ViewGroup container, int position, Java.Lang.Object @object)
 		{
-			foreach (var f in manager.Fragments)
-				f.UserVisibleHint = f == @object;
+			if (@object == primary)
+				return;
+			if (primary != null)
+				primary.UserVisibleHint = false;
+			(primary = (Fragment)@object).UserVisibleHint = true;
+			primary.Activity?.InvalidateOptionsMenu();
 		}
 
 		public override bool IsViewFromObject(View view, Java.Lang.Object @object) => ((Fragment)@object).View == view;
