@@ -31,6 +31,13 @@ namespace RalroLix.Droid.Core
 			SetupTabIcons();
 		}
 
+		protected override void OnResume()
+		{
+			base.OnResume();
+			// The home screen readies the phone for calls; by now the subclass has set the contact-centre role.
+			VoIPManager.InitializeTwilioInstance(this, true);
+		}
+
 		protected abstract void SetupViewPager(ViewPager viewPager);
 
 		protected abstract void SetupTabIcons();

@@ -170,53 +170,66 @@ namespace Android.Content
 		void Apply();
 	}
 
-	/// <summary>One preferences file in the device's data folder (shared_prefs/NAME.json); values keep their types.</summary>
+	/// <summary>One preferences file in the device's data folder (shared_prefs/NAME.json); values keep their types. The same
+	/// object serves each boot of the device, read again from the data folder of that boot.</summary>
 	sealed class SharedPreferences : Java.Lang.Object, ISharedPreferences
 	{
 		static readonly Dictionary<string, SharedPreferences> open = new Dictionary<string, SharedPreferences>();
-		readonly string path;
+		readonly string name;
 		readonly Dictionary<string, object> values = new Dictionary<string, object>();
+		string dataDir;
 
 		public static SharedPreferences Open(string name)
 		{
 			lock (open)
 			{
-				var path = Path.Combine(Device.DataDir, "shared_prefs", name + ".json");
-				if (!open.TryGetValue(path, out var prefs))
-					open[path] = prefs = new SharedPreferences(path);
+				if (!open.TryGetValue(name, out var prefs))
+					open[name] = prefs = new SharedPreferences(name);
 				return prefs;
 			}
 		}
 
-		SharedPreferences(string path)
+		SharedPreferences(string name) { this.name = name; }
+
+		string path => Path.Combine(dataDir, "shared_prefs", name + ".json");
+
+		/// <summary>The values, read from the file when the device has booted on another data folder since.</summary>
+		Dictionary<string, object> Values
 		{
-			this.path = path;
-			if (!File.Exists(path))
-				return;
-			foreach (var p in JsonDocument.Parse(File.ReadAllText(path)).RootElement.EnumerateObject())
+			get
 			{
-				var v = p.Value[1];
-				values[p.Name] = p.Value[0].GetString() switch
-				{
-					"int" => v.GetInt32(), "long" => v.GetInt64(), "bool" => v.GetBoolean(), "float" => v.GetSingle(), _ => (object)v.GetString(),
-				};
+				if (dataDir == Device.DataDir)
+					return values;
+				dataDir = Device.DataDir;
+				values.Clear();
+				if (File.Exists(path))
+					foreach (var p in JsonDocument.Parse(File.ReadAllText(path)).RootElement.EnumerateObject())
+					{
+						var v = p.Value[1];
+						values[p.Name] = p.Value[0].GetString() switch
+						{
+							"int" => v.GetInt32(), "long" => v.GetInt64(), "bool" => v.GetBoolean(), "float" => v.GetSingle(), _ => (object)v.GetString(),
+						};
+					}
+				return values;
 			}
 		}
 
-		T Get<T>(string key, T defValue) { lock (values) return values.TryGetValue(key, out var v) && v is T t ? t : defValue; }
+		T Get<T>(string key, T defValue) { lock (values) return Values.TryGetValue(key, out var v) && v is T t ? t : defValue; }
 		public string GetString(string key, string defValue) => Get(key, defValue);
 		public int GetInt(string key, int defValue) => Get(key, defValue);
 		public long GetLong(string key, long defValue) => Get(key, defValue);
 		public bool GetBoolean(string key, bool defValue) => Get(key, defValue);
 		public float GetFloat(string key, float defValue) => Get(key, defValue);
-		public bool Contains(string key) { lock (values) return values.ContainsKey(key); }
-		public IDictionary<string, object> All { get { lock (values) return new Dictionary<string, object>(values); } }
+		public bool Contains(string key) { lock (values) return Values.ContainsKey(key); }
+		public IDictionary<string, object> All { get { lock (values) return new Dictionary<string, object>(Values); } }
 		public ISharedPreferencesEditor Edit() => new Editor(this);
 
 		void Write(Dictionary<string, object> changes, bool clear)
 		{
 			lock (values)
 			{
+				var values = Values;
 				if (clear)
 					values.Clear();
 				foreach (var c in changes)

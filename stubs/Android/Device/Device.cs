@@ -32,6 +32,8 @@ namespace DroidDevice
 			App = app;
 			DataDir = Path.GetFullPath(dataDir ?? Environment.GetEnvironmentVariable("RALROLIX_DATA_DIR") ?? DataDir);
 			Directory.CreateDirectory(DataDir);
+			// The app's personal folder (SpecialFolder.Personal, where its database lives) is in its data folder, as on a device.
+			Environment.SetEnvironmentVariable("HOME", DataDir);
 			ResourceTable.Load(app);
 			var appType = app.GetTypes().FirstOrDefault(t => t.IsDefined(typeof(ApplicationAttribute), false));
 			PackageName = appType?.Namespace?.ToLowerInvariant() ?? app.GetName().Name.ToLowerInvariant();
