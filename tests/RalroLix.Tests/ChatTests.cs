@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
@@ -10,8 +11,24 @@ using Xunit;
 namespace RalroLix.Tests
 {
 	/// <summary>The consultation chat, from sign in and the consultation list on; the patient's side is played on the session's channel.</summary>
-	public class ChatTests
+	public class ChatTests : IDisposable
 	{
+		/// <summary>The sessions' states before the test, put back after it: the other tests read the seeded states.</summary>
+		readonly List<(global::Backend.ConsultationSession Session, string State, List<string> Previous, string Reason, string Review)> before;
+
+		public ChatTests()
+		{
+			lock (App.State)
+				before = App.State.ConsultationSessions.Select(s => (s, s.LastState, s.PreviousStates.ToList(), s.RejectionReason, s.Review)).ToList();
+		}
+
+		public void Dispose()
+		{
+			lock (App.State)
+				foreach (var b in before)
+					(b.Session.LastState, b.Session.PreviousStates, b.Session.RejectionReason, b.Session.Review) = (b.State, b.Previous, b.Reason, b.Review);
+		}
+
 		static ChatTests() => _ = App.Home;
 
 		/// <summary>Signs in from a first start (the chat's local database is the process's, so the session's room is forgotten first) and opens the session from the list.</summary>

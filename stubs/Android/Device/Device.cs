@@ -34,6 +34,7 @@ namespace DroidDevice
 			Directory.CreateDirectory(DataDir);
 			// The app's personal folder (SpecialFolder.Personal, where its database lives) is in its data folder, as on a device.
 			Environment.SetEnvironmentVariable("HOME", DataDir);
+			UiLoop.NewApp();
 			ResourceTable.Load(app);
 			var appType = app.GetTypes().FirstOrDefault(t => t.IsDefined(typeof(ApplicationAttribute), false));
 			PackageName = appType?.Namespace?.ToLowerInvariant() ?? app.GetName().Name.ToLowerInvariant();

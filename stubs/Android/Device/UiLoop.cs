@@ -17,11 +17,13 @@ namespace DroidDevice
 		static readonly Stopwatch clock = Stopwatch.StartNew();
 		static readonly ConcurrentDictionary<Guid, long> requests = new ConcurrentDictionary<Guid, long>();
 		static long offset, seq;
-		static int asyncOps;
 		static bool running;
 
 		public static Thread Thread { get; private set; }
-		public static SynchronizationContext Context { get; } = new UiSynchronizationContext();
+		public static SynchronizationContext Context { get; private set; } = new UiSynchronizationContext();
+
+		/// <summary>A new app gets its own context, so async work left pending by an app that was closed is not waited for.</summary>
+		public static void NewApp() => Send(() => SynchronizationContext.SetSynchronizationContext(Context = new UiSynchronizationContext()));
 		/// <summary>Errors thrown by app code on the UI thread, taken by the host after each command.</summary>
 		public static readonly ConcurrentQueue<Exception> Errors = new ConcurrentQueue<Exception>();
 		/// <summary>Requests whose options carry this key set to true are not waited for, nor long polls ("/subscribe/" in the path) or requests out for over 10 s.</summary>
@@ -139,7 +141,7 @@ namespace DroidDevice
 				else if (quietSince < 0)
 					quietSince = sw.ElapsedMilliseconds;
 				long quiet = quietSince < 0 ? 0 : sw.ElapsedMilliseconds - quietSince;
-				if (busy || quiet < 40 || ((Volatile.Read(ref asyncOps) > 0 || BusyWorkers() > 0) && quiet < 1500) || sw.ElapsedMilliseconds < minRealMs)
+				if (busy || quiet < 40 || ((Volatile.Read(ref ((UiSynchronizationContext)Context).Ops) > 0 || BusyWorkers() > 0) && quiet < 1500) || sw.ElapsedMilliseconds < minRealMs)
 				{
 					Thread.Sleep(2);
 					continue;
@@ -188,8 +190,9 @@ namespace DroidDevice
 		{
 			public override void Post(SendOrPostCallback d, object state) => UiLoop.Post(() => d(state));
 			public override void Send(SendOrPostCallback d, object state) => UiLoop.Send(() => d(state));
-			public override void OperationStarted() => Interlocked.Increment(ref asyncOps);
-			public override void OperationCompleted() => Interlocked.Decrement(ref asyncOps);
+			public int Ops;
+			public override void OperationStarted() => Interlocked.Increment(ref Ops);
+			public override void OperationCompleted() => Interlocked.Decrement(ref Ops);
 			public override SynchronizationContext CreateCopy() => this;
 		}
 
