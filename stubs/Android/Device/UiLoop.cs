@@ -156,17 +156,25 @@ namespace DroidDevice
 				Advance(start + horizonMs - Now);
 		}
 
-		static int fewestBusy = int.MaxValue;
+		static int fewestBusy = int.MaxValue, fewestBefore = int.MaxValue;
+		static long fewestSince;
 
-		/// <summary>Pool threads at work (reading a response, say), not counting the caller's own nor those that are always
-		/// busy in this process (a test runner's, say: the fewest ever seen busy).</summary>
+		/// <summary>Pool threads at work (reading a response, say), not counting the caller's own nor those that stay busy in
+		/// this process (a test runner's, say: the fewest seen busy in the last one to two seconds).</summary>
 		static int BusyWorkers()
 		{
 			ThreadPool.GetMaxThreads(out var max, out _);
 			ThreadPool.GetAvailableThreads(out var available, out _);
 			int busy = max - available - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0);
+			long now = clock.ElapsedMilliseconds;
+			if (now - fewestSince >= 1000)
+			{
+				fewestBefore = now - fewestSince >= 2000 ? int.MaxValue : fewestBusy;
+				fewestBusy = int.MaxValue;
+				fewestSince = now;
+			}
 			fewestBusy = Math.Min(fewestBusy, busy);
-			return busy - fewestBusy;
+			return busy - Math.Min(fewestBusy, fewestBefore);
 		}
 
 		/// <summary>Lets ms of time pass: delayed posts come due on the virtual clock; real time passes too, up to 2 s.</summary>
