@@ -26,5 +26,22 @@ namespace RalroLix.Tests
 
 		public static AndroidDevice Boot() =>
 			AndroidDevice.Boot(System.Reflection.Assembly.Load("RalroLix.DoctorApp.Droid"), Directory.CreateDirectory(Path.Combine(Home, Guid.NewGuid().ToString("N"))).FullName);
+
+		/// <summary>Signs the seeded user in on the device, past the product tour (and out of a session the launcher kept), up to the home screen.</summary>
+		public static AndroidDevice SignIn(AndroidDevice d, string user = "doctor1")
+		{
+			if (d.TopActivity.GetType().Name == "HomeTabBarActivity")
+				foreach (var command in new[] { "menu action_settings", "tap LogoutRow", "dialog 0" })
+					d.Run(command);
+			if (d.TopActivity.GetType().Name == "ProductTourActivity")
+				d.Run("tap skip");
+			foreach (var command in new[] { "type etUserName " + user, "type etPassword Passw0rd!", "tap btnLogin" })
+				d.Run(command);
+			Assert.Equal("HomeTabBarActivity", d.TopActivity.GetType().Name);
+			return d;
+		}
+
+		/// <summary>A new device, signed in from the start.</summary>
+		public static AndroidDevice SignedIn(string user = "doctor1") => SignIn(Boot(), user);
 	}
 }

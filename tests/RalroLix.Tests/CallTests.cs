@@ -22,9 +22,9 @@ namespace RalroLix.Tests
 		/// <summary>From the start: signed in as doctor1, the chat of open consultation 1003 (with Karim Nasser).</summary>
 		static AndroidDevice InChat()
 		{
-			var device = App.Boot();
-			foreach (var command in new[] { "tap skip", "type etUserName doctor1", "type etPassword Passw0rd!", "tap btnLogin", "tab 1", "tap segment_accepted" })
-				device.Run(command);
+			var device = App.SignedIn();
+			device.Run("tab 1");
+			device.Run("tap segment_accepted");
 			var rows = device.Screen().Split('\n');
 			var at = Array.FindIndex(rows, r => r.Contains("\"Consultation #1003\""));
 			device.Run("item list " + rows.Take(at).Last(r => r.TrimStart().StartsWith("row ")).Trim().Substring(4));
@@ -36,9 +36,7 @@ namespace RalroLix.Tests
 		/// <summary>The app's phone listens for calls once Twilio is set up; the home screen would start it (InitializeTwilioInstance, isFromHomeScreen) but nothing calls it yet.</summary>
 		static AndroidDevice Listening()
 		{
-			var device = App.Boot();
-			foreach (var command in new[] { "tap skip", "type etUserName doctor1", "type etPassword Passw0rd!", "tap btnLogin" })
-				device.Run(command);
+			var device = App.SignedIn();
 			UiLoop.Send(() => VoIPManager.InitializeTwilioInstance(device.TopActivity, true));
 			device.Run("wait 10");
 			return device;

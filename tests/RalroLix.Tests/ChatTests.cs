@@ -44,10 +44,8 @@ namespace RalroLix.Tests
 			foreach (var key in new[] { "UserId", "UserName" })
 				AppPreferencesHelper.Remove(key);
 			CurrentUser.Meta = null;
-			var d = App.Boot();
-			if (d.TopActivity.GetType().Name == "ProductTourActivity")
-				d.Run("tap skip");
-			Run(d, "type etUserName " + user, "type etPassword Passw0rd!", "tap btnLogin", "tab 1");
+			var d = App.SignedIn(user);
+			d.Run("tab 1");
 			foreach (var segment in new[] { "segment_waiting_confirmation", "segment_accepted", "segment_closed" })
 			{
 				var screen = d.Run("tap " + segment) + d.Screen();

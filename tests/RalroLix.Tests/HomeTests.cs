@@ -11,18 +11,6 @@ namespace RalroLix.Tests
 {
 	public class HomeTests
 	{
-		static AndroidDevice SignedIn()
-		{
-			var d = App.Boot();
-			if (d.TopActivity.GetType().Name == "ProductTourActivity")
-				d.Run("tap skip");
-			d.Run("type etUserName doctor1");
-			d.Run("type etPassword Passw0rd!");
-			d.Run("tap btnLogin");
-			Assert.Equal("HomeTabBarActivity", d.TopActivity.GetType().Name);
-			return d;
-		}
-
 		/// <summary>The number on tab N's badge, or null when it shows none.</summary>
 		static string Badge(string screen, int tab)
 		{
@@ -35,7 +23,7 @@ namespace RalroLix.Tests
 		[Fact]
 		public void TabsSwitchThePages()
 		{
-			var d = SignedIn();
+			var d = App.SignedIn();
 			var screen = d.Screen();
 			Assert.Contains("page 0 of 4", screen);
 			Assert.Contains("tab 0 \"Settings\" [selected]", screen);
@@ -61,7 +49,7 @@ namespace RalroLix.Tests
 		[Fact]
 		public void TheListShowsTheDoctorsSessionsOfEachSegmentAndOpensOne()
 		{
-			var d = SignedIn();
+			var d = App.SignedIn();
 			d.Run("tab 1");
 			var screen = d.Screen();
 			var requested = Expected(ConsultationState.SessionRequested);
@@ -94,7 +82,7 @@ namespace RalroLix.Tests
 		[Fact]
 		public void APullReloadsTheList()
 		{
-			var d = SignedIn();
+			var d = App.SignedIn();
 			d.Run("tab 1");
 			var requested = Expected(ConsultationState.SessionRequested).Length;
 			var session = new global::Backend.ConsultationSession { Id = 1099, DoctorId = 1, CustomerId = 103, ChannelName = "consultation_1099", Created = DateTime.UtcNow, LastState = "SessionRequested" };
@@ -121,7 +109,7 @@ namespace RalroLix.Tests
 		[Fact]
 		public void TappingANotificationMarksItReadAndOpensItsConsultation()
 		{
-			var d = SignedIn();
+			var d = App.SignedIn();
 			d.Run("tab 2");
 			var screen = d.Screen();
 			var unread = App.State.Notifications.Where(n => n.ReceiverId == 1 && n.Read == 0).ToList();

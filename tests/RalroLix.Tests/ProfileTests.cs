@@ -13,26 +13,12 @@ namespace RalroLix.Tests
 	/// <summary>The profile jobs from the start: own profile, editing it, the contact-centre status, browsing colleagues, a category's list, recommending.</summary>
 	public class ProfileTests
 	{
-		static AndroidDevice SignedIn(string user = "doctor1")
-		{
-			var d = App.Boot();
-			if (d.TopActivity.GetType().Name == "HomeTabBarActivity")
-				Run(d, "menu action_settings", "tap LogoutRow", "dialog 0");
-			if (d.TopActivity.GetType().Name == "ProductTourActivity")
-				d.Run("tap skip");
-			d.Run("type etUserName " + user);
-			d.Run("type etPassword Passw0rd!");
-			d.Run("tap btnLogin");
-			Assert.Equal("HomeTabBarActivity", d.TopActivity.GetType().Name);
-			return d;
-		}
-
 		static string Run(AndroidDevice d, params string[] commands) => string.Concat(commands.Select(d.Run)) + d.Screen();
 
 		[Fact]
 		public void OwnProfileShowsTheHeaderTheSectionsAndThePracticeMap()
 		{
-			var d = SignedIn();
+			var d = App.SignedIn();
 			var screen = d.Screen();
 			Assert.Contains("tvName TextView \"Dr. Sami Haddad\"", screen);
 			Assert.Contains("ratingBar AppCompatRatingBar rating=4.5", screen);
@@ -58,7 +44,7 @@ namespace RalroLix.Tests
 		[Fact]
 		public void EditingTheProfileAddsChangesAndRemovesItems()
 		{
-			var d = SignedIn("doctor12");
+			var d = App.SignedIn("doctor12");
 			Assert.StartsWith("activity DoctorProfilePersonalEditActivity \"Edit profile\"", Run(d, "tap btn_edit"));
 			var screen = Run(d, "tap \"Add a language\"", "type etEntityValue Arabic, English", "tap btnSave");
 			Assert.Contains("- TextView \"Arabic, English\"", screen);
@@ -76,7 +62,7 @@ namespace RalroLix.Tests
 		[Fact]
 		public void ChangingTheStatusSetsTheWorkerActivityThatTheProfileShows()
 		{
-			var d = SignedIn();
+			var d = App.SignedIn();
 			Assert.Contains("tvStatusCCText TextView \"Online\"", Run(d, "tap btn_change_status", "item list 0", "tap btnSave"));
 			var screen = Run(d, "tap btn_change_status");
 			Assert.Contains("- RadioButton \"Available\" [x]", screen);
@@ -91,7 +77,7 @@ namespace RalroLix.Tests
 		[Fact]
 		public void TheDoctorBrowserPagesThroughCategoriesAndOpensAColleague()
 		{
-			var d = SignedIn();
+			var d = App.SignedIn();
 			var screen = Run(d, "tab 3");
 			Assert.Contains("page 3 of 4", screen);
 			Assert.Contains("menu: menu_reload \"Reload\", menu_info \"Help\"", screen);
@@ -105,7 +91,7 @@ namespace RalroLix.Tests
 		[Fact]
 		public void TheBrowserTutorialShowsItsStepsOnceUntilAskedAgain()
 		{
-			var d = SignedIn();
+			var d = App.SignedIn();
 			var screen = Run(d, "tab 3", "menu menu_reload", "wait 1100");
 			Assert.Contains("tv_content TextView \"Find colleagues by medical category.\"", screen);
 			for (int i = 0; i < 7; i++)
@@ -118,7 +104,7 @@ namespace RalroLix.Tests
 		[Fact]
 		public void SeeAllListsTheCategorysDoctorsAndOpensOne()
 		{
-			var d = SignedIn();
+			var d = App.SignedIn();
 			var screen = Run(d, "tab 3", "item categorySliderList 1", "tap btnSeeAll");
 			Assert.StartsWith("activity DoctorCategoryListActivity \"Children and Women\"", screen);
 			var names = screen.Split('\n').Where(l => l.Trim().StartsWith("tvName ")).Select(l => l.Split('"')[1]).ToList();
@@ -129,7 +115,7 @@ namespace RalroLix.Tests
 		[Fact]
 		public void ARecommendationShowsAmongTheColleaguesTestimonials()
 		{
-			var d = SignedIn();
+			var d = App.SignedIn();
 			var text = "Recommended " + Guid.NewGuid().ToString("N");
 			var screen = Run(d, "tab 3", "item categorySliderList 2", "item recyclerView 1", "tap btn_edit");
 			Assert.Contains("tvEntityTitleLabel TextView \"Write your recommendation\"", screen);

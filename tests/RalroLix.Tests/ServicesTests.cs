@@ -55,8 +55,7 @@ namespace RalroLix.Tests
 				System.Threading.Thread.Sleep(50);
 			Assert.Equal(2, App.State.Sns.Subscriptions.Count(s => s.Endpoint == endpoint().Arn));
 
-			foreach (var command in new[] { "tap skip", "type etUserName doctor2", "type etPassword Passw0rd!", "tap btnLogin" })
-				device.Run(command);
+			App.SignIn(device, "doctor2");
 			Assert.StartsWith("activity HomeTabBarActivity", device.Screen());
 			var account = App.State.Accounts.Single(a => a.UserName == "doctor2");
 			Assert.Equal((endpoint().Token, endpoint().Arn), (account.DeviceToken, account.SNSEndPointArn));

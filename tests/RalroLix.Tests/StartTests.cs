@@ -33,15 +33,7 @@ namespace RalroLix.Tests
 			return device;
 		}
 
-		AndroidDevice SignedIn(string user = "doctor1", string password = "Passw0rd!")
-		{
-			var device = AtSignIn();
-			device.Run("type etUserName " + user);
-			device.Run("type etPassword " + password);
-			device.Run("tap btnLogin");
-			Assert.StartsWith("activity HomeTabBarActivity", device.Screen());
-			return device;
-		}
+		AndroidDevice SignedIn() => App.SignIn(AtSignIn());
 
 		static void Run(AndroidDevice device, params string[] commands)
 		{
