@@ -282,7 +282,6 @@ namespace RalroLix.Droid.Core
 				StartActivity(photoBrowserIntent);
 			};
 
-			Picture.Click -= imageClick;
 			Picture.Click += imageClick;
 
 			if (!ViewModel.AvailabilityStatusColor.IsNullOrEmpty() && ViewModel.AvailabilityId != 0)
