@@ -70,8 +70,6 @@ namespace Java.Security
 		public static MessageDigest GetInstance(string algorithm) => algorithm.ToUpperInvariant() switch
 		{
 			"MD5" => new HashDigest(MD5.Create()),
-			"SHA-1" => new HashDigest(SHA1.Create()),
-			"SHA-256" => new HashDigest(SHA256.Create()),
 			_ => throw new NoSuchAlgorithmException(algorithm + " MessageDigest not available")
 		};
 
