@@ -31,14 +31,18 @@ namespace RalroLix.Tests
 		public static AndroidDevice SignIn(AndroidDevice d, string user = "doctor1")
 		{
 			if (d.TopActivity.GetType().Name == "HomeTabBarActivity")
-				foreach (var command in new[] { "menu action_settings", "tap LogoutRow", "dialog 0" })
-					d.Run(command);
+				Run(d, "menu action_settings", "tap LogoutRow", "dialog 0");
 			if (d.TopActivity.GetType().Name == "ProductTourActivity")
 				d.Run("tap skip");
-			foreach (var command in new[] { "type etUserName " + user, "type etPassword Passw0rd!", "tap btnLogin" })
-				d.Run(command);
+			Run(d, "type etUserName " + user, "type etPassword Passw0rd!", "tap btnLogin");
 			Assert.Equal("HomeTabBarActivity", d.TopActivity.GetType().Name);
 			return d;
+		}
+
+		public static void Run(AndroidDevice d, params string[] commands)
+		{
+			foreach (var command in commands)
+				d.Run(command);
 		}
 
 		/// <summary>A new device, signed in from the start.</summary>

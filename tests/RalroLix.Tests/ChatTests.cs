@@ -60,12 +60,6 @@ namespace RalroLix.Tests
 			throw new Exception($"consultation {id} is not listed");
 		}
 
-		static void Run(AndroidDevice d, params string[] commands)
-		{
-			foreach (var c in commands)
-				d.Run(c);
-		}
-
 		/// <summary>Lets time pass until the condition holds (at most 20 s).</summary>
 		static void Until(AndroidDevice d, Func<bool> condition)
 		{
@@ -100,7 +94,7 @@ namespace RalroLix.Tests
 			Assert.Contains("Which vaccines are due at six months?", screen);
 			Assert.DoesNotContain("bottom_toolbar", screen);
 
-			Run(d, "back", "item list 0");
+			App.Run(d, "back", "item list 0");
 			screen = d.Screen();
 			Assert.Single(Regex.Matches(screen, "Case Brief:"));
 			Assert.Single(Regex.Matches(screen, "Which vaccines are due at six months\\?"));
@@ -119,7 +113,7 @@ namespace RalroLix.Tests
 		public void ATextIsSentStoredAndPublishedAndThePatientsTypingAndReplyShow()
 		{
 			var d = OpenChat(1003);
-			Run(d, "type chat_edit_text1 Does the knee swell after running?", "tap enter_chat1");
+			App.Run(d, "type chat_edit_text1 Does the knee swell after running?", "tap enter_chat1");
 			var room = ChatRoomRepository.GetChatRoom("consultation_1003");
 			Until(d, () => ChatMessageRepository.GetChatMessages(room.Id).Any(m => m.MessageText == "Does the knee swell after running?" && m.Status == DeliveryStatusType.Sent));
 			Assert.Contains(Channel(1003), m => m.Contains("\"MessageText\":\"Does the knee swell after running?\""));
@@ -139,7 +133,7 @@ namespace RalroLix.Tests
 			var video = File("walk.mp4", 30000);
 			Assert.Contains("gallery: pick a file of image/*", d.Run("tap photoButton"));
 			d.Run("pick " + File("arm.jpg", 2000));
-			Run(d, "tap videoButton", "pick " + video);
+			App.Run(d, "tap videoButton", "pick " + video);
 			var shown = d.Run("hold emojiButton 500");
 			Until(d, () => (shown += d.Run("wait 100")).Contains("toast: The voice note is too short"));
 			d.Run("hold emojiButton 3000");
@@ -162,7 +156,7 @@ namespace RalroLix.Tests
 			AmazonS3Helper.BucketName = "no-such-bucket";
 			try
 			{
-				Run(d, "tap photoButton", "pick " + File("rash.jpg", 1000));
+				App.Run(d, "tap photoButton", "pick " + File("rash.jpg", 1000));
 				Until(d, () => d.Screen().Contains("The file could not be uploaded."));
 			}
 			finally
@@ -194,7 +188,7 @@ namespace RalroLix.Tests
 			d = OpenChat(1002);
 			d.Run("tap btnRejectCase");
 			var reason = string.Concat(Enumerable.Repeat("Please see a paediatrician in person. ", 8));
-			Run(d, "type 1 " + reason, "dialog 0");
+			App.Run(d, "type 1 " + reason, "dialog 0");
 			Until(d, () => Session(1002).LastState == "SessionRejected");
 			Assert.Equal(reason.Substring(0, 255), Session(1002).RejectionReason);
 			Assert.Null(Session(1002).Review);
@@ -216,7 +210,7 @@ namespace RalroLix.Tests
 			Assert.Equal("SessionEndedByDoctor", Session(1007).LastState);
 			d.Run("tap btnSubmitMedicalClassification");
 			Assert.Contains("Choose the primary classification.", d.Screen());
-			Run(d, "dialog 0", "item spinnerPrimaryClassification 1", "item spinnerSecondaryClassification 1", "tap btnSubmitMedicalClassification", "dialog 0");
+			App.Run(d, "dialog 0", "item spinnerPrimaryClassification 1", "item spinnerSecondaryClassification 1", "tap btnSubmitMedicalClassification", "dialog 0");
 			Until(d, () => d.TopActivity.GetType().Name == "ConsultationChatActivity");
 			Assert.Equal((1, 11), (Session(1007).PrimaryClassificationId, Session(1007).SecondaryClassificationId));
 			var screen = d.Screen();
@@ -245,7 +239,7 @@ namespace RalroLix.Tests
 			Assert.StartsWith("activity FeedbackFormActivity \"Complaint\"", d.Screen());
 			Assert.Contains("\"ConsultationId\":1003", d.TopActivity.Intent.GetStringExtra("ViewModel"));
 			Assert.Contains("\"FeedbackType\":\"Complaint\"", d.TopActivity.Intent.GetStringExtra("ViewModel"));
-			Run(d, "back", "menu action_abuse");
+			App.Run(d, "back", "menu action_abuse");
 			Assert.StartsWith("activity FeedbackFormActivity \"Report abuse\"", d.Screen());
 			Assert.Contains("\"FeedbackType\":\"ReportAbuse\"", d.TopActivity.Intent.GetStringExtra("ViewModel"));
 			d.Run("back");

@@ -35,18 +35,12 @@ namespace RalroLix.Tests
 
 		AndroidDevice SignedIn() => App.SignIn(AtSignIn());
 
-		static void Run(AndroidDevice device, params string[] commands)
-		{
-			foreach (var command in commands)
-				device.Run(command);
-		}
-
 		[Fact]
 		public void ProductTourPagesThroughItsFiveImagesOnceThenSignIn()
 		{
 			var device = FirstBoot();
 			Assert.Contains("page 0 of 5", device.Screen());
-			Run(device, "tap next", "tap next", "tap next", "tap next");
+			App.Run(device, "tap next", "tap next", "tap next", "tap next");
 			var last = device.Screen();
 			Assert.Contains("page 4 of 5", last);
 			Assert.DoesNotContain("next Button", last);
@@ -62,7 +56,7 @@ namespace RalroLix.Tests
 			var sessions = App.State.Sessions.Count;
 			device.Run("tap btnLogin");
 			Assert.Contains("\"Please enter your user name.\"", device.Screen());
-			Run(device, "dialog 0", "type etUserName doctor1", "tap btnLogin");
+			App.Run(device, "dialog 0", "type etUserName doctor1", "tap btnLogin");
 			Assert.Contains("\"Please enter your password.\"", device.Screen());
 			Assert.Equal(sessions, App.State.Sessions.Count);
 		}
@@ -71,7 +65,7 @@ namespace RalroLix.Tests
 		public void AWrongPasswordShowsTheServersError()
 		{
 			var device = AtSignIn();
-			Run(device, "type etUserName doctor1", "type etPassword nope", "tap btnLogin");
+			App.Run(device, "type etUserName doctor1", "type etPassword nope", "tap btnLogin");
 			var screen = device.Screen();
 			Assert.StartsWith("activity SignInActivity", screen);
 			Assert.Contains("\"Invalid UserName or Password\"", screen);
@@ -97,16 +91,16 @@ namespace RalroLix.Tests
 		{
 			var device = AtSignIn();
 			var email = "dr" + Guid.NewGuid().ToString("N").Substring(0, 8) + "@example.com";
-			Run(device, "tap signupButton", "type etFullNameEnglish Lina Saleh", "type etEmail " + email, "tap btnSignUp");
+			App.Run(device, "tap signupButton", "type etFullNameEnglish Lina Saleh", "type etEmail " + email, "tap btnSignUp");
 			Assert.Contains("\"Please choose your gender.\"", device.Screen());
-			Run(device, "dialog 0", "item spinnerGender 2", "type etMobile +962790000222", "type etMedicalSchool University of Jordan",
+			App.Run(device, "dialog 0", "item spinnerGender 2", "type etMobile +962790000222", "type etMedicalSchool University of Jordan",
 				"item spinnerPrimarySpecialty 3", "type etLicenseNumber JO-555", "type etPassword secret1", "type etConfirmPassword secret1", "tap btnSignUp");
 			Assert.Contains("\"Thank you! Your account was created; you can sign in now.\"", device.Screen());
 			var account = App.State.Accounts.Single(a => a.Email == email);
 			Assert.Equal(("Lina", "Saleh", "Female", 3), (account.FirstName, account.LastName, account.Gender, account.PrimarySpecialtyId));
 
 			device.Run("dialog 0");
-			Run(device, "type etUserName " + email, "type etPassword secret1", "tap btnLogin");
+			App.Run(device, "type etUserName " + email, "type etPassword secret1", "tap btnLogin");
 			Assert.StartsWith("activity HomeTabBarActivity", device.Screen());
 		}
 
@@ -116,21 +110,21 @@ namespace RalroLix.Tests
 			var user = "reset" + Guid.NewGuid().ToString("N").Substring(0, 6);
 			App.State.Accounts.Add(new global::Backend.Account { Id = 9000 + App.State.Accounts.Count, Role = "Doctor", UserName = user, Email = user + "@example.com", Password = "Old1pass", FirstName = "Rami", LastName = "Nasser" });
 			var device = AtSignIn();
-			Run(device, "tap forgotPasswordButton", "type etForgotPasswordEmailAddress " + user, "tap btnForgotPasswordSendVerificationPin");
+			App.Run(device, "tap forgotPasswordButton", "type etForgotPasswordEmailAddress " + user, "tap btnForgotPasswordSendVerificationPin");
 			Assert.Contains($"\"Enter the 4-digit code we sent to {user}@example.com.\"", device.Screen());
 			var pin = App.State.PasswordResets.Values.Single(r => r.Account.UserName == user).Pin;
 
 			device.Run("type txt_forgot_password_pin_entry " + (pin == "0000" ? "1111" : "0000"));
 			Assert.Contains("\"The code is not correct\"", device.Screen());
-			Run(device, "dialog 0", "type txt_forgot_password_pin_entry " + pin, "type etForgotPasswordPassword New1pass", "type etForgotPasswordConfirmPassword other",
+			App.Run(device, "dialog 0", "type txt_forgot_password_pin_entry " + pin, "type etForgotPasswordPassword New1pass", "type etForgotPasswordConfirmPassword other",
 				"tap btnForgotPasswordChangePassword");
 			Assert.Contains("error=\"The passwords do not match.\"", device.Screen());
-			Run(device, "type etForgotPasswordConfirmPassword New1pass");
+			App.Run(device, "type etForgotPasswordConfirmPassword New1pass");
 			Assert.Contains("toast: Your password was changed.", device.Run("tap btnForgotPasswordChangePassword"));
 
-			Run(device, "type etUserName " + user, "type etPassword Old1pass", "tap btnLogin");
+			App.Run(device, "type etUserName " + user, "type etPassword Old1pass", "tap btnLogin");
 			Assert.Contains("\"Invalid UserName or Password\"", device.Screen());
-			Run(device, "dialog 0", "type etPassword New1pass", "tap btnLogin");
+			App.Run(device, "dialog 0", "type etPassword New1pass", "tap btnLogin");
 			Assert.StartsWith("activity HomeTabBarActivity", device.Screen());
 		}
 
@@ -140,7 +134,7 @@ namespace RalroLix.Tests
 			var device = SignedIn();
 			try
 			{
-				Run(device, "start SettingsActivity", "tap ArabicRow", "start SettingsActivity");
+				App.Run(device, "start SettingsActivity", "tap ArabicRow", "start SettingsActivity");
 				var arabic = device.Screen();
 				Assert.StartsWith("activity SettingsActivity \"الإعدادات\"", arabic);
 				Assert.Contains("\"تسجيل الخروج\"", arabic);
@@ -148,7 +142,7 @@ namespace RalroLix.Tests
 				device = Boot();
 				device.Run("start SettingsActivity");
 				Assert.StartsWith("activity SettingsActivity \"الإعدادات\"", device.Screen());
-				Run(device, "tap EnglishRow", "start SettingsActivity");
+				App.Run(device, "tap EnglishRow", "start SettingsActivity");
 				Assert.StartsWith("activity SettingsActivity \"Settings\"", device.Screen());
 			}
 			finally
@@ -161,7 +155,7 @@ namespace RalroLix.Tests
 		public void SignOutEndsTheSessionAndForgetsTheUser()
 		{
 			var device = SignedIn();
-			Run(device, "start SettingsActivity", "tap LogoutRow");
+			App.Run(device, "start SettingsActivity", "tap LogoutRow");
 			Assert.Contains("\"Do you want to sign out?\"", device.Screen());
 			device.Run("dialog 0");
 			Assert.StartsWith("activity SignInActivity", device.Screen());
@@ -173,9 +167,9 @@ namespace RalroLix.Tests
 		public void FeedbackAndTheWebPagesOpenFromSettings()
 		{
 			var device = SignedIn();
-			Run(device, "start SettingsActivity", "tap SendFeedbackRow", "tap btnSave");
+			App.Run(device, "start SettingsActivity", "tap SendFeedbackRow", "tap btnSave");
 			Assert.Contains("error=\"This field is required.\"", device.Screen());
-			Run(device, "type etTitleValue Great app", "type etDetailsValue Works well");
+			App.Run(device, "type etTitleValue Great app", "type etDetailsValue Works well");
 			Assert.Contains("toast: Thank you, we received it.", device.Run("tap btnSave"));
 			var feedback = App.State.Feedbacks.Last();
 			Assert.Equal(("Suggestion", "Great app", "Works well", 1), (feedback.FeedbackType, feedback.Title, feedback.Details, feedback.OriginatorUserAuthid));
@@ -190,7 +184,7 @@ namespace RalroLix.Tests
 		{
 			var device = SignedIn();
 			App.State.Sessions.Clear();
-			Run(device, "start SettingsActivity", "tap ReportProblemRow", "type etTitleValue Crash");
+			App.Run(device, "start SettingsActivity", "tap ReportProblemRow", "type etTitleValue Crash");
 			Assert.Contains("toast: Your session has ended. Please sign in again.", device.Run("tap btnSave"));
 			Assert.StartsWith("activity SignInActivity", device.Screen());
 			Assert.Equal(0, AppPreferencesHelper.GetInt("UserId"));
