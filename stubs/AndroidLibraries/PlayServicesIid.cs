@@ -15,13 +15,11 @@ namespace Android.Gms.Iid
 		/// <summary>The same token on every call and start; a new one only when the data folder is new.</summary>
 		public string GetToken(string authorizedEntity, string scope, Bundle extras)
 		{
-			var folder = System.Environment.GetEnvironmentVariable("RALROLIX_DATA_DIR") ?? Path.Combine(Path.GetTempPath(), "ralrolix-device");
-			var file = Path.Combine(folder, "instance-id-token");
+			var file = Path.Combine(DroidDevice.Device.DataDir, "instance-id-token");
 			lock (instance)
 			{
 				if (!File.Exists(file))
 				{
-					Directory.CreateDirectory(folder);
 					File.WriteAllText(file, "gcm-" + Guid.NewGuid().ToString("N"));
 				}
 				return File.ReadAllText(file);

@@ -32,8 +32,10 @@ namespace DroidDevice
 			App = app;
 			DataDir = Path.GetFullPath(dataDir ?? Environment.GetEnvironmentVariable("RALROLIX_DATA_DIR") ?? DataDir);
 			Directory.CreateDirectory(DataDir);
-			// The app's personal folder (SpecialFolder.Personal, where its database lives) is in its data folder, as on a device.
+			// The app's personal folder (SpecialFolder.Personal, where its database lives) is in its data folder, as on a device:
+			// on .NET that is $HOME/Documents, and "" until the folder exists.
 			Environment.SetEnvironmentVariable("HOME", DataDir);
+			Directory.CreateDirectory(Path.Combine(DataDir, "Documents"));
 			UiLoop.NewApp();
 			ResourceTable.Load(app);
 			var appType = app.GetTypes().FirstOrDefault(t => t.IsDefined(typeof(ApplicationAttribute), false));
