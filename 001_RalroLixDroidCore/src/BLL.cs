@@ -61,6 +61,11 @@ namespace RalroLix.Droid.Core
             // afterwards is not seen until the process restarts.
             string appVersion = AppPreferencesHelper.Get("X-ClientVersion");
 
+            // The session remembered at sign in goes with the calls of this process too.
+            var accessKey = new AppPreferences(MainApplicationBase.GlobalContext).GetAccessKey();
+            if (!string.IsNullOrEmpty(accessKey))
+                ServiceClient.SetSessionId(accessKey);
+
             // The filter runs for every outgoing request, so the device, locale and location
             // values below are re-read each time rather than captured once.
             ServiceClient.RequestFilter = (request) =>

@@ -59,6 +59,7 @@ namespace RalroLix.Droid.Core
 			CurrentUser.Meta = null;
 			AppPreferencesHelper.Remove("UserId");
 			AppPreferencesHelper.Remove("UserName");
+			new AppPreferences(this).SaveAccessKey("");
 			new Handler(Looper.MainLooper).Post(() =>
 			{
 				var intent = new Intent(this, LoginActivityClass);

@@ -59,6 +59,7 @@ namespace RalroLix.Droid.Core
 			CurrentUser.Meta = null;
 			AppPreferencesHelper.Remove("UserId");
 			AppPreferencesHelper.Remove("UserName");
+			new AppPreferences(this).SaveAccessKey("");
 			Analytics.Track("Signed Out");
 			Restart();
 		}

@@ -1,4 +1,4 @@
-// The sign-in screen: user name and password through BLL.Login, the signed-in user kept (CurrentUser and the "UserId"/"UserName" preferences), then the home screen.
+// The sign-in screen: user name and password through BLL.Login, the signed-in user kept (CurrentUser, the "UserId"/"UserName" preferences and the session id as the access key), then the home screen.
 using System;
 using Android.Content;
 using Android.OS;
@@ -52,6 +52,7 @@ namespace RalroLix.Droid.Core
 				CurrentUser.Init(response.Meta);
 				AppPreferencesHelper.Put("UserId", response.UserId);
 				AppPreferencesHelper.Put("UserName", response.UserName);
+				new AppPreferences(this).SaveAccessKey(response.SessionId);
 				Analytics.Track("Signed In");
 
 				var intent = new Intent(this, HomeTabBarActivityClass);

@@ -67,12 +67,17 @@ namespace ServiceStack
 
 	public class JsonServiceClient
 	{
-		readonly HttpClient httpClient = new HttpClient { Timeout = System.Threading.Timeout.InfiniteTimeSpan };
+		readonly CookieContainer cookies = new CookieContainer();
+		readonly HttpClient httpClient;
 
 		public JsonServiceClient(string baseUri)
 		{
 			BaseUri = baseUri;
+			httpClient = new HttpClient(new HttpClientHandler { CookieContainer = cookies }) { Timeout = System.Threading.Timeout.InfiniteTimeSpan };
 		}
+
+		/// <summary>Sends the session id as the server's session cookie (ss-id), as a session the server gave an earlier client.</summary>
+		public void SetSessionId(string sessionId) => cookies.Add(new Uri(BaseUri), new Cookie("ss-id", sessionId, "/"));
 
 		public string BaseUri { get; set; }
 		public NameValueCollection Headers { get; } = new NameValueCollection();

@@ -80,6 +80,31 @@ namespace RalroLix.Tests
 			Assert.StartsWith("activity HomeTabBarActivity", Boot().Screen());
 		}
 
+		/// <summary>The host program started afresh on this test's data folder, given the commands; what it printed.</summary>
+		string HostProcess(params string[] commands)
+		{
+			var start = new System.Diagnostics.ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "AndroidHost.dll"))
+			{ RedirectStandardInput = true, RedirectStandardOutput = true, WorkingDirectory = data };
+			start.Environment["RALROLIX_DATA_DIR"] = data;
+			using var host = System.Diagnostics.Process.Start(start);
+			host.StandardInput.Write(string.Join("\n", commands.Append("quit")) + "\n");
+			var output = host.StandardOutput.ReadToEnd();
+			host.WaitForExit();
+			return output;
+		}
+
+		[Fact]
+		public void ARestartKeepsTheServerSessionUntilSignOut()
+		{
+			HostProcess("tap skip", "type etUserName doctor1", "type etPassword Passw0rd!", "tap btnLogin");
+			var again = HostProcess("tab 1", "screen");
+			Assert.Contains("> screen\nactivity HomeTabBarActivity", again);
+			Assert.Contains("\"Consultation #1001\"", again);
+			Assert.DoesNotContain("SignInActivity", again);
+			HostProcess("tab 0", "menu action_settings", "tap LogoutRow", "dialog 0");
+			Assert.StartsWith("> screen\nactivity SignInActivity", HostProcess("screen"));
+		}
+
 		[Fact]
 		public void GetTheOtherAppFindsNoStoreOnTheDevice()
 		{
@@ -188,6 +213,7 @@ namespace RalroLix.Tests
 			Assert.Contains("toast: Your session has ended. Please sign in again.", device.Run("tap btnSave"));
 			Assert.StartsWith("activity SignInActivity", device.Screen());
 			Assert.Equal(0, AppPreferencesHelper.GetInt("UserId"));
+			Assert.Equal("", new AppPreferences(MainApplicationBase.GlobalContext).GetAccessKey());
 		}
 	}
 }
