@@ -1,4 +1,4 @@
-// Shows one photo full screen: a file on the device ("LocalPath") or an image on S3 ("RemoteS3Path").
+// Shows one photo full screen: a file on the device ("LocalPath", its Uri) or an image on S3 ("RemoteS3Path").
 using Android.App;
 using Android.OS;
 using Android.Widget;
@@ -15,7 +15,7 @@ namespace RalroLix.Droid.Core
 			SetContentView(Resource.Layout.photo_broswer_activity);
 
 			var photo = FindViewById<ImageView>(Resource.Id.imgViewPhoto);
-			var localPath = Intent.GetStringExtra("LocalPath");
+			var localPath = (Intent.GetParcelableExtra("LocalPath") as Android.Net.Uri)?.Path;
 			if (localPath != null)
 				RemoteImageHelper.DisplayFromPath(this, localPath, photo, -1, null, false, true);
 			else

@@ -287,6 +287,8 @@ namespace AndroidHost
 					s.Append(" progress");
 				if (v is RatingBar r)
 					s.Append($" rating={r.Rating:0.#}");
+				if (v is ImageView { Picture: { } picture })
+					s.Append(" image=\"").Append(picture.Scheme == "file" ? picture.Path : picture.ToString()).Append('"');
 				if (!v.Enabled)
 					s.Append(" disabled");
 				o.AppendLine(s.ToString());

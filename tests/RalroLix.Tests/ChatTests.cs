@@ -147,6 +147,11 @@ namespace RalroLix.Tests
 			var screen = d.Screen();
 			Assert.Equal(2, Regex.Matches(screen, "imgViewItemMedia ImageView").Count);
 			Assert.Contains("mediaItemAudioBarContainer", screen);
+
+			var photo = Regex.Match(screen, "imgViewItemMedia ImageView image=\"([^\"]+\\.jpg)\"").Groups[1].Value;
+			Assert.True(System.IO.File.Exists(photo), screen);
+			d.Run("item chat_list_view 0");
+			Assert.Contains($"imgViewPhoto ImageView image=\"{photo}\"", d.Screen());
 		}
 
 		[Fact]

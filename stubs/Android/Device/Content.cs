@@ -309,8 +309,9 @@ namespace Android.OS
 			catch (FormatException) { return defaultValue; }
 		}
 
-		public string GetString(string key) => Get(key)?.ToString();
-		public string GetString(string key, string defaultValue) => Get(key)?.ToString() ?? defaultValue;
+		/// <summary>Only a value put as text: another type (a parcelable such as a Uri) reads as null, as on Android.</summary>
+		public string GetString(string key) => Get(key) as string;
+		public string GetString(string key, string defaultValue) => Get(key) as string ?? defaultValue;
 		public int GetInt(string key, int defaultValue = 0) => Read(key, defaultValue);
 		public long GetLong(string key, long defaultValue = 0) => Read(key, defaultValue);
 		public bool GetBoolean(string key, bool defaultValue = false) => Read(key, defaultValue);

@@ -182,10 +182,12 @@ namespace Android.Widget
 
 		/// <summary>The image shown: a placeholder drawable (nothing is drawn).</summary>
 		public Android.Graphics.Drawables.Drawable Drawable { get; private set; }
-		public virtual void SetImageResource(int resId) => Drawable = Resources.GetDrawable(resId);
-		public virtual void SetImageDrawable(Android.Graphics.Drawables.Drawable drawable) => Drawable = drawable;
-		public virtual void SetImageBitmap(Android.Graphics.Bitmap bm) => Drawable = bm == null ? null : Device.Placeholder(0);
-		public virtual void SetImageURI(Android.Net.Uri uri) => Drawable = uri == null ? null : Device.Placeholder(0);
+		/// <summary>The address of the picture shown (a file or a URL), for the host's printout; null when it came from elsewhere.</summary>
+		public Android.Net.Uri Picture { get; private set; }
+		public virtual void SetImageResource(int resId) => (Drawable, Picture) = (Resources.GetDrawable(resId), null);
+		public virtual void SetImageDrawable(Android.Graphics.Drawables.Drawable drawable) => (Drawable, Picture) = (drawable, null);
+		public virtual void SetImageBitmap(Android.Graphics.Bitmap bm) => (Drawable, Picture) = (bm == null ? null : Device.Placeholder(0), null);
+		public virtual void SetImageURI(Android.Net.Uri uri) => (Drawable, Picture) = (uri == null ? null : Device.Placeholder(0), uri);
 		public virtual void SetColorFilter(Android.Graphics.Color color) { }
 	}
 
