@@ -16,7 +16,7 @@ namespace RalroLix.Droid.Core
 	/// <summary>
 	/// The consultation list shared by the apps: a segment picks the Filters value, a pull (or a segment change)
 	/// loads it through LoadRemoteData and BindData shows it; a tapped row opens ConsultationChatActivityClass with the
-	/// session as JSON in the "ViewModel" extra.
+	/// session as JSON in the "ViewModel" extra, and the list loads again when the chat returns.
 	/// </summary>
 	public abstract class ClinicHomeListFragmentBase : RefreshableFragmentBase
 	{
@@ -52,7 +52,7 @@ namespace RalroLix.Droid.Core
 			ConfigurePtrRefresh();
 
 			list = rootView.FindViewById<ListView>(Resource.Id.list);
-			list.ItemClick += (sender, e) => OpenConsultation(Activity, ConsultationChatActivityClass, mAdapter.Items[e.Position]);
+			list.ItemClick += (sender, e) => StartActivityForResult(new Intent(Activity, ConsultationChatActivityClass).PutExtra("ViewModel", mAdapter.Items[e.Position].ToJson()), 0);
 			EmptyView = rootView.FindViewById(Resource.Id.empty1);
 			EmptyTitle = rootView.FindViewById<TextView>(Resource.Id.emptyTitle);
 			EmptyDescription = rootView.FindViewById<TextView>(Resource.Id.emptyDescription);
@@ -73,6 +73,15 @@ namespace RalroLix.Droid.Core
 			};
 
 			return rootView;
+		}
+
+		/// <summary>
+		/// Back from the chat, which may have changed the session (accepted, rejected or ended it): the list and its badge load again.
+		/// </summary>
+		public override void OnActivityResult(int requestCode, Android.App.Result resultCode, Intent data)
+		{
+			base.OnActivityResult(requestCode, resultCode, data);
+			mPtrFrame.AutoRefresh();
 		}
 
 		public override void OnRefreshBegin(PtrFrameLayout frame)

@@ -181,16 +181,7 @@ namespace RalroLix.Tests
 		[Fact]
 		public void AcceptingAndRejectingANewRequestReachTheServerAndTheChannel()
 		{
-			var d = OpenChat(1001);
-			Assert.Contains("Accept this consultation?", d.Run("tap btnAcceptCase") + d.Screen());
-			d.Run("dialog 0");
-			Until(d, () => d.Screen().Contains("bottom_toolbar"));
-			Assert.Equal("SessionAccepted", Session(1001).LastState);
-			Assert.Contains(App.State.Notifications, n => n.ReceiverId == 101 && n.EntityId == "1001" && n.Message.Contains("قام بقبول"));
-			Assert.Contains(Channel(1001), m => m.Contains("\"ChatMessageType\":7") && m.Contains("\"MessageText\":\"SessionAccepted\""));
-			Assert.Contains("You accepted the consultation.", d.Screen());
-
-			d = OpenChat(1002);
+			var d = OpenChat(1002);
 			d.Run("tap btnRejectCase");
 			var reason = string.Concat(Enumerable.Repeat("Please see a paediatrician in person. ", 8));
 			App.Run(d, "type 1 " + reason, "dialog 0");
@@ -199,6 +190,20 @@ namespace RalroLix.Tests
 			Assert.Null(Session(1002).Review);
 			Assert.Contains(Channel(1002), m => m.Contains("\"MessageText\":\"SessionRejected\""));
 			Until(d, () => d.TopActivity.GetType().Name == "HomeTabBarActivity");
+			var list = d.Screen();
+			Assert.DoesNotContain("\"Consultation #1002\"", list);
+			Assert.Contains("tab_badge TextView \"1\"", list.Substring(list.IndexOf("tab 1 ")));
+
+			d = OpenChat(1001);
+			Assert.Contains("Accept this consultation?", d.Run("tap btnAcceptCase") + d.Screen());
+			d.Run("dialog 0");
+			Until(d, () => d.Screen().Contains("bottom_toolbar"));
+			Assert.Equal("SessionAccepted", Session(1001).LastState);
+			Assert.Contains(App.State.Notifications, n => n.ReceiverId == 101 && n.EntityId == "1001" && n.Message.Contains("قام بقبول"));
+			Assert.Contains(Channel(1001), m => m.Contains("\"ChatMessageType\":7") && m.Contains("\"MessageText\":\"SessionAccepted\""));
+			Assert.Contains("You accepted the consultation.", d.Screen());
+			d.Run("back");
+			Assert.DoesNotContain("\"Consultation #1001\"", d.Screen());
 		}
 
 		[Fact]
