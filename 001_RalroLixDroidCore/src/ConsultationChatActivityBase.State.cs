@@ -139,8 +139,8 @@ namespace RalroLix.Droid.Core
                 return;
             }
             // Stored system messages already tell what happened, so they are shown again only the
-            // first time.
-            ProcessSystemEvent(LastConsultationState?.LastState, isFirstTimeInitiated);
+            // first time, or when the state changed since the room last kept one.
+            ProcessSystemEvent(LastConsultationState?.LastState, isFirstTimeInitiated || LastConsultationState?.LastState != chatRoom.LastState);
         }
 
         /// <summary>

@@ -46,6 +46,14 @@ namespace RalroLix.Tests
 			CurrentUser.Meta = null;
 			var d = App.SignedIn(user);
 			d.Run("tab 1");
+			OpenFromList(d, id);
+			Assert.StartsWith($"activity ConsultationChatActivity \"Consultation # {id}\"", d.Screen());
+			return d;
+		}
+
+		/// <summary>Opens the session from the consultation list, looking through its segments.</summary>
+		static void OpenFromList(AndroidDevice d, int id)
+		{
 			foreach (var segment in new[] { "segment_waiting_confirmation", "segment_accepted", "segment_closed" })
 			{
 				var screen = d.Run("tap " + segment) + d.Screen();
@@ -53,8 +61,7 @@ namespace RalroLix.Tests
 				if (at >= 0)
 				{
 					d.Run("item list " + Regex.Matches(screen.Substring(0, at), @"row (\d+)").Last().Groups[1].Value);
-					Assert.StartsWith($"activity ConsultationChatActivity \"Consultation # {id}\"", d.Screen());
-					return d;
+					return;
 				}
 			}
 			throw new Exception($"consultation {id} is not listed");
@@ -226,6 +233,19 @@ namespace RalroLix.Tests
 			var screen = d.Screen();
 			Assert.Contains("The classification was sent.", screen);
 			Assert.Contains("tvSystemMsg TextView \"Asthma\"", screen);
+		}
+
+		[Fact]
+		public void AStateReachedWhileTheChatWasClosedIsToldWhenItOpensAgain()
+		{
+			var d = OpenChat(1006);
+			d.Run("back");
+			lock (App.State)
+				Session(1006).LastState = "SessionEndedByUser";
+			OpenFromList(d, 1006);
+			Assert.StartsWith("activity MedicalClassificationActivity", d.Screen());
+			d.Run("tap btnCancelMedicalClassification");
+			Assert.Contains("tvSystemMsg TextView \"The patient ended the consultation.\"", d.Screen());
 		}
 
 		[Fact]
