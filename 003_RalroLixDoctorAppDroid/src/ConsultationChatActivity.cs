@@ -45,6 +45,8 @@ namespace RalroLix.DoctorApp.Droid
         protected override void OnResume()
         {
             base.OnResume();
+            // A call left running (minimized) is reached again through its floating button.
+            VoIPManager.CreateNewFloatingButton(this, isFromConsultation: true);
         }
 
         /// <summary>

@@ -23,6 +23,8 @@ namespace RalroLix.DoctorApp.Droid
         protected override void OnResume()
         {
             base.OnResume();
+            // A call left running (minimized) is reached again through its floating button.
+            VoIPManager.CreateNewFloatingButton(this);
         }
 
         protected override void SetupTabIcons()

@@ -218,7 +218,9 @@ namespace AndroidHost
 		{
 			var id = name.StartsWith("android:") ? ResourceTable.IdOf("android:id", name.Substring(8)) : int.TryParse(name, out var number) ? number : ResourceTable.IdOf("id", name);
 			var modal = Device.Dialogs.LastOrDefault();
-			return Shown(modal != null ? new View[] { modal.Decor } : Roots()).FirstOrDefault(v => v.Id == id && id != 0) ?? throw new InvalidOperationException($"no view {name} on screen");
+			// A view without an id (printed as "- TYPE") goes by its type's name.
+			return Shown(modal != null ? new View[] { modal.Decor } : Roots()).FirstOrDefault(v => v.Id == id && id != 0 || id == 0 && v.Id == View.NoId && v.GetType().Name == name)
+				?? throw new InvalidOperationException($"no view {name} on screen");
 		}
 
 		/// <summary>A view without an id, by the text it shows: the first shown text view with exactly that text.</summary>

@@ -33,7 +33,7 @@ namespace RalroLix.Tests
 			return device;
 		}
 
-		/// <summary>The app's phone listens for calls once Twilio is set up; the home screen would start it (InitializeTwilioInstance, isFromHomeScreen) but nothing calls it yet.</summary>
+		/// <summary>The app's phone listens for calls once Twilio is set up (the home screen's InitializeTwilioInstance, isFromHomeScreen).</summary>
 		static AndroidDevice Listening()
 		{
 			var device = App.SignedIn();
@@ -60,6 +60,11 @@ namespace RalroLix.Tests
 			Assert.True(connection.Muted);
 			Assert.True(((Android.Media.AudioManager)Device.Application.GetSystemService(Android.Content.Context.AudioService)).SpeakerphoneOn);
 
+			device.Run("tap btnMinimize");
+			Assert.Contains("- FloatingActionButton", device.Screen());
+			device.Run("tap FloatingActionButton");
+			device.Run("wait 1000");
+			Assert.StartsWith("activity VoiceCallActivity", device.Screen());
 			device.Run("tap btnReject");
 			device.Run("wait 1000");
 			Assert.StartsWith("activity ConsultationChatActivity", device.Screen());
