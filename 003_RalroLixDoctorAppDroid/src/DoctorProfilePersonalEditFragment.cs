@@ -37,7 +37,7 @@ namespace RalroLix.DoctorApp.Droid
 		{
 			var practice = sectionItem as PracticeDetailSectionItemViewModel;
 			var value = practice?.Address ?? (sectionItem as DefaultSectionItemViewModel)?.Title;
-			OpenEditForm(profileSection, EditMode.Edit, sectionItem.Id, value, practice == null ? null : practice.Latitude + "," + practice.Longitude);
+			OpenEditForm(profileSection, EditMode.Edit, sectionItem.Id, value, string.IsNullOrEmpty(practice?.Latitude) ? null : practice.Latitude + "," + practice.Longitude);
 		}
 
 		void OpenEditForm(ProfileSectionViewModel section, EditMode mode, int? itemId, string value, string additionalValue)

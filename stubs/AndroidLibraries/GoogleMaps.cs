@@ -52,7 +52,7 @@ namespace Android.Gms.Maps
 
 		public UiSettings UiSettings { get; } = new UiSettings();
 		public int MapType { get; set; } = MapTypeNormal;
-		public LatLng CameraTarget { get; private set; }
+		public LatLng CameraTarget { get; private set; } = new LatLng(0, 0);
 		public float CameraZoom { get; private set; }
 		public IReadOnlyList<Marker> Markers => markers;
 

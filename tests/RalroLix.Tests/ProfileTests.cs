@@ -60,6 +60,17 @@ namespace RalroLix.Tests
 		}
 
 		[Fact]
+		public void APracticeWithNoMapPointOpensItsFormAndTakesAPointFromTheMap()
+		{
+			var d = App.SignedIn("doctor13");
+			Run(d, "tap btn_edit", "tap \"Add your practice location\"", "type etMapPOIValue Abdoun Clinic, Amman", "tap btnSave");
+			var screen = Run(d, "tap \"Abdoun Clinic, Amman\"");
+			Assert.DoesNotContain("error:", screen);
+			Assert.Contains("etMapPOIValue EditText \"Abdoun Clinic, Amman\"", screen);
+			Assert.Contains("map at 0,0 zoom 13", Run(d, "tap mapView", "tap btnSave"));
+		}
+
+		[Fact]
 		public void ChangingTheStatusSetsTheWorkerActivityThatTheProfileShows()
 		{
 			var d = App.SignedIn();
