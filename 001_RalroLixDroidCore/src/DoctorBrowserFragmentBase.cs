@@ -278,6 +278,12 @@ namespace RalroLix.Droid.Core
                 base.UserVisibleHint = value;
                 if (value == true)
                 {
+                    // The home tab bar keeps every page alive, so the categories usually arrive while
+                    // this page is hidden: the tutorial is also tried the first time it is shown.
+                    if (!isVisible && viewPagerAdapter != null)
+                    {
+                        DisplayTutorial();
+                    }
                     isVisible = value;
                 }
             }

@@ -100,15 +100,14 @@ namespace RalroLix.Tests
 		}
 
 		[Fact]
-		public void TheBrowserTutorialShowsItsStepsOnceUntilAskedAgain()
+		public void TheBrowserTutorialShowsOnTheTabsFirstVisitOnceUntilAskedAgain()
 		{
 			var d = App.SignedIn();
-			var screen = Run(d, "tab 3", "menu menu_reload", "wait 1100");
-			Assert.Contains("tv_content TextView \"Find colleagues by medical category.\"", screen);
+			Assert.Contains("tv_content TextView \"Find colleagues by medical category.\"", Run(d, "tab 3"));
 			for (int i = 0; i < 7; i++)
 				d.Run("tap tv_content");
 			Assert.Contains("tv_content TextView \"You are ready to browse.\"", d.Screen());
-			Assert.DoesNotContain("tv_content", Run(d, "tap tv_content", "menu menu_reload", "wait 1100"));
+			Assert.DoesNotContain("tv_content", Run(d, "tap tv_content", "tab 0", "tab 3", "menu menu_reload", "wait 1100"));
 			Assert.Contains("tv_content TextView \"Find colleagues by medical category.\"", Run(d, "menu menu_info"));
 		}
 
