@@ -33,7 +33,7 @@ namespace RalroLix.DoctorApp.Droid
 			selectedId = Intent.GetIntExtra("OldStatusId", 0);
 
 			var list = FindViewById<ListView>(Resource.Id.list);
-			adapter = new GenericAdapter<AvailabilityStatusTypeDto>(statuses, convertView => new RadioButton(this), (convertView, parent, status) =>
+			adapter = new GenericAdapter<AvailabilityStatusTypeDto>(statuses, convertView => new RadioButton(this) { Clickable = false, Focusable = false }, (convertView, parent, status) =>
 			{
 				var radio = (RadioButton)convertView;
 				radio.Text = Globalization.isArabic ? status.StatusTitleDoctor_ar : status.StatusTitleDoctor;
