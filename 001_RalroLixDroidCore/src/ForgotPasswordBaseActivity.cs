@@ -55,7 +55,7 @@ namespace RalroLix.Droid.Core
 			var account = etEmail.Text.Trim();
 			if (account.Length == 0)
 			{
-				etEmail.Error = Globalization.LocalizedString("MustEnterEmail");
+				etEmail.Error = Globalization.LocalizedString("MustEnterUserNameEmailOrMobile");
 				return;
 			}
 			etEmail.Error = null;
