@@ -52,7 +52,7 @@ namespace RalroLix.Droid.Core
 			ConfigurePtrRefresh();
 
 			list = rootView.FindViewById<ListView>(Resource.Id.list);
-			list.ItemClick += (sender, e) => StartActivityForResult(new Intent(Activity, ConsultationChatActivityClass).PutExtra("ViewModel", mAdapter.Items[e.Position].ToJson()), 0);
+			list.ItemClick += (sender, e) => StartActivityForResult(ConsultationIntent(Activity, ConsultationChatActivityClass, mAdapter.Items[e.Position]), 0);
 			EmptyView = rootView.FindViewById(Resource.Id.empty1);
 			EmptyTitle = rootView.FindViewById<TextView>(Resource.Id.emptyTitle);
 			EmptyDescription = rootView.FindViewById<TextView>(Resource.Id.emptyDescription);
@@ -120,11 +120,10 @@ namespace RalroLix.Droid.Core
 		/// <summary>
 		/// Starts the chat screen on the session, given as JSON in the "ViewModel" extra.
 		/// </summary>
-		public static void OpenConsultation(Context context, Java.Lang.Class chatActivityClass, ConsultationSessionDto session)
-		{
-			var intent = new Intent(context, chatActivityClass);
-			intent.PutExtra("ViewModel", session.ToJson());
-			context.StartActivity(intent);
-		}
+		public static void OpenConsultation(Context context, Java.Lang.Class chatActivityClass, ConsultationSessionDto session) =>
+			context.StartActivity(ConsultationIntent(context, chatActivityClass, session));
+
+		static Intent ConsultationIntent(Context context, Java.Lang.Class chatActivityClass, ConsultationSessionDto session) =>
+			new Intent(context, chatActivityClass).PutExtra("ViewModel", session.ToJson());
 	}
 }

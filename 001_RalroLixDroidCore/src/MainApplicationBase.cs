@@ -52,14 +52,22 @@ namespace RalroLix.Droid.Core
 		}
 
 		/// <summary>
-		/// Forgets the signed-in user and opens the sign-in screen as a new task, showing msg.
+		/// Forgets the signed-in user on this device: its facts, its preferences and the kept server session.
 		/// </summary>
-		public void ForceManualLogin(string msg)
+		public void ForgetUser()
 		{
 			CurrentUser.Meta = null;
 			AppPreferencesHelper.Remove("UserId");
 			AppPreferencesHelper.Remove("UserName");
 			new AppPreferences(this).SaveAccessKey("");
+		}
+
+		/// <summary>
+		/// Forgets the signed-in user and opens the sign-in screen as a new task, showing msg.
+		/// </summary>
+		public void ForceManualLogin(string msg)
+		{
+			ForgetUser();
 			new Handler(Looper.MainLooper).Post(() =>
 			{
 				var intent = new Intent(this, LoginActivityClass);

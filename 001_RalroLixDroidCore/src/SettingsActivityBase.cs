@@ -56,10 +56,7 @@ namespace RalroLix.Droid.Core
 			{
 				Logger.LogException(ex);
 			}
-			CurrentUser.Meta = null;
-			AppPreferencesHelper.Remove("UserId");
-			AppPreferencesHelper.Remove("UserName");
-			new AppPreferences(this).SaveAccessKey("");
+			MainApplicationBase.App.ForgetUser();
 			Analytics.Track("Signed Out");
 			Restart();
 		}
