@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using AndroidHost;
 using Microsoft.AspNetCore.Builder;
 using Xunit;
@@ -43,6 +44,22 @@ namespace RalroLix.Tests
 		{
 			foreach (var command in commands)
 				d.Run(command);
+		}
+
+		/// <summary>Opens the session from the consultation list, looking through its segments.</summary>
+		public static void OpenFromList(AndroidDevice d, int id)
+		{
+			foreach (var segment in new[] { "segment_waiting_confirmation", "segment_accepted", "segment_closed" })
+			{
+				var screen = d.Run("tap " + segment) + d.Screen();
+				var at = screen.IndexOf($"\"Consultation #{id}\"", StringComparison.Ordinal);
+				if (at >= 0)
+				{
+					d.Run("item list " + System.Text.RegularExpressions.Regex.Matches(screen.Substring(0, at), @"row (\d+)").Last().Groups[1].Value);
+					return;
+				}
+			}
+			throw new Exception($"consultation {id} is not listed");
 		}
 
 		/// <summary>A new device, signed in from the start.</summary>

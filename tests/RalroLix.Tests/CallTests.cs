@@ -24,10 +24,7 @@ namespace RalroLix.Tests
 		{
 			var device = App.SignedIn();
 			device.Run("tab 1");
-			device.Run("tap segment_accepted");
-			var rows = device.Screen().Split('\n');
-			var at = Array.FindIndex(rows, r => r.Contains("\"Consultation #1003\""));
-			device.Run("item list " + rows.Take(at).Last(r => r.TrimStart().StartsWith("row ")).Trim().Substring(4));
+			App.OpenFromList(device, 1003);
 			var chat = device.Screen();
 			Assert.True(chat.StartsWith("activity ConsultationChatActivity \"Consultation # 1003\""), chat);
 			return device;

@@ -46,25 +46,9 @@ namespace RalroLix.Tests
 			CurrentUser.Meta = null;
 			var d = App.SignedIn(user);
 			d.Run("tab 1");
-			OpenFromList(d, id);
+			App.OpenFromList(d, id);
 			Assert.StartsWith($"activity ConsultationChatActivity \"Consultation # {id}\"", d.Screen());
 			return d;
-		}
-
-		/// <summary>Opens the session from the consultation list, looking through its segments.</summary>
-		static void OpenFromList(AndroidDevice d, int id)
-		{
-			foreach (var segment in new[] { "segment_waiting_confirmation", "segment_accepted", "segment_closed" })
-			{
-				var screen = d.Run("tap " + segment) + d.Screen();
-				var at = screen.IndexOf($"\"Consultation #{id}\"", StringComparison.Ordinal);
-				if (at >= 0)
-				{
-					d.Run("item list " + Regex.Matches(screen.Substring(0, at), @"row (\d+)").Last().Groups[1].Value);
-					return;
-				}
-			}
-			throw new Exception($"consultation {id} is not listed");
 		}
 
 		/// <summary>Lets time pass until the condition holds (at most 20 s).</summary>
@@ -242,7 +226,7 @@ namespace RalroLix.Tests
 			d.Run("back");
 			lock (App.State)
 				Session(1006).LastState = "SessionEndedByUser";
-			OpenFromList(d, 1006);
+			App.OpenFromList(d, 1006);
 			Assert.StartsWith("activity MedicalClassificationActivity", d.Screen());
 			d.Run("tap btnCancelMedicalClassification");
 			Assert.Contains("tvSystemMsg TextView \"The patient ended the consultation.\"", d.Screen());
