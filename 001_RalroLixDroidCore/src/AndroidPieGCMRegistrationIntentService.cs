@@ -47,7 +47,7 @@ namespace RalroLix.Droid.Core
                 Logger.LogException(exc);
             }
         }
-        protected override async void OnHandleWork(Intent p0)
+        protected override void OnHandleWork(Intent p0)
         {
             try
             {
@@ -64,7 +64,7 @@ namespace RalroLix.Droid.Core
                 // has a value.
                 if (!string.IsNullOrEmpty(deviceToken))
                 {
-                    await AmazonSNSHelper.RegisterTokenWithSNS(deviceToken, PushTokenType.DeviceToken, MainApplicationBase.App.SNSPlatformApplicationArn, null, MainApplicationBase.App.PushNotificationChannels);
+                    AmazonSNSHelper.RegisterTokenWithSNS(deviceToken, PushTokenType.DeviceToken, MainApplicationBase.App.SNSPlatformApplicationArn, null, MainApplicationBase.App.PushNotificationChannels).GetAwaiter().GetResult();
                 }
             }
             catch (Exception exc)
