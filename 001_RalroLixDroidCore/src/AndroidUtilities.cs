@@ -76,7 +76,7 @@ namespace RalroLix.Droid.Core
 			}
 			try
 			{
-				Field _AttachInfo = view.Class.GetDeclaredField("mAttachInfo");
+				Field _AttachInfo = Java.Lang.Class.FromType(typeof(View)).GetDeclaredField("mAttachInfo");
 				_AttachInfo.Accessible = true;
 				var attachInfo = _AttachInfo.Get(view);
 				if (attachInfo != null)
