@@ -67,6 +67,12 @@ namespace RalroLix.Droid.Core
 
         public static int AddConfigKey(string key, string value)
         {
+            var existing = GetKeyValue(key);
+            if (existing != null)
+            {
+                existing.Value = value;
+                return AddConfigKey(existing);
+            }
             return AddConfigKey(new Config { Key = key, Value = value });
         }
 

@@ -87,14 +87,14 @@ namespace RalroLix.Tests
 		}
 
 		[Fact]
-		public void ConfigKeysAreFoundOnlyWhileUnique()
+		public void AConfigKeyAddedAgainTakesTheNewValue()
 		{
 			var key = "key-" + Guid.NewGuid().ToString("N");
 			ConfigRepository.AddConfigKey(key, "one");
 			Assert.Equal("one", ConfigRepository.GetConfigString(key));
 
 			ConfigRepository.AddConfigKey(key, "two");
-			Assert.Equal("", ConfigRepository.GetConfigString(key));
+			Assert.Equal("two", ConfigRepository.GetConfigString(key));
 			ConfigRepository.DeleteConfig(ConfigRepository.GetKeyValue(key)?.Id ?? 0);
 			Assert.Equal("", ConfigRepository.GetConfigString(key));
 		}
