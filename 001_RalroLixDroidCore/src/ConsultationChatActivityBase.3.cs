@@ -916,9 +916,8 @@ namespace RalroLix.Droid.Core
                 }
                 sessionTimerLabel.Text = GetTimeStringFromProgress((float)(progress));
             }
-            // Reads the bar's current value, which may still be mid-animation, together with the
-            // newly computed progress.
-            if ((sessionTimer.Progress + progress) >= 1000)
+            // Uses the newly computed progress, which already includes the bar's starting value.
+            if (progress >= 1000)
             {
                 await ProgressViewDidComplete(progress);
             }
