@@ -604,6 +604,7 @@ namespace RalroLix.Droid.Core
 					}
 					catch (Exception ex)
 					{
+						ProgressHud.Dismiss();
 						Logger.HandleExceptionAndGetErrorMsg(ex);
 					}
 				},
