@@ -261,8 +261,20 @@ namespace RalroLix.Droid.Core
                     // Reads the latest consultation state from the backend, not local state, so a
                     // session the doctor or user already ended elsewhere is caught before
                     // extending.
-                    var lastState = (await BLL.GetConsultationLastState(ViewModel.ConsultationId)).Result.LastState.ToEnum<ConsultationState>();
-                    ProgressHud.Dismiss();
+                    ConsultationState lastState;
+                    try
+                    {
+                        lastState = (await BLL.GetConsultationLastState(ViewModel.ConsultationId)).Result.LastState.ToEnum<ConsultationState>();
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.LogException(ex);
+                        return;
+                    }
+                    finally
+                    {
+                        ProgressHud.Dismiss();
+                    }
 
                     if (lastState == ConsultationState.EndedByDoctor)
                     {
@@ -393,8 +405,20 @@ namespace RalroLix.Droid.Core
                 if (CurrentUser.UserId == ViewModel.SubscriberDocId)
                 {
                     ProgressHud.Show(this, null, null, true);
-                    var lastState = (await BLL.GetConsultationLastState(ViewModel.ConsultationId)).Result.LastState.ToEnum<ConsultationState>();
-                    ProgressHud.Dismiss();
+                    ConsultationState lastState;
+                    try
+                    {
+                        lastState = (await BLL.GetConsultationLastState(ViewModel.ConsultationId)).Result.LastState.ToEnum<ConsultationState>();
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.LogException(ex);
+                        return;
+                    }
+                    finally
+                    {
+                        ProgressHud.Dismiss();
+                    }
 
                     // The doctor's path has no timer or previous-extension check and does not look
                     // at the plain Ended state, unlike the customer's.
