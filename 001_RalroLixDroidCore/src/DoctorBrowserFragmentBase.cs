@@ -492,7 +492,7 @@ namespace RalroLix.Droid.Core
                         FeaturedCategories = q.Result;
                         if (Callback != null)
                         {
-                            Activity.RunOnUiThread(() =>
+                            Activity?.RunOnUiThread(() =>
                             {
                                 Callback();
                             });
