@@ -30,7 +30,7 @@ namespace RalroLix.Droid.Core
         /// Start angle of the segment being animated; 270 is twelve o'clock on an Android canvas,
         /// and it advances by each finished segment's sweep.
         /// </summary>
-        float currentStartAngle = 270;
+        volatile float currentStartAngle = 270;
         List<DataModel> originalPercentagesList;
         List<DataModel> scaledPercentagesList;
         string highlightTitle;
@@ -50,9 +50,9 @@ namespace RalroLix.Droid.Core
         /// <summary>
         /// Count of fully drawn segments; the animation thread writes it and OnDraw reads it.
         /// </summary>
-        int currentIndex;
+        volatile int currentIndex;
         float animateAlpha;
-        int currentSweepAngle;
+        volatile int currentSweepAngle;
         #endregion
         #region Constructors
 
@@ -111,6 +111,8 @@ namespace RalroLix.Droid.Core
         {
             try
             {
+                if (scaledPercentagesList == null)
+                    return;
                 if (currentIndex != 0)
                 {
                     // Completed segments are redrawn from twelve o'clock on each frame, placed end
@@ -129,9 +131,8 @@ namespace RalroLix.Droid.Core
                 {
                     DataModel dataModel = scaledPercentagesList[currentIndex];
                     arcPaint.Color = dataModel.Color;
-                    // Each frame widens the current arc by 4 degrees; the thread keeps
+                    // The thread widens the current arc by 4 degrees per step and keeps
                     // invalidating until the sweep passes the segment's value.
-                    currentSweepAngle += 4;
                     canvas.DrawArc(outerCircleRect, currentStartAngle, currentSweepAngle, false, arcPaint);
                 }
                 else
@@ -253,6 +254,7 @@ namespace RalroLix.Droid.Core
                         {
                             Logger.LogException(excp);
                         }
+                        currentSweepAngle += 4;
                         (context as Activity).RunOnUiThread(() => Invalidate());
 
 
