@@ -33,8 +33,8 @@ namespace RalroLix.Droid.Core
             set
             {
                 // The old list is emptied in place, so every other reference to it sees no items;
-                // assigning the same list back leaves it empty.
-                if (mList != null)
+                // assigning the same list back keeps its items.
+                if (mList != null && !ReferenceEquals(mList, value))
                 {
                     mList.Clear();
                     mList = null;
