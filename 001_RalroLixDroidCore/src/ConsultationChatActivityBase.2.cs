@@ -591,15 +591,14 @@ namespace RalroLix.Droid.Core
             String path = null;
             String[] projection = new String[] { MediaStore.MediaColumns.Data };
 
-            // Reads the first row's legacy _data column; on an empty cursor, MoveToFirst fails and
-            // GetString throws.
+            // Reads the first row's legacy _data column, only when MoveToFirst finds a row.
             using (ICursor cursor = ManagedQuery(uri, projection, null, null, null))
             {
                 if (cursor != null)
                 {
                     int columnIndex = cursor.GetColumnIndexOrThrow(MediaStore.MediaColumns.Data);
-                    cursor.MoveToFirst();
-                    path = cursor.GetString(columnIndex);
+                    if (cursor.MoveToFirst())
+                        path = cursor.GetString(columnIndex);
                 }
             }
 

@@ -44,10 +44,9 @@ namespace RalroLix.Droid.Core
                 if (cursor != null)
                 {
                     int columnIndex = cursor.GetColumnIndexOrThrow(column[0]);
-                    // The result of MoveToFirst is not checked, so an empty cursor makes GetString
-                    // fail.
-                    cursor.MoveToFirst();
-                    file_path = cursor.GetString(columnIndex);
+                    // The path is read only when MoveToFirst finds a row.
+                    if (cursor.MoveToFirst())
+                        file_path = cursor.GetString(columnIndex);
                 }
             }
             return file_path;
@@ -93,8 +92,8 @@ namespace RalroLix.Droid.Core
                 if (cursor != null)
                 {
                     var columnIndex = cursor.GetColumnIndexOrThrow(Android.Provider.MediaStore.Images.Media.InterfaceConsts.Data);
-                    cursor.MoveToFirst();
-                    path = cursor.GetString(columnIndex);
+                    if (cursor.MoveToFirst())
+                        path = cursor.GetString(columnIndex);
                 }
             }
            
