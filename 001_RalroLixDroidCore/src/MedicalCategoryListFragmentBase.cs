@@ -200,11 +200,21 @@ namespace RalroLix.Droid.Core
 				                  var imgViewAvailability = viewHolder.FindViewById<RoundedImageView>(Resource.Id.imgViewStatus);
 				                  // The dot shows only when an availability id and a colour are
 				                  // both present. ParseColor throws on a malformed colour, which
-				                  // ends up in the alert below.
+				                  // hides the dot and shows an alert.
 				                  if (model.AvailabilityId != 0 && !String.IsNullOrEmpty(model.AvailabilityStatusColor))
 				                  {
 				                      imgViewAvailability.Visibility = ViewStates.Visible;
-				                      var color = Android.Graphics.Color.ParseColor(model.AvailabilityStatusColor);
+				                      Android.Graphics.Color color;
+				                      try
+				                      {
+				                          color = Android.Graphics.Color.ParseColor(model.AvailabilityStatusColor);
+				                      }
+				                      catch (Exception colorEx)
+				                      {
+				                          imgViewAvailability.Visibility = ViewStates.Gone;
+				                          DialogHelper.ShowAlert(ctx, Globalization.LocalizedString("Error"), Logger.HandleExceptionAndGetErrorMsg(colorEx), null, true);
+				                          return;
+				                      }
 				                      // A 15×15 bitmap filled with the status colour becomes an
 				                      // oval with a 2-unit white border.
 				                      var bmap = ImageHelpers.ImageFromColor(15, 15, color);
