@@ -40,6 +40,7 @@ namespace RalroLix.Droid.Core
         public ProfileSectionViewModel(string Title)
         {
             ViewTitle = Title;
+            Items = new List<ISectionItemViewModel>();
         }
 
     }
