@@ -170,7 +170,7 @@ namespace RalroLix.Droid.Core
             // The body is read as a string first so it can be logged, then wrapped in a stream for
             // ServiceStack.
             var session = JsonSerializer.DeserializeFromStream<ValrolioUserDto>
-                              (new MemoryStream(Encoding.ASCII.GetBytes(responseContent)));
+                              (new MemoryStream(Encoding.UTF8.GetBytes(responseContent)));
 
             return new LoginValrolioUserResponse
             {
@@ -215,7 +215,7 @@ namespace RalroLix.Droid.Core
             }
 
             var session = JsonSerializer.DeserializeFromStream<ValrolioSession>
-                              (new MemoryStream(Encoding.ASCII.GetBytes(responseContent)));
+                              (new MemoryStream(Encoding.UTF8.GetBytes(responseContent)));
 
             return new RefreshTokenResponse
             {
@@ -1161,7 +1161,7 @@ namespace RalroLix.Droid.Core
 
             // The body is read as ASCII bytes before deserializing.
             var rateResponse = JsonSerializer.DeserializeFromStream<RateBotMessageResponse>
-                              (new MemoryStream(Encoding.ASCII.GetBytes(responseContent)));
+                              (new MemoryStream(Encoding.UTF8.GetBytes(responseContent)));
             // The ETag is always set here, and is empty when the header is missing.
             rateResponse.Etag = ETag;
             return rateResponse;
@@ -1216,7 +1216,7 @@ namespace RalroLix.Droid.Core
 
 
             return JsonSerializer.DeserializeFromStream<ReportBotMessageResponse>
-                               (new MemoryStream(Encoding.ASCII.GetBytes(responseContent)));
+                               (new MemoryStream(Encoding.UTF8.GetBytes(responseContent)));
 
         }
 
@@ -1257,7 +1257,7 @@ namespace RalroLix.Droid.Core
 
 
             return JsonSerializer.DeserializeFromStream<DeletBotSessionResponse>
-                    (new MemoryStream(Encoding.ASCII.GetBytes(responseContent)));
+                    (new MemoryStream(Encoding.UTF8.GetBytes(responseContent)));
         }
 
 
@@ -1313,7 +1313,7 @@ namespace RalroLix.Droid.Core
 
             // Deserializing happens before the ETag is read, and the header value then overrides
             // any ETag found in the body.
-            var undoResponse = JsonSerializer.DeserializeFromStream<RevertLastMessageResponse>(new MemoryStream(Encoding.ASCII.GetBytes(responseContent)));
+            var undoResponse = JsonSerializer.DeserializeFromStream<RevertLastMessageResponse>(new MemoryStream(Encoding.UTF8.GetBytes(responseContent)));
 
             var ETag = "";
 
@@ -1395,7 +1395,7 @@ namespace RalroLix.Droid.Core
 
 
             var recievedResponse = JsonSerializer.DeserializeFromStream<HealthcheckFlowStatusResponse>
-                                                (new MemoryStream(Encoding.ASCII.GetBytes(responseContent)));
+                                                (new MemoryStream(Encoding.UTF8.GetBytes(responseContent)));
             return recievedResponse;
         }
 
@@ -1470,7 +1470,7 @@ namespace RalroLix.Droid.Core
 
 
             // The response body is a bare JSON array of flows, not an object.
-            var recievedFlows = JsonSerializer.DeserializeFromStream<List<Flow>>(new MemoryStream(Encoding.ASCII.GetBytes(responseContent)));
+            var recievedFlows = JsonSerializer.DeserializeFromStream<List<Flow>>(new MemoryStream(Encoding.UTF8.GetBytes(responseContent)));
 
             return new HealthcheckInitialFlowsResponse()
             {
@@ -1638,7 +1638,7 @@ namespace RalroLix.Droid.Core
             }
             #endregion
 
-            var recievedResponse = new MemoryStream(Encoding.ASCII.GetBytes(responseContent));
+            var recievedResponse = new MemoryStream(Encoding.UTF8.GetBytes(responseContent));
 
             var recievedCategory = JsonSerializer.DeserializeFromStream<HealthCategories>(recievedResponse);
 
@@ -1716,7 +1716,7 @@ namespace RalroLix.Droid.Core
             #endregion
 
 
-            return JsonSerializer.DeserializeFromStream<MedicalConditionResponse>(new MemoryStream(Encoding.ASCII.GetBytes(responseContent)));
+            return JsonSerializer.DeserializeFromStream<MedicalConditionResponse>(new MemoryStream(Encoding.UTF8.GetBytes(responseContent)));
         }
 
     }
