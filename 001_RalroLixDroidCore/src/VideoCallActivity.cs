@@ -873,9 +873,9 @@ namespace RalroLix.Droid.Core
                 {
                     mSubscriberViewContainer.RemoveView(mSubscriber.View);
                     mSubscriber.Destroy();
+                    mSubscriber = null;
                     callStatus = (int) VideoCallStatus.DisconnectedByConnectionError;
                     DisconnectSession();
-                    mSubscriber = null;
                 }
             }
             catch (Exception e)
