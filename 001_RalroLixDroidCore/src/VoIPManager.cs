@@ -365,10 +365,9 @@ namespace RalroLix.Droid.Core
         {
             try
             {
-                // Passing true here makes the check require audio, location and both storage
-                // permissions. The request below still asks only for audio unless isFromHomeScreen
-                // is set.
-                if (!CheckPermissionForMicrophoneAndLocationAndStorage(context, true))
+                // The check and the request below both follow isFromHomeScreen: audio alone, or
+                // audio, location and both storage permissions when it is set.
+                if (!CheckPermissionForMicrophoneAndLocationAndStorage(context, isFromHomeScreen))
                 {
                     RequestPermissionForMicrophoneAndLocationAndStorage(context, isFromHomeScreen);
                 }
