@@ -282,6 +282,10 @@ namespace RalroLix.Droid.Core
             ApplicationHelper.ClearDisabledInAppNotifications("VideoCall");
             ApplicationHelper.ClearDisabledInAppNotifications("VoiceCall");
             VoIPManager.IsUserInVoiceCall = false;
+            if (VoIPManager.SharedPhone != null)
+            {
+                VoIPManager.SharedPhone.PropertyChanged -= UpdateCallDurationLabel;
+            }
             base.OnDestroy();
         }
         protected override void OnResume()
@@ -348,6 +352,7 @@ namespace RalroLix.Droid.Core
                 this.CallerProfilePic = prevUIPhoneDelegate.CallerProfilePic;
 
                 this.ReservationSid = prevUIPhoneDelegate.ReservationSid;
+                this.TaskSid = prevUIPhoneDelegate.TaskSid;
                 this.WorkerSid = prevUIPhoneDelegate.WorkerSid;
                 this.isTaskRouterTask = prevUIPhoneDelegate.isTaskRouterTask;
                 this.CallWasAccepted = prevUIPhoneDelegate.CallWasAccepted;
