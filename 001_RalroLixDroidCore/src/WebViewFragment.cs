@@ -34,6 +34,10 @@ namespace RalroLix.Droid.Core
         
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
+            if (mWebView != null)
+            {
+                mWebView.Destroy();
+            }
             rootView = inflater.Inflate(Resource.Layout.web_fragment_base, container, false);
 
             mWebView = rootView.FindViewById<WebView>(Resource.Id.webview);
