@@ -62,7 +62,7 @@ namespace RalroLix.Backend.Service.ServiceModel
     /// operation.
     /// </summary>
     [Route("/CreditCards/", "POST")]
-    public class DeleteCreditCardRequest : IReturn<DeleteCreditCardRequest>
+    public class DeleteCreditCardRequest : IReturn<DeleteCreditCardResponse>
     {
         public int CardId { get; set; }
         public int UserId { get; set; }
