@@ -5,11 +5,11 @@ using ServiceStack;
 namespace RalroLix.Backend.Service.ServiceModel.Types.Valrolio
 {
     /// <summary>
-    /// The IReturn type names a different response class from the one declared below, so typed
+    /// The IReturn type names the response class declared below, so typed
     /// clients deserialize into that type.
     /// </summary>
     [DataContract]
-    public class GetExistingConversationMessagesRequest: IReturn<GetUserTriageInteractionsResponse>
+    public class GetExistingConversationMessagesRequest: IReturn<GetExistingConversationMessagesRseponse>
     {
         /// <summary>
         /// Access_token has no DataMember, so under DataContract it is not sent in the serialized
