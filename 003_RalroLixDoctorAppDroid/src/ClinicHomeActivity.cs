@@ -23,10 +23,13 @@ namespace RalroLix.DoctorApp.Droid
 
             // The list fragment is added under the tag "ClinicHomeListActivity_fragment" into the
             // container layout set just above.
-            var fragment = new ClinicHomeListFragment();
-            var trans = SupportFragmentManager.BeginTransaction();
-            trans.Add(Resource.Id.container, fragment, "ClinicHomeListActivity_fragment");
-            trans.Commit();
+            if (bundle == null)
+            {
+                var fragment = new ClinicHomeListFragment();
+                var trans = SupportFragmentManager.BeginTransaction();
+                trans.Add(Resource.Id.container, fragment, "ClinicHomeListActivity_fragment");
+                trans.Commit();
+            }
         }
     }
 }
