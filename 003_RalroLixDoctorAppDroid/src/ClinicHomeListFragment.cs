@@ -82,9 +82,9 @@ namespace RalroLix.DoctorApp.Droid
 
                             TabLayout = Activity.FindViewById<TabLayout>(Resource.Id.tabs);
 							if (TabLayout != null) {
-                                if (count > 0) {
-       	                            // The badge goes on the tab at index 1; with a count of zero
-       	                            // the badge is not touched, so any earlier value stays.
+                                if (count > 0 || (count == 0 && filter == Filters.WaitingConfirmation)) {
+       	                            // The badge goes on the tab at index 1; a count of zero is
+       	                            // applied only from the waiting-confirmation list.
        	                            TabHelper.UpdateTabBadge(TabLayout.GetTabAt(1), count.Value);
 		                        }
                             }

@@ -194,7 +194,10 @@ namespace RalroLix.Tests
 			Assert.Contains(Channel(1001), m => m.Contains("\"ChatMessageType\":7") && m.Contains("\"MessageText\":\"SessionAccepted\""));
 			Assert.Contains("You accepted the consultation.", d.Screen());
 			d.Run("back");
-			Assert.DoesNotContain("\"Consultation #1001\"", d.Screen());
+			list = d.Screen();
+			Assert.DoesNotContain("\"Consultation #1001\"", list);
+			// With no request left, the badge is cleared.
+			Assert.DoesNotContain("tab_badge", list.Substring(list.IndexOf("tab 1 "), list.IndexOf("tab 2 ") - list.IndexOf("tab 1 ")));
 		}
 
 		[Fact]
