@@ -23,6 +23,9 @@ namespace RalroLix.DoctorApp.Droid
             var doctorCategoryId = Intent.GetIntExtra("CategoryId", -1);
             var doctorCategoryTitle = Intent.GetStringExtra("CategoryTitle");
 
+            if (bundle != null)
+                return;
+
             var fragment = new DoctorCategoryListFragment(doctorCategoryId, doctorCategoryTitle);
             var trans = SupportFragmentManager.BeginTransaction();
             // Fragment is added under the tag "doctorcategorylist_fragment" into the container
