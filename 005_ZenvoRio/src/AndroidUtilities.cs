@@ -57,7 +57,7 @@ namespace ZenvoRio
             {
                 // Reflection reads the private attach-info stable insets. Any reflection failure
                 // ends in the fallback return of 0.
-                Field mAttachInfoField = ((Java.Lang.Object) view).Class.GetDeclaredField("mAttachInfo");
+                Field mAttachInfoField = Java.Lang.Class.FromType(typeof(View)).GetDeclaredField("mAttachInfo");
                 mAttachInfoField.Accessible = true;
                 Java.Lang.Object mAttachInfo = mAttachInfoField.Get(view);
                 if (mAttachInfo != null)
