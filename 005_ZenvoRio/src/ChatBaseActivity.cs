@@ -233,7 +233,7 @@ namespace ZenvoRio
             BottomToolbar.Animate().SetStartDelay(startDelay).SetDuration(duration).TranslationY(50).Alpha(0);
 
             if (animated)
-                BottomToolbar.PostDelayed(() => { BottomToolbar.Visibility = ViewStates.Gone; }, duration); //wait to finish animation then hide.
+                BottomToolbar.PostDelayed(() => { if (isKeyboardToolBarHidden) BottomToolbar.Visibility = ViewStates.Gone; }, duration); //wait to finish animation then hide.
             else
                 BottomToolbar.Visibility = ViewStates.Gone;
         }
