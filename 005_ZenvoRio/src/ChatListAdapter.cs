@@ -397,9 +397,9 @@ namespace ZenvoRio
                     }
                     else
                     {
-                        // This hides the status icon even after a Sent tick was set above,
-                        // whenever no action flag is present.
-                        holder.ImgViewMessageStatus.Visibility = ViewStates.Gone;
+                        // This keeps the status icon chosen above visible whenever no action flag
+                        // is present.
+                        holder.ImgViewMessageStatus.Visibility = ViewStates.Visible;
                     }
                 }
                 else if (chatMsgMsg.Destination == DestinationType.Incoming)
