@@ -89,9 +89,9 @@ namespace ZenvoRio.Chatbot
            {
                HideKeyboard();
                FreeTextViewModel.PhoneNumber = FreeEditText.Text;
-               // The button sends with DefaultInput mode rather than PhoneNumberInput, so
-               // listeners that check the mode see the two paths differently.
-               InvokeChatbotInputSendEvent(InputToolBarMode.DefaultInput, new System.Collections.Generic.List<IChatbotInputType>() { FreeTextViewModel });
+               // The button sends with PhoneNumberInput mode, the same as the keyboard Send
+               // action.
+               InvokeChatbotInputSendEvent(InputToolBarMode.PhoneNumberInput, new System.Collections.Generic.List<IChatbotInputType>() { FreeTextViewModel });
                FreeSendButton.Enabled = false;
                FreeSendButton.Clickable = false;
            };
