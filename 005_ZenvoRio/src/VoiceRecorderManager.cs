@@ -133,6 +133,7 @@ namespace ZenvoRio
                         mAudioRecorder.StopRecording();
                         mIsVoiceDown = false;
                         mTimer.Cancel(false);
+                        pool.Shutdown();
                         if (mVoiceStopDelayTimes < 2) return;
                     }
 
@@ -160,6 +161,8 @@ namespace ZenvoRio
                     if (remainSeconds == 0)
                     {
                         mTimer.Cancel(false);
+                        pool.Shutdown();
+                        mIsVoiceDown = false;
 
                         finished = true;
                     }

@@ -16,6 +16,7 @@ namespace Java.Util.Concurrent
 	{
 		IScheduledFuture Schedule(Java.Lang.IRunnable command, long delay, TimeUnit unit);
 		IScheduledFuture ScheduleAtFixedRate(Java.Lang.IRunnable command, long initialDelay, long period, TimeUnit unit);
+		void Shutdown();
 	}
 
 	public static partial class Executors
@@ -28,7 +29,17 @@ namespace Java.Util.Concurrent
 
 			public IScheduledFuture Schedule(Java.Lang.IRunnable command, long delay, TimeUnit unit) => new Future(command, Ms(delay, unit), 0);
 
-			public IScheduledFuture ScheduleAtFixedRate(Java.Lang.IRunnable command, long initialDelay, long period, TimeUnit unit) => new Future(command, Ms(initialDelay, unit), Ms(period, unit));
+			readonly System.Collections.Generic.List<Future> periodic = new System.Collections.Generic.List<Future>();
+
+			public IScheduledFuture ScheduleAtFixedRate(Java.Lang.IRunnable command, long initialDelay, long period, TimeUnit unit)
+			{
+				var future = new Future(command, Ms(initialDelay, unit), Ms(period, unit));
+				periodic.Add(future);
+				return future;
+			}
+
+			/// <summary>As java's default policy: repeating tasks stop, delayed ones still run once.</summary>
+			public void Shutdown() => periodic.ForEach(f => f.Cancel(false));
 		}
 
 		/// <summary>Runs the command after the delay, then every period (when not 0) until cancelled.</summary>
