@@ -1,4 +1,4 @@
-// Stands in for the app's servers: a loopback ASP.NET Core host that routes each request to the 002 DTO whose [Route] matches, binds it and answers from the in-memory State.
+// Stands in for the app's servers: a loopback ASP.NET Core host that routes each request to the ServiceModel DTO whose [Route] matches, binds it and answers from the in-memory State.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,4 +1,4 @@
-// The local backend's handlers: one Handle method per request DTO, answering from the State (later issues add parts of this class).
+// The local backend's handlers: one Handle method per request DTO, answering from the State (the other files here hold parts of this class).
 using System;
 using System.Collections.Generic;
 using System.Linq;

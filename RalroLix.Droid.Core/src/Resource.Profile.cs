@@ -1,4 +1,4 @@
-// The core's resource ids for the profile screens and the doctor browser: the numbers of 003's Resource designer.
+// The core's resource ids for the profile screens and the doctor browser: the numbers of the doctor app's Resource designer.
 namespace RalroLix.Droid.Core
 {
 	public partial class Resource

@@ -1,4 +1,4 @@
-// The core's generated resource ids: the numbers of 003's Resource designer for the same names.
+// The core's generated resource ids: the numbers of the doctor app's Resource designer for the same names.
 namespace RalroLix.Droid.Core
 {
 	public partial class Resource
