@@ -70,8 +70,7 @@ namespace RalroLix.DoctorApp.Droid
                     Core.BLL.GetDoctorSessions(strUserId, state)
                     .Success(r =>
                     {
-                        var table = r.Result;
-                        tableItems = table;
+                        tableItems = r.Result;
                         try
                         {
                             

@@ -249,7 +249,7 @@ namespace RalroLix.DoctorApp.Droid
         {
             base.OnActivityResult(requestCode, resultCode, data);
             // Cancelled or other results are ignored; the extras are read only on Ok.
-            if (requestCode == ConsulttionClassificationRequestCode && ((Android.App.Result)resultCode) == Android.App.Result.Ok)
+            if (requestCode == ConsulttionClassificationRequestCode && resultCode == Android.App.Result.Ok)
             {
                 var primaryClassification = data.GetStringExtra("primaryClassification");
                 var secondaryClassifications = data.GetStringExtra("secondaryClassifications");
@@ -290,7 +290,7 @@ namespace RalroLix.DoctorApp.Droid
                     ProgressHud.Dismiss();
 
                     // A session still in SessionCreated cannot be ended by the doctor.
-                    if (LastConsultationState != null && LastConsultationState.LastState == ((ConsultationState)ConsultationState.SessionCreated).ToFriendlyString())
+                    if (LastConsultationState != null && LastConsultationState.LastState == ConsultationState.SessionCreated.ToFriendlyString())
                     {
                         DialogHelper.ShowErrorAlert(this, Globalization.LocalizedString("Error"), Globalization.LocalizedString("ChatSessionCantBeEnded"));
                     }
@@ -309,8 +309,7 @@ namespace RalroLix.DoctorApp.Droid
                     // The progress indicator is dismissed on every path, including errors, before
                     // the error alert is shown.
                     ProgressHud.Dismiss();
-                    var error_msg = Logger.HandleExceptionAndGetErrorMsg(ex);
-                    DialogHelper.ShowErrorAlert(this, Globalization.LocalizedString("Error"), error_msg);
+                    DialogHelper.ShowErrorAlert(this, Globalization.LocalizedString("Error"), Logger.HandleExceptionAndGetErrorMsg(ex));
                 }
                 finally
                 {

@@ -36,7 +36,7 @@ namespace ZenvoRio
         {
             return (int)System.Math.Ceiling(density * value);
         }
-        public static int ToDp(float value, Context context)
+        public static int DpToPx(float value, Context context)
         {
             // This truncates instead of rounding up. For example, 10 at density 2.625 gives 26.
             return (int)(value * context.Resources.DisplayMetrics.Density);

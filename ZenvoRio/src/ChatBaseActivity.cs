@@ -126,7 +126,7 @@ namespace ZenvoRio
         /// locate the previous input view so it can be replaced, which keeps at most one input view
         /// in the toolbar.
         /// </summary>
-        private int containerViewTag = 8338;     // tag of the container view
+        private int chatbotInputViewId = 8338;
         public VoiceRecorderManager mVoiceRecordManager;
 
         public Typeface customFont;
@@ -518,7 +518,7 @@ namespace ZenvoRio
 
             // Any earlier chatbot input view is found by its fixed Id and removed, so the input
             // views never stack up.
-            if (BottomToolbar.FindViewById(containerViewTag) is ChatbotInputBaseView currentContainerView)
+            if (BottomToolbar.FindViewById(chatbotInputViewId) is ChatbotInputBaseView currentContainerView)
             {
                 // Remove the view
                 BottomToolbar.RemoveView(currentContainerView);
@@ -528,7 +528,7 @@ namespace ZenvoRio
             BottomToolbar.RequestLayout();
             
             var textInputView = new ChatbotPhoneNumberTextInputView(this, new ChatbotPhoneNumberInputViewModel { Id = "1" }, BottomToolbar, this.customFont, this.customFontBold);
-            textInputView.Id = containerViewTag;
+            textInputView.Id = chatbotInputViewId;
             // Every input view forwards its answers through the same delegate call, with the
             // toolbar as the sender. When no delegate is set, the answer is dropped.
             textInputView.OnChatbotInputSend += (InputToolBarMode ToolbarMode, List<IChatbotInputType> InputViewModel) =>
@@ -551,7 +551,7 @@ namespace ZenvoRio
             this.ToolBarMode = ZenvoRio.Chatbot.InputToolBarMode.TextOnlyInput;
             HideDefaultToolbarContentViews();
 
-            if (BottomToolbar.FindViewById(containerViewTag) is ChatbotInputBaseView currentContainerView)
+            if (BottomToolbar.FindViewById(chatbotInputViewId) is ChatbotInputBaseView currentContainerView)
             {
                 // Remove the view
                 BottomToolbar.RemoveView(currentContainerView);
@@ -561,7 +561,7 @@ namespace ZenvoRio
             BottomToolbar.RequestLayout();
             
             var textInputView = new ChatbotFreeTextInputView(this, new ChatbotFreeTextInputViewModel { Id = "1" }, BottomToolbar, this.customFont, this.customFontBold);
-            textInputView.Id = containerViewTag;
+            textInputView.Id = chatbotInputViewId;
             textInputView.OnChatbotInputSend += (InputToolBarMode ToolbarMode, List<IChatbotInputType> InputViewModel) =>
             {
                 this.ChatbotInputToolBarDelegate?.ChatbotInputItemSelected(this.BottomToolbar, InputViewModel, textInputView);
@@ -578,7 +578,7 @@ namespace ZenvoRio
             this.ToolBarMode = InputToolBarMode.SingleOptionInput; // single date
             HideDefaultToolbarContentViews();
 
-            if (BottomToolbar.FindViewById(containerViewTag) is ChatbotInputBaseView currentContainerView)
+            if (BottomToolbar.FindViewById(chatbotInputViewId) is ChatbotInputBaseView currentContainerView)
             {
                 // Remove the view
                 BottomToolbar.RemoveView(currentContainerView);
@@ -589,7 +589,7 @@ namespace ZenvoRio
             // Only Min_Date and Max_Date are copied from the caller's model into a new one with Id
             // "1".
             var datePickerView = new ChatbotDatePickerInputView(this, new ChatbotDatePickerInputViewModel { Id = "1", Min_Date = viewModel.Min_Date, Max_Date = viewModel.Max_Date}, BottomToolbar, this.customFont, this.customFontBold);
-            datePickerView.Id = containerViewTag;
+            datePickerView.Id = chatbotInputViewId;
             datePickerView.OnChatbotInputSend += (InputToolBarMode ToolbarMode, List<IChatbotInputType> InputViewModel) =>
             {
                 this.ChatbotInputToolBarDelegate?.ChatbotInputItemSelected(this.BottomToolbar, InputViewModel, datePickerView);
@@ -605,7 +605,7 @@ namespace ZenvoRio
             this.ToolBarMode = InputToolBarMode.MultiOptionInput; // multiple options
             HideDefaultToolbarContentViews();
 
-            if (BottomToolbar.FindViewById(containerViewTag) is ChatbotInputBaseView currentContainerView)
+            if (BottomToolbar.FindViewById(chatbotInputViewId) is ChatbotInputBaseView currentContainerView)
             {
                 // Remove the view
                 BottomToolbar.RemoveView(currentContainerView);
@@ -614,7 +614,7 @@ namespace ZenvoRio
 
 
             var multiOptionView = new ChatbotMultipleOptionInputView(this, optionItems, BottomToolbar, this.customFont, this.customFontBold);
-            multiOptionView.Id = containerViewTag;
+            multiOptionView.Id = chatbotInputViewId;
             multiOptionView.OnChatbotInputSend += (InputToolBarMode ToolbarMode, List<IChatbotInputType> InputViewModel) =>
             {
                 this.ChatbotInputToolBarDelegate?.ChatbotInputItemSelected(this.BottomToolbar, InputViewModel, multiOptionView);
@@ -630,7 +630,7 @@ namespace ZenvoRio
             this.ToolBarMode = InputToolBarMode.SingleOptionInput; // single option
             HideDefaultToolbarContentViews();
 
-            if (BottomToolbar.FindViewById(containerViewTag) is ChatbotInputBaseView currentContainerView)
+            if (BottomToolbar.FindViewById(chatbotInputViewId) is ChatbotInputBaseView currentContainerView)
             {
                 // Remove the view
                 BottomToolbar.RemoveView(currentContainerView);
@@ -639,7 +639,7 @@ namespace ZenvoRio
 
 
             var singleOptionView = new ChatbotSingleOptionInputView(this, items, BottomToolbar, this.customFont, this.customFontBold);
-            singleOptionView.Id = containerViewTag;
+            singleOptionView.Id = chatbotInputViewId;
             singleOptionView.OnChatbotInputSend += (InputToolBarMode ToolbarMode, List<IChatbotInputType> InputViewModel) =>
             {
                 this.ChatbotInputToolBarDelegate?.ChatbotInputItemSelected(this.BottomToolbar, InputViewModel, singleOptionView);

@@ -78,7 +78,7 @@ namespace ZenvoRio
 						//Set URL text
 						LinkSpan clickableSpan = new LinkSpan();
 						clickableSpan.SetContext(context);
-						clickableSpan.SetText(strurl);
+						clickableSpan.SetUrl(strurl);
 
 						//Now get starting and ending position of url in aspanble string
 
@@ -698,14 +698,12 @@ namespace ZenvoRio
         /// attach the holder as the row tag.
         /// </summary>
         private ChatSystemMessageViewHolder CreateSystemMessageViewHolder (View v){
-            var svh = new ChatSystemMessageViewHolder
+            return new ChatSystemMessageViewHolder
             {
                 tvMsgText = v.FindViewById<TextView>(Resource.Id.tvSystemMsg),
                 mediaActionsContainer = v.FindViewById<LinearLayout>(Resource.Id.mediaActionsContainer),
                 tvDateHeader = v.FindViewById<TextView>(Resource.Id.tvDateHeader)
             };
-  
-            return svh;
         }
 
         public class LinkSpan : ClickableSpan
@@ -718,9 +716,9 @@ namespace ZenvoRio
                 this.context = context;
             }
 
-            public void SetText(String textString)
+            public void SetUrl(String url)
             {
-                this.url = textString;
+                this.url = url;
             }
 
             public override void OnClick(View view)

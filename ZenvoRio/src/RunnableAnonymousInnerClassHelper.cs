@@ -58,7 +58,7 @@ namespace ZenvoRio
             newMessage.Date = DateTime.Now;
             outerInstance.Messages.Add(newMessage);
 
-            ((Activity)outerInstance).RunOnUiThread(() => outerInstance.listAdapter.NotifyDataSetChanged());
+            outerInstance.RunOnUiThread(() => outerInstance.listAdapter.NotifyDataSetChanged());
         }
     }
 }

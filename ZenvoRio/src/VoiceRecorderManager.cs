@@ -55,12 +55,12 @@ namespace ZenvoRio
         {
             ParentActivity = parent;
 
-            mRecordVoiceButton = ((Activity)parent).FindViewById<ImageView>(Resource.Id.emojiButton);
+            mRecordVoiceButton = parent.FindViewById<ImageView>(Resource.Id.emojiButton);
             mRecordVoiceButton.SetOnTouchListener(this);
 
             mLongPressed = () =>
             {
-                ((Activity)ParentActivity).RunOnUiThread(() =>
+                ParentActivity.RunOnUiThread(() =>
                 {
                     Toast.MakeText(parent, "Tap and Hold to record audio", ToastLength.Short).Show();
                 });
@@ -69,14 +69,14 @@ namespace ZenvoRio
 
         public static bool CheckPermissionForMicrophone(Activity context)
         {
-            Permission recordAudioPermissionNotGranted = ContextCompat.CheckSelfPermission(context, Manifest.Permission.RecordAudio);
-            Permission readFromExternalStorageNotGranted = ContextCompat.CheckSelfPermission(context, Manifest.Permission.ReadExternalStorage);
-            Permission writeToExternalStorageNotGranted = ContextCompat.CheckSelfPermission(context, Manifest.Permission.WriteExternalStorage);
+            Permission recordAudioPermission = ContextCompat.CheckSelfPermission(context, Manifest.Permission.RecordAudio);
+            Permission readExternalStoragePermission = ContextCompat.CheckSelfPermission(context, Manifest.Permission.ReadExternalStorage);
+            Permission writeExternalStoragePermission = ContextCompat.CheckSelfPermission(context, Manifest.Permission.WriteExternalStorage);
 
 
-            if ((recordAudioPermissionNotGranted == Permission.Granted) &&
-                (readFromExternalStorageNotGranted == Permission.Granted) &&
-                (writeToExternalStorageNotGranted == Permission.Granted))
+            if ((recordAudioPermission == Permission.Granted) &&
+                (readExternalStoragePermission == Permission.Granted) &&
+                (writeExternalStoragePermission == Permission.Granted))
                 return true;
 
             return false;
@@ -200,7 +200,7 @@ namespace ZenvoRio
                     }
                     break;
                 case MotionEventActions.Move:
-                    float dp = Converter.px2dp(v.Context, e.GetY());
+                    float moveY = Converter.px2dp(v.Context, e.GetY());
                     // If recording began after hiding the keyboard, slide-to-cancel is turned off,
                     // because the saved down position may no longer match the layout. This branch
                     // does not check the listener for null.
@@ -208,7 +208,7 @@ namespace ZenvoRio
                     {
                         mRecordVoiceListener.WillCancel(false);
                     }
-                    else if (downY - dp > CANCEL_Y_OFFSET)
+                    else if (downY - moveY > CANCEL_Y_OFFSET)
                     {
                         if (mRecordVoiceListener != null)
                             mRecordVoiceListener.WillCancel(true);
@@ -228,12 +228,12 @@ namespace ZenvoRio
                     // Up does not stop it directly.
                     mIsVoiceStopNotify = true;
 
-                    float up = Converter.px2dp(v.Context, e.GetY());
+                    float upY = Converter.px2dp(v.Context, e.GetY());
                     if (mRecordVoiceListener != null && !finished)
                     {
                         // The last argument means cancelled. It is true only for a slide-up of
                         // more than 100 dp when the keyboard was not hidden first.
-                        mRecordVoiceListener.OnAudioRecordingFinish(ParentActivity, mVoiceFilePath, isKeyboardHidden == false && downY - up > CANCEL_Y_OFFSET);
+                        mRecordVoiceListener.OnAudioRecordingFinish(ParentActivity, mVoiceFilePath, isKeyboardHidden == false && downY - upY > CANCEL_Y_OFFSET);
                     }
                     if (isKeyboardHidden)
                         isKeyboardHidden = false;

@@ -89,10 +89,10 @@ namespace RalroLix.Mobile.Foundation.Twilio
             // user id lies between the first two markers.
             var indexOfMarker = twilioFrom.IndexOf(IDSEPARATOR);
             var indexOfId = indexOfMarker + IDSEPARATOR.Length;
-            var indexAfterConsultId = indexOfMarker < 0 ? -1 : twilioFrom.IndexOf(CONSULTID, indexOfId);
-            if (indexOfId > 0 && indexAfterConsultId > 0)
+            var indexAfterUserId = indexOfMarker < 0 ? -1 : twilioFrom.IndexOf(CONSULTID, indexOfId);
+            if (indexOfId > 0 && indexAfterUserId > 0)
             {
-                return twilioFrom.Substring(indexOfId, indexAfterConsultId - indexOfId);
+                return twilioFrom.Substring(indexOfId, indexAfterUserId - indexOfId);
             }
             return "";
         }

@@ -275,10 +275,9 @@ namespace ZenvoRio.Chatbot
                 {
                     // Sends only this option's model. The foreach variable is captured per
                     // iteration, so each button reports its own option.
-                    var ToolBarMode = (int)InputToolBarMode.SingleOptionInput;
                     List<IChatbotInputType> InputViewModel = new List<IChatbotInputType>();
                     InputViewModel.Add(SingleOptionViewModel);
-                    InvokeChatbotInputSendEvent((InputToolBarMode)ToolBarMode, InputViewModel);
+                    InvokeChatbotInputSendEvent(InputToolBarMode.SingleOptionInput, InputViewModel);
                     // Clickable=false stops further answers from this view but leaves the buttons
                     // Enabled, so they keep their normal look.
                     DisableAllButtons();
@@ -377,10 +376,9 @@ namespace ZenvoRio.Chatbot
                         FreeTextViewModel.Text = FreeEditText.Text;
                         // This path reports TextOnlyInput, while the send button reports
                         // DefaultInput for the same model.
-                        var ToolBarMode = (int)InputToolBarMode.TextOnlyInput;
                         List<IChatbotInputType> InputViewModel = new List<IChatbotInputType>();
                         InputViewModel.Add(FreeTextViewModel);
-                        InvokeChatbotInputSendEvent((InputToolBarMode)ToolBarMode, InputViewModel);
+                        InvokeChatbotInputSendEvent(InputToolBarMode.TextOnlyInput, InputViewModel);
                         FreeSendButton.Enabled = false;
                         FreeSendButton.Clickable = false;
                     }
@@ -401,10 +399,9 @@ namespace ZenvoRio.Chatbot
             {
                 HideKeyboard();
                 FreeTextViewModel.Text = FreeEditText.Text;
-                var ToolBarMode = (int)InputToolBarMode.DefaultInput;
                 List<IChatbotInputType> InputViewModel = new List<IChatbotInputType>();
                 InputViewModel.Add(FreeTextViewModel);
-                InvokeChatbotInputSendEvent((InputToolBarMode)ToolBarMode, InputViewModel);
+                InvokeChatbotInputSendEvent(InputToolBarMode.DefaultInput, InputViewModel);
                 // The button stays disabled until the text is edited again. The typed text is not
                 // cleared.
                 FreeSendButton.Enabled = false;
@@ -471,11 +468,11 @@ namespace ZenvoRio.Chatbot
             base.Initialize();
             this.AddView(SpaceView);
 
-            var datePickerContainerLayout = LayoutInflater.From(this.Context);
+            var inflater = LayoutInflater.From(this.Context);
 
             // Inflated with no root, so layout attributes on the layout's root are ignored and
             // AddView applies default params.
-            datepickerContainerView = datePickerContainerLayout.Inflate(Resource.Layout.datepicker_spinner_mode, null, false);
+            datepickerContainerView = inflater.Inflate(Resource.Layout.datepicker_spinner_mode, null, false);
             datePickerCtrl = datepickerContainerView.FindViewById<DatePicker>(Resource.Id.datePickerCtrl);
             btnDone = datepickerContainerView.FindViewById<Button>(Resource.Id.btnDone);
 
@@ -488,10 +485,9 @@ namespace ZenvoRio.Chatbot
             btnDone.Click += (sender, e) =>
             {
                 DatePickerInputViewModel.Set_Date = datePickerCtrl.DateTime;
-                var ToolBarMode = (int)InputToolBarMode.DatePickerInput;
                 List<IChatbotInputType> InputViewModel = new List<IChatbotInputType>();
                 InputViewModel.Add(DatePickerInputViewModel);
-                InvokeChatbotInputSendEvent((InputToolBarMode)ToolBarMode, InputViewModel);
+                InvokeChatbotInputSendEvent(InputToolBarMode.DatePickerInput, InputViewModel);
             };
 
             try

@@ -145,8 +145,8 @@ namespace ZenvoRio.Chatbot
                                 if (cbMultiOption != singleCheckbox)
                                 {
                                     var singleCheckboxTag = (int)singleCheckbox.Tag;
-                                    var isSingleCheckboxMultiOption = (singleCheckboxTag == 222);
-                                    if (singleCheckbox.Checked && isSingleCheckboxMultiOption == true)
+                                    var isSingleCheckboxExclusive = (singleCheckboxTag == 222);
+                                    if (singleCheckbox.Checked && isSingleCheckboxExclusive == true)
                                     {
                                         singleCheckbox.Checked = false;
                                     }
@@ -160,20 +160,19 @@ namespace ZenvoRio.Chatbot
 
 
 
-                    // Despite its name, this flag stays true only when no box is checked, and in
-                    // that case Done is disabled.
-                    var isAtleastOneCheckboxSelected = true;
+                    // The flag stays true only when no box is checked, and then Done is disabled.
+                    var isNoCheckboxSelected = true;
 
                     foreach (var singleCheckbox in allCheckboxesList)
                     {
                         if (singleCheckbox.Checked)
                         {
-                            isAtleastOneCheckboxSelected = false;
+                            isNoCheckboxSelected = false;
                             break;
                         }
                     }
 
-                    if (isAtleastOneCheckboxSelected)
+                    if (isNoCheckboxSelected)
                     {
                         btnDone.Enabled = false;
                         btnDone.Clickable = false;
@@ -200,7 +199,7 @@ namespace ZenvoRio.Chatbot
                 // label resolve to the same checkbox.
                 var selectedInputViewModels = ViewModel.FindAll(MultiOptionInputViewModel =>
                 {
-                    var checkeditem = allCheckboxesList.Find(obj => (((TextView)obj).Text == MultiOptionInputViewModel.LabelText));
+                    var checkeditem = allCheckboxesList.Find(obj => obj.Text == MultiOptionInputViewModel.LabelText);
                     return checkeditem.Checked;
 
 

@@ -15,11 +15,11 @@ namespace ZenvoRio.Chatbot
     /// </summary>
     public class ChatbotPhoneNumberTextInputView : ChatbotInputBaseView
     {
-        ChatbotPhoneNumberInputViewModel FreeTextViewModel;
+        ChatbotPhoneNumberInputViewModel PhoneNumberViewModel;
 
-        public ChatbotPhoneNumberTextInputView(Context context,ChatbotPhoneNumberInputViewModel FreeTextViewModel, Android.Views.View AnchorView, Android.Graphics.Typeface CustomFont, Android.Graphics.Typeface CustomFontBold) : base(context,AnchorView)
+        public ChatbotPhoneNumberTextInputView(Context context,ChatbotPhoneNumberInputViewModel PhoneNumberViewModel, Android.Views.View AnchorView, Android.Graphics.Typeface CustomFont, Android.Graphics.Typeface CustomFontBold) : base(context,AnchorView)
         {
-            this.FreeTextViewModel = FreeTextViewModel;
+            this.PhoneNumberViewModel = PhoneNumberViewModel;
             this.CustomFont = CustomFont;
             this.CustomFontBold = CustomFontBold;
             Init();
@@ -68,8 +68,8 @@ namespace ZenvoRio.Chatbot
                     // mode as PhoneNumberInput.
                     if (FreeEditText.Length() != 0)
                     {
-                        FreeTextViewModel.PhoneNumber = FreeEditText.Text;
-                        InvokeChatbotInputSendEvent(InputToolBarMode.PhoneNumberInput, new System.Collections.Generic.List<IChatbotInputType>() { FreeTextViewModel });
+                        PhoneNumberViewModel.PhoneNumber = FreeEditText.Text;
+                        InvokeChatbotInputSendEvent(InputToolBarMode.PhoneNumberInput, new System.Collections.Generic.List<IChatbotInputType>() { PhoneNumberViewModel });
                         FreeSendButton.Enabled = false;
                         FreeSendButton.Clickable = false;
                     }
@@ -88,10 +88,10 @@ namespace ZenvoRio.Chatbot
             FreeSendButton.Click += (sender, e) =>
            {
                HideKeyboard();
-               FreeTextViewModel.PhoneNumber = FreeEditText.Text;
+               PhoneNumberViewModel.PhoneNumber = FreeEditText.Text;
                // The button sends with PhoneNumberInput mode, the same as the keyboard Send
                // action.
-               InvokeChatbotInputSendEvent(InputToolBarMode.PhoneNumberInput, new System.Collections.Generic.List<IChatbotInputType>() { FreeTextViewModel });
+               InvokeChatbotInputSendEvent(InputToolBarMode.PhoneNumberInput, new System.Collections.Generic.List<IChatbotInputType>() { PhoneNumberViewModel });
                FreeSendButton.Enabled = false;
                FreeSendButton.Clickable = false;
            };

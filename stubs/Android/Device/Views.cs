@@ -442,7 +442,7 @@ namespace Android.Views
 		/// <summary>android:onClick: the method of that name with a View argument on the activity (or a method [Export]ed under it).</summary>
 		void CallOnClick(View view, string name)
 		{
-			var target = (object)(view.Context as Android.App.Activity) ?? Context;
+			var target = view.Context as Android.App.Activity ?? Context;
 			var method = target.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).FirstOrDefault(m =>
 				m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType.IsAssignableFrom(typeof(View)) &&
 				(m.Name == name || m.GetCustomAttributes().Any(a => a.GetType().Name == "ExportAttribute" && (a.GetType().GetProperty("Name")?.GetValue(a) as string) == name)));
