@@ -374,8 +374,6 @@ namespace ZenvoRio.Chatbot
                     if (FreeEditText.Length() != 0)
                     {
                         FreeTextViewModel.Text = FreeEditText.Text;
-                        // This path reports TextOnlyInput, while the send button reports
-                        // DefaultInput for the same model.
                         List<IChatbotInputType> InputViewModel = new List<IChatbotInputType>();
                         InputViewModel.Add(FreeTextViewModel);
                         InvokeChatbotInputSendEvent(InputToolBarMode.TextOnlyInput, InputViewModel);
@@ -401,7 +399,7 @@ namespace ZenvoRio.Chatbot
                 FreeTextViewModel.Text = FreeEditText.Text;
                 List<IChatbotInputType> InputViewModel = new List<IChatbotInputType>();
                 InputViewModel.Add(FreeTextViewModel);
-                InvokeChatbotInputSendEvent(InputToolBarMode.DefaultInput, InputViewModel);
+                InvokeChatbotInputSendEvent(InputToolBarMode.TextOnlyInput, InputViewModel);
                 // The button stays disabled until the text is edited again. The typed text is not
                 // cleared.
                 FreeSendButton.Enabled = false;
