@@ -547,7 +547,7 @@ namespace RalroLix.Droid.Core
 
         void ChooseVideoFormGallery()
         {
-            Intent videoIntent = VideoIntentChooser.GetPickImageIntent(this);
+            Intent videoIntent = VideoIntentChooser.GetPickVideoIntent(this);
             if (videoIntent != null)
             {
                 // This grants read access to the returned content URI so the picked video can be
@@ -576,7 +576,7 @@ namespace RalroLix.Droid.Core
             }
             else if (requestCode == PickVideoId && resultCode == Result.Ok)
             {
-                var uri = VideoIntentChooser.GetImageFromResult(this, (int)resultCode, data);
+                var uri = VideoIntentChooser.GetVideoFromResult(this, (int)resultCode, data);
 
                 if (uri != null)
                 {

@@ -31,12 +31,12 @@ namespace RalroLix.Droid.Core
 		{
 			try
 			{
-				var localizedString = msg;
+				var formattedMessage = msg;
                 // Formatting errors, such as a brace in msg with no matching argument, are tracked
                 // and the raw message is logged instead.
                 try
 				{					
-					localizedString = string.Format (msg, param);
+					formattedMessage = string.Format (msg, param);
 				}
 				catch (Exception ex)
 				{
@@ -47,8 +47,8 @@ namespace RalroLix.Droid.Core
 				// the console otherwise.
 				if (MainActivityBase.TestFairyEnabled)
 				{
-					TestFairy.Log(TAG, localizedString);
-					System.Console.WriteLine(localizedString);
+					TestFairy.Log(TAG, formattedMessage);
+					System.Console.WriteLine(formattedMessage);
 				}
 			}
 			catch (Exception ex)

@@ -56,12 +56,12 @@ namespace RalroLix.Droid.Core
         /// Returns whole seconds: the millisecond value is divided as integers before becoming a
         /// double, so 2500 ms gives 2.0.
         /// </summary>
-        public static double GetVideoDurationInSeconds(string convertedFileUrl, Android.Content.Context context)
+        public static double GetVideoDurationInSeconds(string videoFilePath, Android.Content.Context context)
         {
             long timeInMilliseconds = 0;
             try
             {
-                Java.IO.File file = new Java.IO.File(convertedFileUrl);
+                Java.IO.File file = new Java.IO.File(videoFilePath);
                 // Always true after a constructor call; a missing file surfaces as an exception
                 // from SetDataSource instead.
                 if (file != null)
@@ -145,11 +145,11 @@ namespace RalroLix.Droid.Core
             Java.IO.File sdcard = Android.OS.Environment.ExternalStorageDirectory;
             if (sdcard != null) 
             {
-                Java.IO.File mediaStorageDir = new Java.IO.File(sdcard, "DCIM");
-                if (mediaStorageDir != null) {
-                    Java.IO.File mediaStorageDir2 = new Java.IO.File (mediaStorageDir, "Camera");
-                    if (!mediaStorageDir2.Exists ()) {
-                        mediaStorageDir2.Mkdir ();
+                Java.IO.File dcimDir = new Java.IO.File(sdcard, "DCIM");
+                if (dcimDir != null) {
+                    Java.IO.File cameraDir = new Java.IO.File (dcimDir, "Camera");
+                    if (!cameraDir.Exists ()) {
+                        cameraDir.Mkdir ();
                     }
                 }
             }

@@ -195,7 +195,7 @@ namespace RalroLix.Droid.Core
 				                  UIHelpers.ApplyStarStyle(ratingBar);
 				                  // Rating arrives on a 0–100 scale and maps to five stars. For
 				                  // example, 80 gives 4.0 and 50 gives 2.5.
-				                  ratingBar.Rating = ((((float)model.Rating) / 100.0f) * 5.0f);
+				                  ratingBar.Rating = model.Rating / 100.0f * 5.0f;
 
 				                  var imgViewAvailability = viewHolder.FindViewById<RoundedImageView>(Resource.Id.imgViewStatus);
 				                  // The dot shows only when an availability id and a colour are
@@ -240,8 +240,7 @@ namespace RalroLix.Droid.Core
 				{
 					// A binding failure is shown to the user as an alert rather than only being
 					// logged.
-					var lastException = ex;
-					DialogHelper.ShowAlert(Context, Globalization.LocalizedString("Error"), Logger.HandleExceptionAndGetErrorMsg(lastException), null, true);
+					DialogHelper.ShowAlert(Context, Globalization.LocalizedString("Error"), Logger.HandleExceptionAndGetErrorMsg(ex), null, true);
 				}
 			}
 		#endregion

@@ -73,8 +73,7 @@ namespace RalroLix.Droid.Core
         public static async Task<ProductInfoResponse> GetProductInfo(ProductInfoRequest request)
         {
             ServiceClient.Timeout = TimeSpan.FromSeconds(PaymentBLL.DefaultTimeOutSeconds);
-            var response = await ServiceClient.GetAsync(request);
-            return response;
+            return await ServiceClient.GetAsync(request);
         }
 
         public static async Task<ProductPurchaseResponse> PurshaseProduct(ProductPurchaseRequest request)
@@ -82,15 +81,13 @@ namespace RalroLix.Droid.Core
             // A purchase gets 120 seconds instead of 30, since a payment can take longer than the
             // other requests.
             ServiceClient.Timeout = TimeSpan.FromSeconds(PaymentBLL.ExtendedTimeOutSeconds);
-            var response = await ServiceClient.PostAsync<ProductPurchaseResponse>(request);
-            return response;
+            return await ServiceClient.PostAsync<ProductPurchaseResponse>(request);
         }
 
         public static async Task<ApplyPromoCodeResponse> ApplyPromoCode(ApplyPromoCodeRequest request)
         {
             ServiceClient.Timeout = TimeSpan.FromSeconds(PaymentBLL.DefaultTimeOutSeconds);
-            var response = await ServiceClient.GetAsync(request);
-            return response;
+            return await ServiceClient.GetAsync(request);
         }
 
         public static async Task<UserPaymentMethodListingResponse> GetUserPaymentMethods(CreditCardListingRequest request)
@@ -98,22 +95,19 @@ namespace RalroLix.Droid.Core
             ServiceClient.Timeout = TimeSpan.FromSeconds(PaymentBLL.DefaultTimeOutSeconds);
             // The cast to object selects the overload that takes the response type explicitly,
             // instead of inferring it from the request.
-            var response = await ServiceClient.GetAsync<UserPaymentMethodListingResponse>((object)request);
-            return response;
+            return await ServiceClient.GetAsync<UserPaymentMethodListingResponse>((object)request);
         }
 
         public static async Task<TransactionHistoryResponse> GetUserTransactionHistory(TransactionHistoryRequest request)
         {
             ServiceClient.Timeout = TimeSpan.FromSeconds(PaymentBLL.DefaultTimeOutSeconds);
-            var response = await ServiceClient.GetAsync(request);
-            return response;
+            return await ServiceClient.GetAsync(request);
         }
 
         public static async Task<DeleteCreditCardResponse> DeleteUserCreditCard(DeleteCreditCardRequest request)
         {
             ServiceClient.Timeout = TimeSpan.FromSeconds(PaymentBLL.DefaultTimeOutSeconds);
-            var response = await ServiceClient.PostAsync<DeleteCreditCardResponse>(request);
-            return response;
+            return await ServiceClient.PostAsync<DeleteCreditCardResponse>(request);
         }
 
         public async static Task<DirectSMSPaymentInitResponse> InitializeDirectBilling(DirectSMSPaymentInitRequest request)
@@ -131,8 +125,7 @@ namespace RalroLix.Droid.Core
         public async static Task<ResendVerificationPinResponse> ReSendSMSPinCode(ResendVerificationPinRequest request)
         {
             ServiceClient.Timeout = TimeSpan.FromSeconds(PaymentBLL.DefaultTimeOutSeconds);
-            var response = await ServiceClient.PostAsync<ResendVerificationPinResponse>(request);
-            return response;
+            return await ServiceClient.PostAsync<ResendVerificationPinResponse>(request);
         }
 
         public async static Task<SubscriptionCancellationResponse> CancelSubscription(SubscriptionCancellationRequest request)

@@ -110,11 +110,11 @@ namespace RalroLix.Droid.Core
 
         public event PropertyChangedEventHandler PropertyChanged;
 
-        private void NotifyPropertyChanged(string info)
+        private void NotifyPropertyChanged(string propertyName)
         {
             if (PropertyChanged != null)
             {
-                this.PropertyChanged(this, new PropertyChangedEventArgs(info));
+                this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
         }
 
@@ -512,8 +512,7 @@ namespace RalroLix.Droid.Core
                 // CallStart sets CallDuration to 00:01:05.4.
                 this.CallDurationTimer = new System.Threading.Timer((o) =>
                 {
-                    var duration = System.DateTime.UtcNow - CallStart;
-                    CallDuration = duration;
+                    CallDuration = System.DateTime.UtcNow - CallStart;
                 }, null, TimeSpan.FromSeconds(0), TimeSpan.FromSeconds(1));
 
                 // Applies the speaker choice made before the call connected.

@@ -621,17 +621,17 @@ namespace RalroLix.Droid.Core
 
             string serviceUrl = "/chatscript/v3/conversations";
 
-            string jsonRequestString1 = "";
+            string jsonRequestString = "";
 
             // With no flow id the body is an empty JSON object, which starts a plain chat. A flow
             // id turns the request into a healthcheck conversation.
             if (request.Healthcheck_FlowId.IsNullOrEmpty())
             {
-                jsonRequestString1 = "{}";
+                jsonRequestString = "{}";
             }
             else
             {
-                jsonRequestString1 = new BHealthcheckRequest()
+                jsonRequestString = new BHealthcheckRequest()
                 {
                     Type = "healthcheck",
                     Data = new HealthcheckDataParams
@@ -642,8 +642,8 @@ namespace RalroLix.Droid.Core
                 }.ToSafeJson();
             }
 
-            var stringContent = new StringContent(jsonRequestString1, Encoding.UTF8, "application/json");
-            LogHttpRequest(ValrolioServicesHostUri + serviceUrl, jsonRequestString1);
+            var stringContent = new StringContent(jsonRequestString, Encoding.UTF8, "application/json");
+            LogHttpRequest(ValrolioServicesHostUri + serviceUrl, jsonRequestString);
 
             HttpResponseMessage response = await client.PostAsync(serviceUrl, stringContent);
 
@@ -875,10 +875,9 @@ namespace RalroLix.Droid.Core
                                         // Choices are read from the rebuilt params copy, and that
                                         // copy is what gets written back at the end.
                                         var choices = modifiedDAInput.ArrayObjects("choices");
-                                        // 'i' has been reused
-                                        for (var ii = 0; ii < choices.Count; ++ii)
+                                        for (var choiceIndex = 0; choiceIndex < choices.Count; ++choiceIndex)
                                         {
-                                            var choiceAction = choices[ii].Object("action");
+                                            var choiceAction = choices[choiceIndex].Object("action");
                                             if (choiceAction != null)
                                             {
                                                 // The action type picks the data class: phone, email
@@ -926,7 +925,7 @@ namespace RalroLix.Droid.Core
                                                         choiceAction["data"] = modifiedData.ToJson();
 
 
-                                                        choices[ii]["action"] = choiceAction.ToJson();
+                                                        choices[choiceIndex]["action"] = choiceAction.ToJson();
                                                     }
                                                 }
                                             }
@@ -1394,9 +1393,8 @@ namespace RalroLix.Droid.Core
             #endregion
 
 
-            var recievedResponse = JsonSerializer.DeserializeFromStream<HealthcheckFlowStatusResponse>
+            return JsonSerializer.DeserializeFromStream<HealthcheckFlowStatusResponse>
                                                 (new MemoryStream(Encoding.UTF8.GetBytes(responseContent)));
-            return recievedResponse;
         }
 
 
@@ -1555,13 +1553,13 @@ namespace RalroLix.Droid.Core
 
             // The body is an object keyed by category id. It is read with Newtonsoft, not
             // ServiceStack, and its keys become the dictionary keys.
-            var recievedConversations = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.Dictionary<string, HealthCategories>>(responseContent);
+            var receivedCategories = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.Dictionary<string, HealthCategories>>(responseContent);
 
 
 
             return new HealthCategoriesResponse()
             {
-                HealthCategories = recievedConversations,
+                HealthCategories = receivedCategories,
             };
         }
 
@@ -1638,9 +1636,7 @@ namespace RalroLix.Droid.Core
             }
             #endregion
 
-            var recievedResponse = new MemoryStream(Encoding.UTF8.GetBytes(responseContent));
-
-            var recievedCategory = JsonSerializer.DeserializeFromStream<HealthCategories>(recievedResponse);
+            var recievedCategory = JsonSerializer.DeserializeFromStream<HealthCategories>(new MemoryStream(Encoding.UTF8.GetBytes(responseContent)));
 
             return new HealthCategoriesResponse()
             {

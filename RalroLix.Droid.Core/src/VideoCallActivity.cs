@@ -53,7 +53,7 @@ namespace RalroLix.Droid.Core
 
         private Timer timer;
         private TimeSpan ConnectionTimeOutTimer = new TimeSpan(0, 0, 60);
-        private TimeSpan ConnectionDurationTimer = new TimeSpan(0, 0, 0);
+        private TimeSpan connectionDuration = new TimeSpan(0, 0, 0);
 
         private string _callerFullName;
         public string CallerFullName
@@ -285,9 +285,9 @@ namespace RalroLix.Droid.Core
                         {
                             // Only the Minutes and Seconds parts are shown, so the hour is
                             // dropped: 1 h 5 min 3 s displays as "05:03".
-                            ConnectionDurationTimer = ConnectionDurationTimer.Add(TimeSpan.FromSeconds(1));
-                            tvCallStatus.Text = string.Format("{0:D2}:{1:D2}", ConnectionDurationTimer.Minutes,
-                                ConnectionDurationTimer.Seconds);
+                            connectionDuration = connectionDuration.Add(TimeSpan.FromSeconds(1));
+                            tvCallStatus.Text = string.Format("{0:D2}:{1:D2}", connectionDuration.Minutes,
+                                connectionDuration.Seconds);
                         }
                         else if (ConnectionTimeOutTimer.TotalSeconds <= 0)
                         {
@@ -543,9 +543,9 @@ namespace RalroLix.Droid.Core
 
 
             }
-            catch (Exception xx)
+            catch (Exception ex)
             {
-                Logger.LogException(xx);
+                Logger.LogException(ex);
             }
         }
 
@@ -672,7 +672,7 @@ namespace RalroLix.Droid.Core
                 // branches, so the screen stays open until the join timeout.
                 if (requestCode == REQUEST_ID_MULTIPLE_PERMISSIONS && permissions.Length != 0 && grantResults.Length != 0)
                 {
-                    if (resultList.Count > 0 && resultList.Any(res => res == -1))
+                    if (resultList.Count > 0 && resultList.Any(res => res == (int)Permission.Denied))
                     {
                         for (int i = 0; i < permissions.Length; i++)
                         {
@@ -1045,7 +1045,7 @@ namespace RalroLix.Droid.Core
                 // never subscribed.
                 Analytics.Track("Video Call Ended", new Dictionary<string, object>
                 {
-                    {"Duration-Seconds", ConnectionDurationTimer.TotalSeconds}
+                    {"Duration-Seconds", connectionDuration.TotalSeconds}
                 });
 
                 tvCallStatus.Text = Globalization.LocalizedString("VideoCallEnded");
@@ -1107,7 +1107,7 @@ namespace RalroLix.Droid.Core
                     // The progress HUD is dismissed on both success and error, so a failed report
                     // does not leave it on screen.
                     ProgressHud.Show(this);
-                    BLL.TrackVideoCallInfo(SessionId, SenderUserId, ReceiverUserId, ConsultId, callStatus, ConnectionDurationTimer.TotalSeconds)
+                    BLL.TrackVideoCallInfo(SessionId, SenderUserId, ReceiverUserId, ConsultId, callStatus, connectionDuration.TotalSeconds)
                         .Success(() =>
                         {
                             ProgressHud.Dismiss();

@@ -8,7 +8,7 @@ namespace RalroLix.Droid.Core
     /// </summary>
     public static class VideoIntentChooser
     {
-        public static Intent GetPickImageIntent(Context context)
+        public static Intent GetPickVideoIntent(Context context)
         {
             return new Intent(Intent.ActionGetContent).SetType("video/*");
         }
@@ -16,7 +16,7 @@ namespace RalroLix.Droid.Core
         /// <summary>
         /// The picked video's address, or null when the user backed out.
         /// </summary>
-        public static Android.Net.Uri GetImageFromResult(Context context, int resultCode, Intent data)
+        public static Android.Net.Uri GetVideoFromResult(Context context, int resultCode, Intent data)
         {
             return resultCode == (int)Result.Ok ? data?.Data : null;
         }

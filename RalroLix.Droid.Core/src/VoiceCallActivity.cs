@@ -381,14 +381,14 @@ namespace RalroLix.Droid.Core
             {
                 if (e.PropertyName == "CallDuration")
                 {
-                    var cd = VoIPManager.SharedPhone.CallDuration;
+                    var callDuration = VoIPManager.SharedPhone.CallDuration;
                     if ((int)VoIPManager.SharedPhone.CallDuration.TotalSeconds / 3600 <= 0)
                     {
                         RunOnUiThread(() =>
                         {
                             // Minutes and seconds are padded to two digits, so a duration of 125
                             // seconds shows as "02:05".
-                            tvCallStatus.Text = String.Format("{0:D2}:{1:D2}", cd.Minutes, cd.Seconds);
+                            tvCallStatus.Text = String.Format("{0:D2}:{1:D2}", callDuration.Minutes, callDuration.Seconds);
                         });
                     }
                 }
@@ -660,7 +660,7 @@ namespace RalroLix.Droid.Core
                     // case PhoneDelegate is not notified.
                     var from = info["From"];
 
-                    var callerIdentity = string.Empty;
+                    var consultId = string.Empty;
                     var twilioCallSid = string.Empty;
 
                     try
@@ -669,11 +669,11 @@ namespace RalroLix.Droid.Core
                         string CALLSID = "CALLSID";
                         int consultIdIndex = from.IndexOf(CONSULTID, StringComparison.OrdinalIgnoreCase);
                         int callSidIndex = from.IndexOf(CALLSID, StringComparison.OrdinalIgnoreCase);
-                        // For example, a From of "client:CONSULTID42CALLSID7" gives callerIdentity
+                        // For example, a From of "client:CONSULTID42CALLSID7" gives consultId
                         // "42" and twilioCallSid "7". If CALLSID is absent, the length is negative
                         // and Substring throws. The catch logs it, and the lookup below then runs
                         // with an empty call SID.
-                        callerIdentity = from.Substring(consultIdIndex + CONSULTID.Length, callSidIndex - (consultIdIndex + CONSULTID.Length));
+                        consultId = from.Substring(consultIdIndex + CONSULTID.Length, callSidIndex - (consultIdIndex + CONSULTID.Length));
                         twilioCallSid = from.Substring(callSidIndex + CALLSID.Length);
                     }
                     catch (Exception ex)
