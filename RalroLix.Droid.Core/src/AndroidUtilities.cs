@@ -70,7 +70,7 @@ namespace RalroLix.Droid.Core
 		/// </summary>
 		public static int GetViewInset(View view)
 		{
-			if (view == null || (int)Build.VERSION.SdkInt == (int)BuildVersionCodes.Lollipop)
+			if (view == null || Build.VERSION.SdkInt == BuildVersionCodes.Lollipop)
 			{
 				return 0;
 			}

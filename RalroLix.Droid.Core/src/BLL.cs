@@ -838,10 +838,7 @@ namespace RalroLix.Droid.Core
 		/// <param name="request">Request.</param>
         public static async Task<CallMeBackScheduledResponse> InsertNewScheduledCallBackRequest(CallMeBackScheduledRequest request)
         {
-            // The dictionary is built once and passed as the signed parameters, so the signature
-            // reflects the request exactly as it stands at this point.
-            Dictionary<string, string> dict = request.ToStringDictionary();
-            SignRequest(request.ToPostUrl(), dict);
+            SignRequest(request.ToPostUrl(), request.ToStringDictionary());
 
             return await ServiceClient.PostAsync(request);
         }

@@ -120,10 +120,10 @@ namespace RalroLix.Droid.Core
         {
             try
             {
-                var c = me.db;
+                var database = me.db;
                 // Batching all updates in one transaction keeps a large list from committing row
                 // by row.
-                c.BeginTransaction();
+                database.BeginTransaction();
                 foreach (var dto in Dtos)
                 {
                     // A failing row is logged and skipped, so the remaining rows are still
@@ -141,9 +141,9 @@ namespace RalroLix.Droid.Core
                         Logger.LogException(ex); 
                     }
                 }
-                // If this fails the exception is logged and the transaction is left open, not
-                // rolled back.
-                c.Commit();
+                // If this fails, sqlite-net rolls the transaction back and the exception is
+                // logged.
+                database.Commit();
             }
             catch (Exception ex)
             {

@@ -183,8 +183,8 @@ namespace RalroLix.Droid.Core
 
                 Logger.Log("Inside DownloadFromS3");
 
-                Task downloadTask = AmazonS3Helper.DownloadAsync((string)localPath,
-                                                          (string)fileName,
+                Task downloadTask = AmazonS3Helper.DownloadAsync(localPath,
+                                                          fileName,
                           new EventHandler<Amazon.S3.Model.WriteObjectProgressArgs>((object s, Amazon.S3.Model.WriteObjectProgressArgs args) =>
                           {
                               Logger.Log("Download Progress : " + args.PercentDone.ToString() + " %");
@@ -492,7 +492,7 @@ namespace RalroLix.Droid.Core
             else if (msgType == MessageType.Video && mediaAssetUrl != null)
             {
                 ChatVideoMediaItem videoMedia = new ChatVideoMediaItem(this, null);
-                msg = new ChatMessageBubble(senderId, senderDisplayName, creationDate, (IJSQMessageMediaData)videoMedia);
+                msg = new ChatMessageBubble(senderId, senderDisplayName, creationDate, videoMedia);
                 msg.Id = msgId;
                 if (advanceTimer)
                 {
@@ -560,7 +560,7 @@ namespace RalroLix.Droid.Core
             else if (msgType == MessageType.Audio && mediaAssetUrl != null)
             {
                 ChatAudioMediaItem audioMedia = new ChatAudioMediaItem(null, false);
-                msg = new ChatMessageBubble(senderId, senderDisplayName, creationDate, (IJSQMessageMediaData)audioMedia);
+                msg = new ChatMessageBubble(senderId, senderDisplayName, creationDate, audioMedia);
                 msg.Id = msgId;
                 if (advanceTimer)
                 {
@@ -719,7 +719,7 @@ namespace RalroLix.Droid.Core
                 PubNub = (PubNub ?? PubNubFactory.CreatePubNubInstance());
 
                 PubNub.Publish(ViewModel.ChannelName,
-                                        (object)msg,
+                                        msg,
                                         false,
                                         x =>
                                         { },
@@ -746,7 +746,7 @@ namespace RalroLix.Droid.Core
                 PubNub = (PubNub ?? PubNubFactory.CreatePubNubInstance());
 
                 PubNub.Publish(ViewModel.ChannelName,
-                                        (object)msg,
+                                        msg,
                                         false,
                                         x =>
                                         { },
@@ -804,12 +804,12 @@ namespace RalroLix.Droid.Core
             // ObjectAnimator needs API 11 or later. Older devices set the value without animation.
             if ((int)Build.VERSION.SdkInt >= 11)
             {
-                var animation = ObjectAnimator.OfInt(sessionTimer, "progress", (int)progress);
+                var animation = ObjectAnimator.OfInt(sessionTimer, "progress", progress);
                 animation.SetDuration(500);
                 animation.SetInterpolator(new DecelerateInterpolator());
                 animation.Start();
             }
-            else { sessionTimer.Progress = (int)progress; }
+            else { sessionTimer.Progress = progress; }
             sessionTimerLabel.Text = GetTimeStringFromProgress(progress);
             Logger.Log(sessionTimer.Progress);
         }
@@ -821,13 +821,12 @@ namespace RalroLix.Droid.Core
             // a 15-minute consult gives 1.5 / 15 × 100 = 10, then 10 / 100 = 0.1. Callers multiply
             // by 1000.
             float duration_percentage = ((float)(Duration / 60f) / total_time) * 100;
-            var result = 1 * duration_percentage / 100;
-            return (float)result;
+            return duration_percentage / 100;
         }
 
         private string GetTimeStringFromProgress(float Progress)
         {
-            var total_time = (int)consult_time;
+            var total_time = consult_time;
             // Converts bar progress to whole minutes used. For example, progress 250 in a
             // 15-minute consult gives ceil(25) × 15 / 100 = 3 in integer math, so the label shows
             // "12:00". The value is clamped at 0 when the bar overshoots.
@@ -842,7 +841,7 @@ namespace RalroLix.Droid.Core
 
         private float GetProgressFromTime(double duration)
         {
-            return (float)FromDurationToProgress((duration));
+            return FromDurationToProgress(duration);
         }
         private float GetProgressFromTextLength(string text)
         {
@@ -854,8 +853,8 @@ namespace RalroLix.Droid.Core
             float averageMessageParts = 5;
             var x = words / averageMessageParts;
 
-            float wordsForFullMinForFullMin = consult_time * 25;
-            float progressPerWord = 1 / wordsForFullMinForFullMin;
+            float wordsForFullConsult = consult_time * 25;
+            float progressPerWord = 1 / wordsForFullConsult;
 
             progressPerWord = words * progressPerWord;
 
@@ -905,16 +904,16 @@ namespace RalroLix.Droid.Core
                 if ((int)Build.VERSION.SdkInt >= 11)
                 {
 
-                    var animation = ObjectAnimator.OfInt(sessionTimer, "progress", (int)(progress));
+                    var animation = ObjectAnimator.OfInt(sessionTimer, "progress", progress);
                     animation.SetDuration(500);
                     animation.SetInterpolator(new DecelerateInterpolator());
                     animation.Start();
                 }
                 else
                 {
-                    sessionTimer.Progress = (int)(progress);
+                    sessionTimer.Progress = progress;
                 }
-                sessionTimerLabel.Text = GetTimeStringFromProgress((float)(progress));
+                sessionTimerLabel.Text = GetTimeStringFromProgress(progress);
             }
             // Uses the newly computed progress, which already includes the bar's starting value.
             if (progress >= 1000)
@@ -923,7 +922,7 @@ namespace RalroLix.Droid.Core
             }
 
             // Integer division stores the percentage from 0 to 100. For example, 734 becomes 73.
-            var updatedProgressPercentage = (int)(progress / 10);
+            var updatedProgressPercentage = progress / 10;
             ChatRoomRepository.UpdateCompletionPercentage(chatRoom.Id, updatedProgressPercentage);
         }
 

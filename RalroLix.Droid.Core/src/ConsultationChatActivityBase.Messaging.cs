@@ -278,8 +278,7 @@ namespace RalroLix.Droid.Core
                 // event be tracked without those two fields.
                 try
                 {
-                    string serializedPubnubErrorData = pubnubError?.SerializeToString();
-                    eventData.Add("PN_SerializedData", serializedPubnubErrorData);
+                    eventData.Add("PN_SerializedData", pubnubError?.SerializeToString());
                     eventData.Add("PN_DetailedDotNetException", pubnubError?.DetailedDotNetException?.ToString());
                 }
                 catch (Exception ex)
@@ -682,18 +681,15 @@ namespace RalroLix.Droid.Core
                         {
                             if (currentMessage.Media is ChatPhotoMediaItem)
                             {
-                                string mediaFile = currentModel.RemoteMediaItemS3Url;
-                                Publish(MessageType.Photo, null, currentMessage.Date.ToLocalTime(), mediaFile, true, currentMessage);
+                                Publish(MessageType.Photo, null, currentMessage.Date.ToLocalTime(), currentModel.RemoteMediaItemS3Url, true, currentMessage);
                             }
                             else if (currentMessage.Media is ChatVideoMediaItem)
                             {
-                                string mediaFile = currentModel.RemoteMediaItemS3Url;
-                                Publish(MessageType.Video, null, currentMessage.Date.ToLocalTime(), mediaFile, true, currentMessage);
+                                Publish(MessageType.Video, null, currentMessage.Date.ToLocalTime(), currentModel.RemoteMediaItemS3Url, true, currentMessage);
                             }
                             else if (currentMessage.Media is ChatAudioMediaItem)
                             {
-                                string mediaFile = currentModel.RemoteMediaItemS3Url;
-                                Publish(MessageType.Audio, null, currentMessage.Date.ToLocalTime(), mediaFile, true, currentMessage);
+                                Publish(MessageType.Audio, null, currentMessage.Date.ToLocalTime(), currentModel.RemoteMediaItemS3Url, true, currentMessage);
                             }
                         }
                         ReloadDataSource(true, true);

@@ -118,8 +118,8 @@ namespace RalroLix.Droid.Core
 				LastConsultationState = (await BLL.GetConsultationLastState(ViewModel.ConsultationId)).Result;
 				if (LastConsultationState != null && LastConsultationState.PreviousStates != null)
 				{
-					var temp = LastConsultationState.PreviousStates.Count((q) => { return q.LastState == "SessionExtendedForTokenByUserRequest"; });
-					if (temp > 0)
+					var userExtensionCount = LastConsultationState.PreviousStates.Count((q) => { return q.LastState == "SessionExtendedForTokenByUserRequest"; });
+					if (userExtensionCount > 0)
 					{
 						result = true;
 					}
@@ -148,7 +148,7 @@ namespace RalroLix.Droid.Core
 		{
 			try
 			{
-				var androidCoreView = (View)FindViewById(Android.Resource.Id.Content);
+				var androidCoreView = FindViewById(Android.Resource.Id.Content);
 				MaterialShowcaseView tutorial1;
 				MaterialShowcaseView tutorial2;
 				MaterialShowcaseView tutorial3;
@@ -234,10 +234,10 @@ namespace RalroLix.Droid.Core
 					var materialToolBar = FindViewById<Android.Support.V7.Widget.Toolbar>(Resource.Id.action_bar);
 					if (materialToolBar != null)
 					{
-						var sview = materialToolBar.GetChildAt(2);
-						if (sview is ViewGroup)
+						var toolbarChild = materialToolBar.GetChildAt(2);
+						if (toolbarChild is ViewGroup)
 						{
-							backbutton = ((ViewGroup)sview).GetChildAt(2);
+							backbutton = ((ViewGroup)toolbarChild).GetChildAt(2);
 						}
 					}
 				}
@@ -437,7 +437,7 @@ namespace RalroLix.Droid.Core
 						// future is kept in timerProgressForTutorial, so only that one can be
 						// cancelled.
 						var scheduledExecutorService = Executors.NewScheduledThreadPool(1);
-						timerProgressForTutorial = (IScheduledFuture)scheduledExecutorService.Schedule(new Java.Lang.Runnable(
+						timerProgressForTutorial = scheduledExecutorService.Schedule(new Java.Lang.Runnable(
 							() => { MakeTimerProgressForTutorial(); }), 1000, TimeUnit.Milliseconds);
 					}
 					else
@@ -483,11 +483,10 @@ namespace RalroLix.Droid.Core
 			{
 				try
 				{
-					var lenght = MediaUtil.getAmrDuration(fileName);
 					// The value from getAmrDuration (milliseconds) is divided by 1000 with integer
 					// division; for example, 4500 gives 4. If measuring throws, duration stays 0 and
 					// the note is rejected as too short.
-					duration = lenght / 1000;
+					duration = MediaUtil.getAmrDuration(fileName) / 1000;
 				}
 				catch(Exception ex)
 				{
@@ -555,12 +554,12 @@ namespace RalroLix.Droid.Core
 					{
 
 						ProgressHud.Show(this);
-						var iLast = await BLL.GetConsultationLastState(ViewModel.ConsultationId);
+						var lastStateResponse = await BLL.GetConsultationLastState(ViewModel.ConsultationId);
 						ProgressHud.Dismiss();
 
 						// A null response or result leaves LastConsultationState null, and the
 						// accept then goes ahead unchecked.
-						LastConsultationState = iLast?.Result;
+						LastConsultationState = lastStateResponse?.Result;
 						if (LastConsultationState != null)
 						{
 							// Accepting is refused once the consultation is Rejected, Closed or

@@ -164,11 +164,10 @@ namespace RalroLix.Droid.Core
             }
             else
             {
-                var fileFullPath = mediaFileName;
                 // Not awaited, so the method returns before the photo bubble is displayed. The
                 // type argument is ignored here; the bubble is always a Photo.
                 DisplayChatMessage(0, MessageType.Photo, null, SenderId, SenderDisplayName, DateTime.UtcNow,
-                      fileFullPath, true, true, false, DeliveryStatusType.Pending, 4d);
+                      mediaFileName, true, true, false, DeliveryStatusType.Pending, 4d);
             }
         }
 
@@ -530,8 +529,8 @@ namespace RalroLix.Droid.Core
         protected void PushNotificationCallBack(object result)
         {
             // This serializes the result to JSON for the log; it does not deserialize.
-            var deserializedMessage = JsonConvert.SerializeObject(result);
-            Logger.Log($"Push Notification CallBack - {deserializedMessage}");
+            var serializedResult = JsonConvert.SerializeObject(result);
+            Logger.Log($"Push Notification CallBack - {serializedResult}");
         }
 
         protected void Subscribe(string channelName)

@@ -46,7 +46,7 @@ namespace RalroLix.Droid.Core
         private int currentPosition = 0;
 
         protected bool isVisible;
-        protected int CategoriesMenuSlider;
+        protected int CategoriesMenuSliderStepIndex;
         protected int LastTutorialStepIndex;
         protected int ToolBarTutorialStepIndex;
 
@@ -183,8 +183,8 @@ namespace RalroLix.Droid.Core
             {
                 // programmaticScroll is read from the SliderList so that scrolls made by
                 // SlideListToItemAtIndex are told apart from user touch or fling.
-                var res = ((SliderList)lv).programmaticScroll;
-                if (res)
+                var isProgrammaticScroll = ((SliderList)lv).programmaticScroll;
+                if (isProgrammaticScroll)
                 {
 
                     scrolling = false;
@@ -336,7 +336,7 @@ namespace RalroLix.Droid.Core
             {
                 try
                 {
-                    (Activity as Activity)?.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         try
                         {
@@ -390,7 +390,7 @@ namespace RalroLix.Droid.Core
                             // Sequence index of step5 in the AddSequenceItem order below (step1 is
                             // index 0). OnShow and OnDismiss compare against it, so it must change
                             // if steps are added, removed or reordered.
-                            CategoriesMenuSlider = 4;
+                            CategoriesMenuSliderStepIndex = 4;
                             var step65 = new MaterialShowcaseView.Builder(Activity)
                               .SetTarget(Activity.FindViewById<View>(Resource.Id.menu_reload))
                               .SetDismissOnTouch(true)
@@ -416,28 +416,28 @@ namespace RalroLix.Droid.Core
 
                             // Steps are shown in the order they are added, so step6 comes last
                             // even though it is built after step7.
-                            var s = new MaterialShowcaseSequence(Activity);
-                            s.AddSequenceItem(step1);
-                            s.AddSequenceItem(step2);
-                            s.AddSequenceItem(step3);
-                            s.AddSequenceItem(step4);
-                            s.AddSequenceItem(step5);
-                            s.AddSequenceItem(step65);
-                            s.AddSequenceItem(step7);
-                            s.AddSequenceItem(step6);
+                            var sequence = new MaterialShowcaseSequence(Activity);
+                            sequence.AddSequenceItem(step1);
+                            sequence.AddSequenceItem(step2);
+                            sequence.AddSequenceItem(step3);
+                            sequence.AddSequenceItem(step4);
+                            sequence.AddSequenceItem(step5);
+                            sequence.AddSequenceItem(step65);
+                            sequence.AddSequenceItem(step7);
+                            sequence.AddSequenceItem(step6);
 
-                            s.OnItemDismissedListener = this;
-                            s.OnItemShownListener = this;
+                            sequence.OnItemDismissedListener = this;
+                            sequence.OnItemShownListener = this;
 
                             // Unless forced from the info menu, the sequence is keyed by
                             // "Browser_Tutorial" so the library shows it only once; the info menu
                             // item passes forceShow so it can be replayed.
                             if (!forceShow)
                             {
-                                s.SingleUse("Browser_Tutorial");
+                                sequence.SingleUse("Browser_Tutorial");
                             }
 
-                            s.Start();
+                            sequence.Start();
                         }
                         catch (Exception ex)
                         {
@@ -460,7 +460,7 @@ namespace RalroLix.Droid.Core
             // When the tutorial reaches the slider step, the list and pager jump to the last
             // category to show how the slider moves. FeaturedCategories must be non-null; if it is
             // empty, Count - 1 gives -1.
-            if (position == CategoriesMenuSlider && FeaturedCategories != null)
+            if (position == CategoriesMenuSliderStepIndex && FeaturedCategories != null)
             {
                 OnItemClick(null, categorySliderList, FeaturedCategories.Count - 1, -1);
             }
@@ -470,7 +470,7 @@ namespace RalroLix.Droid.Core
         public void OnDismiss(MaterialShowcaseView itemView, int position)
         {
             // Once the slider step is dismissed, the list and pager go back to the first category.
-            if (position == CategoriesMenuSlider)
+            if (position == CategoriesMenuSliderStepIndex)
             {
                 OnItemClick(null, categorySliderList, 0, -1);
             }
@@ -586,12 +586,12 @@ namespace RalroLix.Droid.Core
                     {
                         // Icon names are lowercased and dashes become underscores to fit Android
                         // drawable resource naming.
-                        var e = Model.ToLower();
-                        e = e.Replace("-", "_");
-                        var source = (e + "_selected");
+                        var iconName = Model.ToLower();
+                        iconName = iconName.Replace("-", "_");
+                        var source = (iconName + "_selected");
                         var imgbtn = convertView.FindViewById<ImageButton>(Resource.Id.imgButton);
 
-                        var drawable = Globalization.GetDrawable(e);
+                        var drawable = Globalization.GetDrawable(iconName);
                         imgbtn.SetImageDrawable(drawable);
 
                         return convertView;

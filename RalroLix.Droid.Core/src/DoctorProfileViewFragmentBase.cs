@@ -137,7 +137,7 @@ namespace RalroLix.Droid.Core
 			base.OnActivityCreated(savedInstanceState);
 			if (Activity != null && !string.IsNullOrEmpty(DocName))
 			{
-				((Activity)Activity).Title = DocName;
+				Activity.Title = DocName;
 				FontHelper.ApplyFontForToolbarTitle(Activity);
 			}
 		}
@@ -174,7 +174,7 @@ namespace RalroLix.Droid.Core
 							// views.
 							FetchContactCenterAgentStatus(Callback: () =>
 							{
-								((Activity)Activity)?.RunOnUiThread(() =>
+								Activity?.RunOnUiThread(() =>
 								{
 									Callback?.Invoke();
 								});
@@ -193,7 +193,7 @@ namespace RalroLix.Droid.Core
 					}
 				}).Error((Exception ex) =>
 				{
-					((PtrFrameLayout)mPtrFrame).RefreshComplete();
+					mPtrFrame.RefreshComplete();
 					var errorContext = new Dictionary<string, string>
 					{
 						{ "DocId", DocId.ToString() },
@@ -481,7 +481,7 @@ namespace RalroLix.Droid.Core
 								TestimonialSectionItemViewModel testimonial = item as TestimonialSectionItemViewModel;
 
                                 //build UI for testimonial
-                                View testimonialView = (View)mInflater.Inflate(Resource.Layout.doctor_profile_testimonial_itemlayout, null);
+                                View testimonialView = mInflater.Inflate(Resource.Layout.doctor_profile_testimonial_itemlayout, null);
 
 								TextView recommenderLabel = testimonialView.FindViewById<TextView>(Resource.Id.tvRecommenderName);
 								recommenderLabel.Text = testimonial.Name;
@@ -519,7 +519,7 @@ namespace RalroLix.Droid.Core
 								MediaIntroSectionItemViewModel introVideo = item as MediaIntroSectionItemViewModel;
 
                                 //build UI for media intro
-                                View mediaIntroView = (View)mInflater.Inflate(Resource.Layout.doctor_profile_mediaintro_itemlayout, null);
+                                View mediaIntroView = mInflater.Inflate(Resource.Layout.doctor_profile_mediaintro_itemlayout, null);
 
 								ImageView mediaImage = mediaIntroView.FindViewById<ImageView>(Resource.Id.ImgViewMediaPreview);
 
@@ -622,7 +622,7 @@ namespace RalroLix.Droid.Core
 					mAdapter.NotifyDataSetChanged();
 				}
 
-				((PtrFrameLayout)mPtrFrame).RefreshComplete();
+				mPtrFrame.RefreshComplete();
 			}
 			catch (Exception ex)
 			{

@@ -86,15 +86,15 @@ namespace RalroLix.Droid.Core
 
                 var halfOfStrokeWidth = strokeWidth / 2f;
                 outerCircleRect = new RectF(0f + halfOfStrokeWidth, 0f + halfOfStrokeWidth,
-                    (float)w - halfOfStrokeWidth, (float)h - halfOfStrokeWidth);
+                    w - halfOfStrokeWidth, h - halfOfStrokeWidth);
 
                 // Radius to the inner edge of the stroke; for a 200 px wide view with stroke 25,
                 // the rectangle is 175 wide, giving (175 - 25) / 2 = 75.
-                var outerCircleRadius = (outerCircleRect.Width() - strokeWidth) / 2f;
+                var innerCircleRadius = (outerCircleRect.Width() - strokeWidth) / 2f;
 
                 // A square inscribed in a circle of radius r has side r times the square root of
                 // 2, so r = 75 gives about 106.
-                innerSquareSide = System.Math.Sqrt(2) * outerCircleRadius;
+                innerSquareSide = System.Math.Sqrt(2) * innerCircleRadius;
                 arcPaint.StrokeWidth = strokeWidth;
             }
             catch (System.Exception excp)

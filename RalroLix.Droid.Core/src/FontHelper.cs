@@ -136,19 +136,19 @@ namespace RalroLix.Droid.Core
         /// font; the message text gets the regular one.
         /// </summary>
         public static void ApplyFontForAlertDialog(Context context,Android.Support.V7.App.AlertDialog dialog) {
-            TextView titleView = dialog.FindViewById<TextView>(global::Android.Resource.Id.Message);
-            if (titleView != null) {
-                SetCustomFont(titleView, "TextView");
+            TextView messageView = dialog.FindViewById<TextView>(global::Android.Resource.Id.Message);
+            if (messageView != null) {
+                SetCustomFont(messageView, "TextView");
             }
            
-            var nButton = dialog.FindViewById<Button>(global::Android.Resource.Id.Button1);
-            if (nButton != null) {
-                SetCustomFont(nButton, "Button");
+            var positiveButton = dialog.FindViewById<Button>(global::Android.Resource.Id.Button1);
+            if (positiveButton != null) {
+                SetCustomFont(positiveButton, "Button");
             }
 
-            var pButton = dialog.FindViewById<Button>(global::Android.Resource.Id.Button2);
-            if (pButton != null) {
-                SetCustomFont(pButton, "Button");
+            var negativeButton = dialog.FindViewById<Button>(global::Android.Resource.Id.Button2);
+            if (negativeButton != null) {
+                SetCustomFont(negativeButton, "Button");
             }
         }
 
