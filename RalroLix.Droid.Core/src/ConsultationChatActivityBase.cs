@@ -244,6 +244,27 @@ namespace RalroLix.Droid.Core
             await DisplayMessageOnBehalfOfDoctor(welcomeMsg);
         }
 
+        /// <summary>
+        /// The consultation's last state on the server, once the progress overlay is dismissed;
+        /// null when the request fails, which is only logged.
+        /// </summary>
+        async Task<ConsultationState?> GetLastStateAndDismissProgress()
+        {
+            try
+            {
+                return (await BLL.GetConsultationLastState(ViewModel.ConsultationId)).Result.LastState.ToEnum<ConsultationState>();
+            }
+            catch (Exception ex)
+            {
+                Logger.LogException(ex);
+                return null;
+            }
+            finally
+            {
+                ProgressHud.Dismiss();
+            }
+        }
+
         public async Task ShowUserTimerEndedOptions(string msg)
         {
             var view = new SystemActionUserTimerEndedView(this);
@@ -260,20 +281,9 @@ namespace RalroLix.Droid.Core
                     // Reads the latest consultation state from the backend, not local state, so a
                     // session the doctor or user already ended elsewhere is caught before
                     // extending.
-                    ConsultationState lastState;
-                    try
-                    {
-                        lastState = (await BLL.GetConsultationLastState(ViewModel.ConsultationId)).Result.LastState.ToEnum<ConsultationState>();
-                    }
-                    catch (Exception ex)
-                    {
-                        Logger.LogException(ex);
+                    var lastState = await GetLastStateAndDismissProgress();
+                    if (lastState == null)
                         return;
-                    }
-                    finally
-                    {
-                        ProgressHud.Dismiss();
-                    }
 
                     if (lastState == ConsultationState.EndedByDoctor)
                     {
@@ -404,20 +414,9 @@ namespace RalroLix.Droid.Core
                 if (CurrentUser.UserId == ViewModel.SubscriberDocId)
                 {
                     ProgressHud.Show(this, null, null, true);
-                    ConsultationState lastState;
-                    try
-                    {
-                        lastState = (await BLL.GetConsultationLastState(ViewModel.ConsultationId)).Result.LastState.ToEnum<ConsultationState>();
-                    }
-                    catch (Exception ex)
-                    {
-                        Logger.LogException(ex);
+                    var lastState = await GetLastStateAndDismissProgress();
+                    if (lastState == null)
                         return;
-                    }
-                    finally
-                    {
-                        ProgressHud.Dismiss();
-                    }
 
                     // The doctor's path has no timer or previous-extension check and does not look
                     // at the plain Ended state, unlike the customer's.

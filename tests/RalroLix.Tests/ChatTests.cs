@@ -197,7 +197,7 @@ namespace RalroLix.Tests
 			list = d.Screen();
 			Assert.DoesNotContain("\"Consultation #1001\"", list);
 			// With no request left, the badge is cleared.
-			Assert.DoesNotContain("tab_badge", list.Substring(list.IndexOf("tab 1 "), list.IndexOf("tab 2 ") - list.IndexOf("tab 1 ")));
+			Assert.Null(HomeTests.Badge(list, 1));
 		}
 
 		[Fact]

@@ -12,7 +12,7 @@ namespace RalroLix.Tests
 	public class HomeTests
 	{
 		/// <summary>The number on tab N's badge, or null when it shows none.</summary>
-		static string Badge(string screen, int tab)
+		internal static string Badge(string screen, int tab)
 		{
 			var lines = screen.Split('\n').Select(l => l.Trim()).SkipWhile(l => !l.StartsWith($"tab {tab} ")).Skip(1).TakeWhile(l => !l.StartsWith("tab "));
 			return lines.FirstOrDefault(l => l.StartsWith("tab_badge "))?.Split('"')[1];
