@@ -87,6 +87,18 @@ namespace RalroLix.Droid.Core
 
 
         /// <summary>
+        /// Sends one request on the shared client. The bearer, If-Match and Accept-Language go on
+        /// this request alone, so no other call, on whatever thread, sends or changes them.
+        /// </summary>
+        private static Task<HttpResponseMessage> SendAsync(HttpRequestMessage httpRequest, HttpMethod method, string serviceUrl, HttpContent content = null)
+        {
+            httpRequest.Method = method;
+            httpRequest.RequestUri = new Uri(serviceUrl, UriKind.RelativeOrAbsolute);
+            httpRequest.Content = content;
+            return client.SendAsync(httpRequest);
+        }
+
+        /// <summary>
         /// Writes the log entry only when logValrolioRequests is on. A logging failure is caught so
         /// it never breaks the HTTP call.
         /// </summary>
@@ -153,7 +165,6 @@ namespace RalroLix.Droid.Core
             var stringContent = new StringContent(jsonString, Encoding.UTF8, "application/json");
 
             // No Authorization header is set here because login is what produces the access token.
-            // A bearer left on the shared client by an earlier call is not cleared, though.
             var response = await client.PostAsync(serviceUrl, stringContent);
             var responseContent = await response.Content.ReadAsStringAsync();
             var httpReponseCode = (int)response.StatusCode;
@@ -197,10 +208,6 @@ namespace RalroLix.Droid.Core
             LogHttpRequest(ValrolioServicesHostUri + serviceUrl, jsonString);
 
             var stringContent = new StringContent(jsonString, Encoding.UTF8, "application/json");
-            // The shared client may still hold the expired bearer from the call that got the 401.
-            // It is removed so the refresh is authorised only by the refresh token in the body.
-            if (client.DefaultRequestHeaders.Authorization != null)
-                client.DefaultRequestHeaders.Authorization = null;
             var response = await client.PostAsync(serviceUrl, stringContent);
             var responseContent = await response.Content.ReadAsStringAsync();
             var httpReponseCode = (int)response.StatusCode;
@@ -322,9 +329,8 @@ namespace RalroLix.Droid.Core
          (GetExistingConversationMessagesRequest request, int refreshAccessTokenRetriesLimit = 3)
         {
             #region Request
-            // The bearer is set on the shared client's default headers, so it also stays in place
-            // for any later request on that client.
-            client.DefaultRequestHeaders.Authorization
+            var httpRequest = new HttpRequestMessage();
+            httpRequest.Headers.Authorization
               = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", request.Access_token);
 
             string serviceUrl = "/chatscript/v3/conversations/" + request.ConversationId + "/messages";
@@ -341,7 +347,7 @@ namespace RalroLix.Droid.Core
 
             LogHttpRequest(ValrolioServicesHostUri + serviceUrl, null);
 
-            HttpResponseMessage response = await client.GetAsync(serviceUrl);
+            HttpResponseMessage response = await SendAsync(httpRequest, HttpMethod.Get, serviceUrl);
 
             #endregion
 
@@ -509,7 +515,8 @@ namespace RalroLix.Droid.Core
            (GetConversationsListRequest request, int refreshAccessTokenRetriesLimit = 3)
         {
             #region Request
-            client.DefaultRequestHeaders.Authorization
+            var httpRequest = new HttpRequestMessage();
+            httpRequest.Headers.Authorization
               = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", request.Access_token);
 
             string serviceUrl = "/chatscript/v3/conversations";
@@ -530,7 +537,7 @@ namespace RalroLix.Droid.Core
 
             LogHttpRequest(ValrolioServicesHostUri + serviceUrl, null);
 
-            HttpResponseMessage response = await client.GetAsync(serviceUrl);
+            HttpResponseMessage response = await SendAsync(httpRequest, HttpMethod.Get, serviceUrl);
 
             #endregion
 
@@ -611,13 +618,11 @@ namespace RalroLix.Droid.Core
             (InitiateNewTriageBotRequest request, int refreshAccessTokenRetriesLimit = 3)
         {
             #region Request
-            client.DefaultRequestHeaders.Authorization
+            var httpRequest = new HttpRequestMessage();
+            httpRequest.Headers.Authorization
              = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", request.Access_token);
 
-            // Default headers can hold several values for one name, so the old Accept-Language is
-            // removed first. Otherwise each call would add one more language value.
-            client.DefaultRequestHeaders.Remove("Accept-Language");
-            client.DefaultRequestHeaders.Add("Accept-Language", Accept_Language);
+            httpRequest.Headers.Add("Accept-Language", Accept_Language);
 
             string serviceUrl = "/chatscript/v3/conversations";
 
@@ -645,7 +650,7 @@ namespace RalroLix.Droid.Core
             var stringContent = new StringContent(jsonRequestString, Encoding.UTF8, "application/json");
             LogHttpRequest(ValrolioServicesHostUri + serviceUrl, jsonRequestString);
 
-            HttpResponseMessage response = await client.PostAsync(serviceUrl, stringContent);
+            HttpResponseMessage response = await SendAsync(httpRequest, HttpMethod.Post, serviceUrl, stringContent);
 
             #endregion
 
@@ -996,18 +1001,17 @@ namespace RalroLix.Droid.Core
         public static async Task<InitiateNewTriageBotResponse> Say(SendMessagetoBotSessionRequest request, int refreshAccessTokenRetriesLimit = 3)
         {
             #region Request
-            client.DefaultRequestHeaders.Authorization
+            var httpRequest = new HttpRequestMessage();
+            httpRequest.Headers.Authorization
               = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", request.Access_token);
 
             // If-Match carries the conversation's last ETag. The service answers 412 when the
             // conversation has changed since then.
-            client.DefaultRequestHeaders.Remove("If-Match");
             // This skips header format checks, so the ETag string is sent exactly as it was
             // received. A null Etag adds no header.
-            client.DefaultRequestHeaders.TryAddWithoutValidation("If-Match", request.Etag);
+            httpRequest.Headers.TryAddWithoutValidation("If-Match", request.Etag);
 
-            client.DefaultRequestHeaders.Remove("Accept-Language");
-            client.DefaultRequestHeaders.Add("Accept-Language", Accept_Language);
+            httpRequest.Headers.Add("Accept-Language", Accept_Language);
 
 
 
@@ -1023,7 +1027,7 @@ namespace RalroLix.Droid.Core
             LogHttpRequest(ValrolioServicesHostUri + serviceUrl, jsonRequestString);
 
             var stringContent = new StringContent(jsonRequestString, Encoding.UTF8, "application/json");
-            HttpResponseMessage response = await client.PostAsync(serviceUrl, stringContent);
+            HttpResponseMessage response = await SendAsync(httpRequest, HttpMethod.Post, serviceUrl, stringContent);
 
 
             #endregion
@@ -1109,15 +1113,14 @@ namespace RalroLix.Droid.Core
         public static async Task<RateBotMessageResponse> RateBotMessage(RateBotMessageRequest Request)
         {
             #region Request
-            client.DefaultRequestHeaders.Authorization
+            var httpRequest = new HttpRequestMessage();
+            httpRequest.Headers.Authorization
               = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", Request.Access_token);
 
             // Rating a message is tied to the conversation's current ETag.
-            client.DefaultRequestHeaders.Remove("If-Match");
-            client.DefaultRequestHeaders.TryAddWithoutValidation("If-Match", Request.Etag);
+            httpRequest.Headers.TryAddWithoutValidation("If-Match", Request.Etag);
 
-            client.DefaultRequestHeaders.Remove("Accept-Language");
-            client.DefaultRequestHeaders.Add("Accept-Language", Accept_Language);
+            httpRequest.Headers.Add("Accept-Language", Accept_Language);
 
             //Create Json String from Request Object
             var jsonrequest = new { rate = Request.Value, comment = Request.Comment };
@@ -1131,7 +1134,7 @@ namespace RalroLix.Droid.Core
             // Set String Content to be added in POST http
             var stringContent = new StringContent(jsonString, Encoding.UTF8, "application/json");
 
-            HttpResponseMessage response = await client.PostAsync(serviceUrl, stringContent);
+            HttpResponseMessage response = await SendAsync(httpRequest, HttpMethod.Post, serviceUrl, stringContent);
 
             #endregion
 
@@ -1175,11 +1178,11 @@ namespace RalroLix.Droid.Core
         public static async Task<ReportBotMessageResponse> ReportBotMessage(ReportBotMessageRequest Request)
         {
             #region Request
-            client.DefaultRequestHeaders.Authorization
+            var httpRequest = new HttpRequestMessage();
+            httpRequest.Headers.Authorization
               = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", Request.Access_token);
 
-            client.DefaultRequestHeaders.Remove("Accept-Language");
-            client.DefaultRequestHeaders.Add("Accept-Language", Accept_Language);
+            httpRequest.Headers.Add("Accept-Language", Accept_Language);
 
             //Create Json String from Request Object
 
@@ -1191,7 +1194,7 @@ namespace RalroLix.Droid.Core
 
             LogHttpRequest(ValrolioServicesHostUri + serviceUrl, jsonString);
 
-            HttpResponseMessage response = await client.PostAsync(serviceUrl, stringContent);
+            HttpResponseMessage response = await SendAsync(httpRequest, HttpMethod.Post, serviceUrl, stringContent);
 
             #endregion
 
@@ -1229,14 +1232,15 @@ namespace RalroLix.Droid.Core
         public static async Task<DeletBotSessionResponse> DeleteBotSession(DeletBotSessionRequest Request)
         {
             #region Request
-            client.DefaultRequestHeaders.Authorization
+            var httpRequest = new HttpRequestMessage();
+            httpRequest.Headers.Authorization
               = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", Request.Access_token);
 
             string serviceUrl = "/chatscript/v3/conversations/" + Request.ConversationId;
 
             LogHttpRequest(ValrolioServicesHostUri + serviceUrl, null);
 
-            HttpResponseMessage response = await client.DeleteAsync(serviceUrl);
+            HttpResponseMessage response = await SendAsync(httpRequest, HttpMethod.Delete, serviceUrl);
 
             #endregion
 
@@ -1269,22 +1273,21 @@ namespace RalroLix.Droid.Core
         public static async Task<RevertLastMessageResponse> UndoLastChatbotMessage(RevertLastMessageRequest Request)
         {
             #region Request
-            client.DefaultRequestHeaders.Authorization
+            var httpRequest = new HttpRequestMessage();
+            httpRequest.Headers.Authorization
               = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", Request.Access_token);
 
             // Undo is tied to the current ETag. Its response carries the next ETag to use.
-            client.DefaultRequestHeaders.Remove("If-Match");
-            client.DefaultRequestHeaders.TryAddWithoutValidation("If-Match", Request.Etag);
+            httpRequest.Headers.TryAddWithoutValidation("If-Match", Request.Etag);
 
-            client.DefaultRequestHeaders.Remove("Accept-Language");
-            client.DefaultRequestHeaders.Add("Accept-Language", Accept_Language);
+            httpRequest.Headers.Add("Accept-Language", Accept_Language);
 
             string serviceUrl = "/chatscript/v3/conversations/" + Request.ConversationId + "/undo";
 
             LogHttpRequest(ValrolioServicesHostUri + serviceUrl, null);
 
             // Undo posts with no body at all.
-            HttpResponseMessage response = await client.PostAsync(serviceUrl, null);
+            HttpResponseMessage response = await SendAsync(httpRequest, HttpMethod.Post, serviceUrl, null);
 
             #endregion
 
@@ -1336,12 +1339,13 @@ namespace RalroLix.Droid.Core
                 (HealthcheckFlowStatusRequest request, int refreshAccessTokenRetriesLimit = 3)
         {
             #region Request
-            client.DefaultRequestHeaders.Authorization
+            var httpRequest = new HttpRequestMessage();
+            httpRequest.Headers.Authorization
               = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", request.Access_token);
 
             string serviceUrl = "/healthcheck/v2/flows/status";
             LogHttpRequest(ValrolioServicesHostUri + serviceUrl, null);
-            HttpResponseMessage response = await client.GetAsync(serviceUrl);
+            HttpResponseMessage response = await SendAsync(httpRequest, HttpMethod.Get, serviceUrl);
 
             #endregion
 
@@ -1407,18 +1411,18 @@ namespace RalroLix.Droid.Core
         public static async Task<HealthcheckInitialFlowsResponse> GetHealthCheckIntialFlows(HealthcheckInitialFlowsRequest request, int refreshAccessTokenRetriesLimit = 3)
         {
             #region Request
-            client.DefaultRequestHeaders.Authorization
+            var httpRequest = new HttpRequestMessage();
+            httpRequest.Headers.Authorization
               = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", request.Access_token);
 
-            client.DefaultRequestHeaders.Remove("Accept-Language");
-            client.DefaultRequestHeaders.Add("Accept-Language", Accept_Language);
+            httpRequest.Headers.Add("Accept-Language", Accept_Language);
 
             string serviceUrl = "/healthcheck/v2/flows/initial";
 
             LogHttpRequest(ValrolioServicesHostUri + serviceUrl, null);
 
 
-            HttpResponseMessage response = await client.GetAsync(serviceUrl);
+            HttpResponseMessage response = await SendAsync(httpRequest, HttpMethod.Get, serviceUrl);
             #endregion
 
             string responseContent = await response.Content.ReadAsStringAsync();
@@ -1486,11 +1490,11 @@ namespace RalroLix.Droid.Core
         public static async Task<HealthCategoriesResponse> GetHealthCategories(HealthCategoriesRequest request, int refreshAccessTokenRetriesLimit = 3)
         {
             #region Request
-            client.DefaultRequestHeaders.Authorization
+            var httpRequest = new HttpRequestMessage();
+            httpRequest.Headers.Authorization
               = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", request.Access_token);
 
-            client.DefaultRequestHeaders.Remove("Accept-Language");
-            client.DefaultRequestHeaders.Add("Accept-Language", Accept_Language);
+            httpRequest.Headers.Add("Accept-Language", Accept_Language);
 
             string serviceUrl = "/healthcheck/v2/categories";
 
@@ -1507,7 +1511,7 @@ namespace RalroLix.Droid.Core
                 serviceUrl = serviceUrl + (serviceUrl.Contains("?") ? "&" : "?") + "fields=" + request.Fields;
             LogHttpRequest(ValrolioServicesHostUri + serviceUrl, null);
 
-            HttpResponseMessage response = await client.GetAsync(serviceUrl);
+            HttpResponseMessage response = await SendAsync(httpRequest, HttpMethod.Get, serviceUrl);
 
             #endregion
 
@@ -1573,16 +1577,16 @@ namespace RalroLix.Droid.Core
         /// </returns>
         public static async Task<HealthCategoriesResponse> GetHealthCategory(HealthCategoriesRequest request, int refreshAccessTokenRetriesLimit = 3)
         {
-            // Checked before any header changes, so a missing id never touches the shared client.
+            // Checked before the request is built, so a missing id sends nothing.
             if (string.IsNullOrEmpty(request.Category_Id))
                 throw new Exception("category Id is required");
             #region Request
 
-            client.DefaultRequestHeaders.Authorization
+            var httpRequest = new HttpRequestMessage();
+            httpRequest.Headers.Authorization
               = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", request.Access_token);
 
-            client.DefaultRequestHeaders.Remove("Accept-Language");
-            client.DefaultRequestHeaders.Add("Accept-Language", Accept_Language);
+            httpRequest.Headers.Add("Accept-Language", Accept_Language);
 
             string serviceUrl = "/healthcheck/v2/categories/" + request.Category_Id;
             // The URL is logged before "fields" is appended, so the log shows the path without its
@@ -1592,7 +1596,7 @@ namespace RalroLix.Droid.Core
             if (!string.IsNullOrEmpty(request.Fields))
                 serviceUrl = serviceUrl + "?fields=" + request.Fields;
 
-            HttpResponseMessage response = await client.GetAsync(serviceUrl);
+            HttpResponseMessage response = await SendAsync(httpRequest, HttpMethod.Get, serviceUrl);
 
             #endregion
 
@@ -1654,18 +1658,18 @@ namespace RalroLix.Droid.Core
         public static async Task<MedicalConditionResponse> GetMedicalCondition(MedicalConditionRequest request, int refreshAccessTokenRetriesLimit = 3)
         {
             #region Request
-            client.DefaultRequestHeaders.Authorization
+            var httpRequest = new HttpRequestMessage();
+            httpRequest.Headers.Authorization
               = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", request.Access_token);
 
-            client.DefaultRequestHeaders.Remove("Accept-Language");
-            client.DefaultRequestHeaders.Add("Accept-Language", Accept_Language);
+            httpRequest.Headers.Add("Accept-Language", Accept_Language);
 
             // A missing Condition_Id still sends a request, to ".../conditions/", which the
             // service answers with its own error.
             string serviceUrl = "/healthcheck/v2/conditions/" + request.Condition_Id;
             LogHttpRequest(ValrolioServicesHostUri + serviceUrl, null);
 
-            HttpResponseMessage response = await client.GetAsync(serviceUrl);
+            HttpResponseMessage response = await SendAsync(httpRequest, HttpMethod.Get, serviceUrl);
 
             #endregion
 

@@ -240,6 +240,13 @@ namespace RalroLix.Tests
 			for (var i = 0; i < 51; i++)
 				await ValrolioClient.InitiateNewTriageBotAsync(new InitiateNewTriageBotRequest { Access_token = token });
 			Assert.True((await ValrolioClient.GetConversationsList(new GetConversationsListRequest { Access_token = token, Limit = 50 })).More);
+			// Two patients' lists asked for at once, from the thread pool: each gets only its own.
+			var other = (await ValrolioClient.LoginValrolioUserAsync(new LoginValrolioUserRequest { Jwt = "ks-patient-2" })).Result.Session.Access_token;
+			async Task<string> Ids(string accessToken) => string.Join(",", (await ValrolioClient.GetConversationsList(new GetConversationsListRequest { Access_token = accessToken, Limit = 50 })).Conversations.Select(c => c.Id));
+			var expected = new Dictionary<string, string> { [token] = await Ids(token), [other] = await Ids(other) };
+			var owners = Enumerable.Range(0, 64).Select(i => i % 2 == 0 ? token : other).ToList();
+			for (var round = 0; round < 3; round++)
+				Assert.Equal(owners.Select(owner => expected[owner]), await Task.WhenAll(owners.Select(owner => Task.Run(() => Ids(owner)))));
 
 			App.State.ExpireChatbotAccessTokens();
 			var all = await ValrolioClient.GetAllConversationsList(token, "asc");
