@@ -24,6 +24,7 @@ namespace ZenvoRio
         private Context context;
         private ChatBaseActivity activity;
         protected ViewStub MediaItemStub;
+        private readonly Dictionary<ChatAudioMediaItem, AudioWife.AudioWife> audioPlayers = new Dictionary<ChatAudioMediaItem, AudioWife.AudioWife>();
         public ChatMode ChatMode { get; set; }
         public int ChatbotSenderAvatarResourceId { get; set; }
 
@@ -221,11 +222,12 @@ namespace ZenvoRio
                         {
                             holder.HideLoadingIndicators();
                             holder.mediaItemAudioBarContainer.Visibility = ViewStates.Visible;
-                            // A new player is created on every render and bound to this row's
-                            // controls. Nothing in this adapter keeps a reference to it.
-                            AudioWife.AudioWife audioPlayer = new AudioWife.AudioWife();
-                            audioPlayer.Init(this.context, mediaItem.FileURL)
-                                .SetPlayView(holder.mPlayMedia)
+                            // One player per audio message, made on its first ready render and
+                            // kept by the adapter. Each render binds that player to the new row's
+                            // controls.
+                            if (!audioPlayers.TryGetValue(mediaItem, out AudioWife.AudioWife audioPlayer))
+                                audioPlayers[mediaItem] = audioPlayer = new AudioWife.AudioWife().Init(this.context, mediaItem.FileURL);
+                            audioPlayer.SetPlayView(holder.mPlayMedia)
                                 .SetPauseView(holder.mPauseMedia)
                                 .SetSeekBar(holder.mMediaSeekBar)
                                 .SetRuntimeView(holder.mRunTime)
