@@ -19,6 +19,9 @@ namespace RalroLix.Tests
 		static App()
 		{
 			Environment.SetEnvironmentVariable("HOME", Home);
+			// The chat database opens once per process, in SpecialFolder.Personal ($HOME/Documents), which is ""
+			// (the working folder, kept between runs) until that folder exists.
+			Directory.CreateDirectory(Path.Combine(Home, "Documents"));
 			Backend = global::Backend.Server.Start("http://127.0.0.1:0");
 			Environment.SetEnvironmentVariable("RALROLIX_SERVICES_URL", global::Backend.Server.Address(Backend));
 		}
