@@ -51,9 +51,11 @@ namespace RalroLix.Tests
 		{
 			var device = App.Boot();
 			Func<global::Backend.Sns.Endpoint> endpoint = () => App.State.Sns.Endpoints.FirstOrDefault(e => e.Token == AppPreferencesHelper.Get("DeviceToken"));
-			for (var i = 0; i < 100 && (endpoint() == null || AppPreferencesHelper.Get("SNSEndPointArn") != endpoint().Arn); i++)
+			// The endpoint's ARN is kept before its topics are subscribed: wait for both.
+			Func<int> subscriptions = () => App.State.Sns.Subscriptions.Count(s => s.Endpoint == endpoint().Arn);
+			for (var i = 0; i < 100 && (endpoint() == null || AppPreferencesHelper.Get("SNSEndPointArn") != endpoint().Arn || subscriptions() < 2); i++)
 				System.Threading.Thread.Sleep(50);
-			Assert.Equal(2, App.State.Sns.Subscriptions.Count(s => s.Endpoint == endpoint().Arn));
+			Assert.Equal(2, subscriptions());
 
 			App.SignIn(device, "doctor2");
 			Assert.StartsWith("activity HomeTabBarActivity", device.Screen());
